@@ -56,9 +56,8 @@ namespace SELRIREN.CRETA.Database.XDAL
         /// </summary>
         public static DbConnectionData GetConnectionData(DbConnection connection)
         {
-            var dataSource = DbConnectionManager.ConnectionStrings.Values
-                .FirstOrDefault(data => data.ConnectionString == connection.ConnectionString)?.DataSource;
-            return dataSource == null ? null : new DbConnectionManager().GetConnectionData(dataSource);
+            return DbConnectionManager.ConnectionStrings.Values
+                .FirstOrDefault(data => data.ConnectionString == connection.ConnectionString);
         }
 
         /// <summary>
