@@ -17,9 +17,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
-using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.XDAL.connection;
-using SELRIREN.CRETA.Database.XDAL.DAL.Items.Base;
 using SELRIREN.CRETA.Database.XDAL.Handler;
 using SELRIREN.CRETA.Utils;
 using SELRIREN.CRETA.Utils.CommonUtils;
@@ -1692,22 +1690,22 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         /// culture-sensitive comparison. The GetIndexForSort helpers return the list position
         /// stored with each key.
         /// </summary>
-        protected int ComparerForSort(CommonUtils.ItemTypeString a, CommonUtils.ItemTypeString b)
+        protected int ComparerForSort(ItemTypeString a, ItemTypeString b)
         {
             return a.Key.CompareTo(b.Key);
         }
 
-        protected int ComparerForSort(CommonUtils.ItemTypeLong a, CommonUtils.ItemTypeLong b)
+        protected int ComparerForSort(ItemTypeLong a, ItemTypeLong b)
         {
             return a.Key.CompareTo(b.Key);
         }
 
-        protected int GetIndexForSort(CommonUtils.ItemTypeString itm)
+        protected int GetIndexForSort(ItemTypeString itm)
         {
             return itm.Index;
         }
 
-        protected int GetIndexForSort(CommonUtils.ItemTypeLong itm)
+        protected int GetIndexForSort(ItemTypeLong itm)
         {
             return itm.Index;
         }

@@ -17,10 +17,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
-using SELRIREN.CRETA.Database.XDAL.config;
 using SELRIREN.CRETA.Database.XDAL.connection;
-using SELRIREN.CRETA.Database.XDAL.Utils;
-using SELRIREN.CRETA.LabelMetaData;
 using SELRIREN.CRETA.Utils.Enums;
 using log4net;
 

@@ -2,14 +2,8 @@
  * Declares the contract for a collection of record items: adding, counting, looking up, reading
  * directly or as a task, building read statements and saving.
  */
-using SELRIREN.CRETA.Database.DbEntity;
-using SELRIREN.CRETA.Database.Queries;
 using SELRIREN.CRETA.Utils.Enums;
-using SELRIREN.CRETA.Utils.Zip;
-using CretaIO.IO;
-using CretaIO.Zip;
 using log4net;
-using System.Runtime.Remoting.Messaging;
 using System.Threading.Tasks;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
@@ -22,7 +16,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
     {
         int AddNew(string suid = "");
         tt GetItemAt(int idx);
-        int ExistsArray(object index, DataLayerAccessEnum lAccess);
+        int ExistsArray(object index, DataLayerAccessEnum lAccess = DataLayerAccessEnum.DefaultItemIndexed);
         int GetCount(DataLayerCountEnum countOption = DataLayerCountEnum.CNT);
         int Read(string additionalClause = "", DataLayerReadEnum readOption = DataLayerReadEnum.WITHALL);
         Task<int> ReadAsync(string additionalClause = "", DataLayerReadEnum readOption = DataLayerReadEnum.WITHALL);

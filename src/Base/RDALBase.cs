@@ -4,11 +4,7 @@
  */
 using SELRIREN.CRETA.Utils.Enums;
 using System.Data.Common;
-using SELRIREN.CRETA.Utils.CommonUtils.Extensions;
-using SELRIREN.CRETA.Database.Queries;
 using SELRIREN.CRETA.Database.XDAL.Handler;
-using SELRIREN.CRETA.Database.XDAL.CretaDataAdapter;
-using SELRIREN.CRETA.Utils.SecurityExtensions;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
 {

@@ -6,12 +6,7 @@
  */
 using SELRIREN.CRETA.Utils.Enums;
 using System.Xml.Schema;
-using SELRIREN.CRETA.Utils.SecurityExtensions;
-using System.Diagnostics.Eventing.Reader;
-using SELRIREN.CRETA.Utils.CommonUtils.Extensions;
-using SELRIREN.CRETA.Database.Queries;
 using System.Data.Common;
-using SELRIREN.CRETA.Database.XDAL.CretaDataAdapter;
 using SELRIREN.CRETA.Database.XDAL.Handler;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL.Base

@@ -3,9 +3,7 @@
  * or values, added entities are not kept, and column lookups by field index give null.
  */
 using SELRIREN.CRETA.Utils.Enums;
-using SELRIREN.CRETA.Database.Queries;
 using System.Data.Common;
-using SELRIREN.CRETA.Database.XDAL.CretaDataAdapter;
 using SELRIREN.CRETA.Database.XDAL.Handler;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL.Base

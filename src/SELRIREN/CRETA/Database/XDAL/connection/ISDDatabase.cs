@@ -18,11 +18,10 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
     using System.Reflection;
     using System.Text;
     using SELRIREN.CRETA.Utils.Enums;
-    using SELRIREN.CRETA.Utils.Exceptions;
     using SELRIREN.CRETA.Utils.CommonUtils;
     using SELRIREN.CRETA.Utils.CommonUtils.Extensions;
     using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
-    using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic.CompilerServices;
+    using Microsoft.VisualBasic;
 
     public static class ISDDatabase
     {
@@ -93,7 +92,7 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
         /// it to Log.Info. Returns false when tracing is off or, without rethrow, on failure.
         /// Returns true both after logging and when a connect entry is skipped.
         /// </summary>
-        internal static bool DALSQLTrace(string TableName, DateTimeOffset timeStart, string SQLSTATEMENT, int oRecordCount, object cacheFile)
+        internal static bool DALSQLTrace(string TableName, DateTimeOffset timeStart, string SQLSTATEMENT, int oRecordCount, object cacheFile = null)
         {
             try
             {
