@@ -17,18 +17,14 @@ using log4net;
 
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.Enums;
+using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
 	using Base;
-	using CommonUtils;
-	using Enums;
 
-    using BaseClasses;
-    using DbEntity.Validation;
     using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
     using System.ComponentModel.DataAnnotations;
-    using SELRIREN.CRETA.Database.DbEntity.ComponentModel;
 
 
 

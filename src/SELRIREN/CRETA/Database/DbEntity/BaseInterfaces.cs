@@ -52,4 +52,29 @@ namespace SELRIREN.CRETA.Database.DbEntity.BaseInterfaces
     {
         string CREATESERVER { get; set; }
     }
+
+    public interface IDataTag
+    {
+        string DATATAG { get; set; }
+    }
+
+    public interface IDescription
+    {
+        string DESCRIPTION { get; set; }
+    }
+
+    public interface IFlags
+    {
+        int FLAGSInt { get; set; }
+    }
+
+    public interface IIsDeleted
+    {
+        bool ISDELETED { get; set; }
+    }
+
+    public interface IName
+    {
+        string Name { get; set; }
+    }
 }
