@@ -49,6 +49,7 @@ namespace XDAL.Tests
             Assert.Equal(1, again.GetCount());
             Assert.Equal(2, again.Read("WHERE NAME IN ('Red','Blue')"));
             Assert.Equal("Blue", again.GetItemAt(again.IndexFindSortedName("Blue")).Name);
+            Assert.Equal(2L, Convert.ToInt64(again.GetValue(AppLovFlagBase<AppLovFlagItemBase>.AppLovFlagClassEnum.eSUID_AppLovFlagClass, DataLayerGetValueEnum.ADOLayer_DataValue_Count)));
         }
     }
 }
