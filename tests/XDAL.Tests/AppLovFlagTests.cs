@@ -1,6 +1,8 @@
 using System;
 using System.IO;
-using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using SELRIREN.CRETA.Database.XDAL.Handler;
 using SELRIREN.CRETA.Database.XDAL;
 using SELRIREN.CRETA.Database.XDAL.DAL;
 using SELRIREN.CRETA.Utils.Enums;
@@ -50,6 +52,98 @@ namespace XDAL.Tests
             Assert.Equal(2, again.Read("WHERE NAME IN ('Red','Blue')"));
             Assert.Equal("Blue", again.GetItemAt(again.IndexFindSortedName("Blue")).Name);
             Assert.Equal(2L, Convert.ToInt64(again.GetValue(AppLovFlagBase<AppLovFlagItemBase>.AppLovFlagClassEnum.eSUID_AppLovFlagClass, DataLayerGetValueEnum.ADOLayer_DataValue_Count)));
+        }
+
+        private static AppLovFlagBase<AppLovFlagItemBase> SavedFlags(params int[] flagValues)
+        {
+            RegisterDatabaseWithSchema();
+            var flags = new AppLovFlagBase<AppLovFlagItemBase>();
+            foreach (var value in flagValues)
+            {
+                var item = flags.GetItemAt(flags.AddNew());
+                item.Name = "F" + value;
+                item.FLAGSInt = value;
+            }
+            Assert.Equal(flagValues.Length, flags.SaveAll());
+            return flags;
+        }
+
+        [Fact]
+        public void ReadModesKeepOrReplaceTheLoadedObjects()
+        {
+            SavedFlags(1, 2);
+            var flags = new AppLovFlagBase<AppLovFlagItemBase>();
+            flags.Read();
+            var held = flags.GetItemAt(1);
+            var other = new AppLovFlagBase<AppLovFlagItemBase>();
+            other.Read();
+            var changed = other.ReadItemBySUID(held.SUID);
+            changed.DESCRIPTION = "new";
+            Assert.True(other.SaveItem(changed));
+
+            Assert.Equal(2, flags.Read("", DataLayerReadEnum.Append_KeepPointer_ReplaceItem));
+            Assert.Same(held, flags.GetItemAt(1));
+            Assert.Equal("new", held.DESCRIPTION);
+
+            flags.Read("", DataLayerReadEnum.Replace_ChangePointer_ReplaceItem);
+            Assert.NotSame(held, flags.GetItemAt(1));
+            Assert.Equal(held.SUID, flags.GetItemAt(1).SUID);
+            Assert.Equal(2, flags.GetCount());
+
+            flags.Read("WHERE FLAGS = 2");
+            Assert.Equal(1, flags.GetCount());
+            Assert.Equal(2, flags.GetItemAt(1).FLAGSInt);
+            Assert.True(flags.Requery());
+            Assert.Equal(1, flags.GetCount());
+        }
+
+        [Fact]
+        public async Task AsyncSaveReadAndRequery()
+        {
+            RegisterDatabaseWithSchema();
+            var flags = new AppLovFlagBase<AppLovFlagItemBase>();
+            var item = flags.GetItemAt(flags.AddNew());
+            item.Name = "A";
+            Assert.Equal(1, await flags.SaveAllAsync());
+            item.Name = "B";
+            Assert.True(await item.SaveAsync());
+
+            var read = new AppLovFlagBase<AppLovFlagItemBase>();
+            Assert.Equal(1, await read.ReadAsync());
+            Assert.Equal("B", read.GetItemAt(1).Name);
+            Assert.True(await read.RequeryAsync());
+            Assert.Equal("B", (await new AppLovFlagBase<AppLovFlagItemBase>().ReadItemBySUIDAsync(item.SUID)).Name);
+        }
+
+        [Fact]
+        public void GetValueAggregatesAColumn()
+        {
+            var flags = SavedFlags(3, 5, 4);
+            var column = AppLovFlagBase<AppLovFlagItemBase>.AppLovFlagClassEnum.eFLAGS_AppLovFlagClass;
+            Assert.Equal(12L, Convert.ToInt64(flags.GetValue(column, DataLayerGetValueEnum.ADOLayer_DataValue_Sum)));
+            Assert.Equal(5L, Convert.ToInt64(flags.GetValue(column, DataLayerGetValueEnum.ADOLayer_DataValue_Max)));
+            Assert.Equal(3L, Convert.ToInt64(flags.GetValue(column, DataLayerGetValueEnum.ADOLayer_DataValue_Min)));
+            Assert.Equal(4L, Convert.ToInt64(flags.GetValue(column, DataLayerGetValueEnum.ADOLayer_DataValue_First, "WHERE NAME = 'F4'")));
+            Assert.Null(flags.GetValue(column, DataLayerGetValueEnum.eAsObject));
+        }
+
+        [Fact]
+        public void AFailedCommandThrowsOnlyWhenConfiguredTo()
+        {
+            RegisterDatabaseWithSchema();
+            var flags = new AppLovFlagBase<AppLovFlagItemBase>();
+            Assert.Equal(-1, flags.Read("WHERE NO_SUCH_COLUMN = 1"));
+
+            var setting = typeof(XDalHandlerException).GetField("_shallXdalThrowException", BindingFlags.NonPublic | BindingFlags.Static);
+            setting.SetValue(null, true);
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => flags.Read("WHERE NO_SUCH_COLUMN = 1"));
+            }
+            finally
+            {
+                setting.SetValue(null, false);
+            }
         }
     }
 }
