@@ -32,9 +32,15 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         /// </summary>
         public static Dictionary<string, bool> IgnoreOptionalColumns = new Dictionary<string, bool>();
 
+        private static DbConnectionData ConnectionDataOf(string dataSource)
+        {
+            using (var connection = XConnection.GetConnection(dataSource))
+                return XConnection.GetConnectionData(connection);
+        }
+
         private static string ParameterMarker(string dataSource)
         {
-            return XConnection.GetConnectionData(XConnection.GetConnection(dataSource)).IsSql ? "@" : ":";
+            return ConnectionDataOf(dataSource).IsSql ? "@" : ":";
         }
 
         public static string CreateInsertStatement(string tableName, string[] columns)
@@ -64,7 +70,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             var statement = "SELECT " + string.Join(", ", columns) + " FROM " + tableName + " " + additionalClause;
             if (recordLimit <= 0)
                 return statement;
-            var connectionData = XConnection.GetConnectionData(XConnection.GetConnection(dataSource));
+            var connectionData = ConnectionDataOf(dataSource);
             if (connectionData.IsSql)
                 return "SELECT TOP " + recordLimit + statement.Substring(6);
             if (connectionData.IsOracle)
