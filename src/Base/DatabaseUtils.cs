@@ -17,7 +17,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         /// </summary>
         public static long CalculateFetchSize(long rowSize)
         {
-            return FetchBytes / Math.Max(rowSize, 1) * Math.Max(rowSize, 1);
+            var row = Math.Max(rowSize, 1);
+            return Math.Max(FetchBytes / row, 1) * row;
         }
     }
 }
