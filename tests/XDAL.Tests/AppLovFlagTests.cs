@@ -14,7 +14,7 @@ namespace XDAL.Tests
 {
     public class AppLovFlagTests
     {
-        internal static void RegisterDatabaseWithSchema()
+        internal static string RegisterDatabaseWithSchema()
         {
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sqlite");
             XConnection.AddConnection("Data Source=" + file, "SQLite");
@@ -25,6 +25,7 @@ namespace XDAL.Tests
                 command.CommandText = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "schema.sqlite.sql"));
                 command.ExecuteNonQuery();
             }
+            return file;
         }
 
         [Fact]
