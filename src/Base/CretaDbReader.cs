@@ -73,9 +73,10 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         /// </summary>
         private int countReads = 0;
 
-        public CretaDbReader(DbConnection connection, string Command, string contextName)
+        public CretaDbReader(DbConnection connection, string Command, string contextName, string cacheFileName = "")
         {
             Connection = connection;
+            CacheFileName = cacheFileName;
             try
             {
                 startTime = DateTimeOffset.Now;

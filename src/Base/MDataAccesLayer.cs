@@ -55,10 +55,19 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         /// </summary>
         public static string CreateUpdateStatement(string tableName, string[] columns, string dataSource)
         {
+            return CreateUpdateStatement(tableName, columns, new[] { "SUID" }, dataSource);
+        }
+
+        /// <summary>
+        /// Sets every column but the key columns and finds the row by its keys.
+        /// </summary>
+        public static string CreateUpdateStatement(string tableName, string[] columns, string[] keyColumns, string dataSource = null)
+        {
             var marker = ParameterMarker(dataSource);
+            var keys = keyColumns.Select(k => k.ToUpper()).ToArray();
             return "UPDATE " + tableName + " SET "
-                + string.Join(", ", columns.Where(c => c != "SUID").Select(c => c + "=" + marker + "P_" + c))
-                + " WHERE SUID=" + marker + "P_SUID";
+                + string.Join(", ", columns.Where(c => !keys.Contains(c.ToUpper())).Select(c => c + "=" + marker + "P_" + c))
+                + " WHERE " + string.Join(" AND ", keys.Select(k => k + "=" + marker + "P_" + k));
         }
 
         /// <summary>
@@ -96,7 +105,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
                 command.Parameters[name].Value = value ?? DBNull.Value;
         }
 
-        public static string SQLToProvider(string sql, DbConnection connection)
+        public static string SQLToProvider(string sql, DbConnection connection = null)
         {
             return sql;
         }
