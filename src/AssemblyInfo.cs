@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 [assembly: Guid("46243d24-9e15-4162-8e41-7d4b52e3f02f")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("XDAL.Tests")]
 
 #if ! AlsoAssemblyInfoPerFolderAndNotOnlyCentral
 // Allgemeines Versionsinformation eines Assemblys wird gesteuert durch folgende 
