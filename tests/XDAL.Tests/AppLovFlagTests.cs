@@ -44,6 +44,7 @@ namespace XDAL.Tests
             Assert.Equal(2, read.Read());
             var red = read[first.SUID];
             Assert.Equal("Red", red.Name);
+            Assert.Equal("Blue", read[second.SUID].Name);
             red.DESCRIPTION = "changed";
             Assert.True(red.Save());
 
