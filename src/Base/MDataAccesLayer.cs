@@ -229,5 +229,24 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             }
             return 0;
         }
+
+        /// <summary>
+        /// Searches an array sorted by key and returns the position stored with the key, or 0.
+        /// </summary>
+        public static int IndexedFindSortedLong(ref ItemTypeLong[] list, long key, TriState option)
+        {
+            int low = 0, high = list.Length - 1;
+            while (low <= high)
+            {
+                var middle = (low + high) / 2;
+                if (list[middle].Key == key)
+                    return list[middle].Index;
+                if (list[middle].Key < key)
+                    low = middle + 1;
+                else
+                    high = middle - 1;
+            }
+            return 0;
+        }
     }
 }
