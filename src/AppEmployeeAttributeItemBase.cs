@@ -27,7 +27,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 	using Interfaces = DbEntity.Interfaces;
 	// ReSharper disable once SuggestBaseTypeForParameter
 	using BinaryReader = System.IO.BinaryReader;
-	using TableName = DAL.Base.TableNameAttribute;
+	using TableName = DAL.Base.TableName;
 	using IDbconnection = System.Data.IDbConnection;
 	[Serializable]
 	[TableName("APP_EMPLOYEEATTRIBUTE", int.MaxValue)]
