@@ -10,9 +10,7 @@
  */
 using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.LabelMetaData.Utils;
 using SELRIREN.CRETA.Utils.Enums;
-using SELRIREN.CRETA.Utils.DAL;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -24,7 +22,6 @@ using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Database.DbEntity;
 using System.Data.Common;
-using SELRIREN.CRETA.Database.DbEntity.SolrItems;
 using log4net;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL

@@ -11,6 +11,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
     using SELRIREN.CRETA.Database.DbEntity.Entities;
     using SELRIREN.CRETA.Database.DbEntity.Interfaces;
+    using SELRIREN.CRETA.Database.DbEnums;
     using SELRIREN.CRETA.Database.XDAL.DAL.Base;
     using SELRIREN.CRETA.Utils.Enums;
     using System;
