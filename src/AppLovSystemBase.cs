@@ -698,7 +698,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 // The error is logged as a warning and not rethrown, so callers carry on with
                 // whatever arrays are in place.
-                SELRIREN.CRETA.Database.DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(error);
+                SELRIREN.CRETA.Database.XDAL.DAL.Base.DALBaseItemAccessors<tt>.Log.Warn(error);
             }
         }
 

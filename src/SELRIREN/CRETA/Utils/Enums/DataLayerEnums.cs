@@ -331,8 +331,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         eCurrent = 2,
         eCurrentClearColumn = 5,
         eCurrentFromClassMod = 92,
-        eCurrentFromDB = 93,
-        eCurrentIfExisting = 94,
+        eCurrentFromDB = 8,
+        eCurrentIfExisting = 4,
         eCurrentItem = 2,
         eCurrentItemDeleteSelect = 9,
         eCurrentOrDefault = 8,
@@ -621,9 +621,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eOldest = 8,
         eOptimizePropertyLength = 3,
         eOrginalFromClassMod = 206,
-        eOrginalFromDB = 207,
-        eOrginalIfExisting = 208,
-        eOrginalValue = 209,
+        eOrginalFromDB = 9,
+        eOrginalIfExisting = 5,
+        eOrginalValue = 2,
         eOriginal = 210,
         eOriginalValue = 211,
         ePK_SELECt = 1,
@@ -631,7 +631,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         ePersistentEntireLife = 2,
         ePredicateSmart = 4,
         ePreviousASField = 6,
-        ePreviousIfExisting = 212,
+        ePreviousIfExisting = 6,
         ePreviousItem = 5,
         ePreviousValue = 3,
         ePrimaryKeyAccess = 3,
@@ -994,7 +994,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAllIndexedNoPostLoad,
         eAllIndexedStartLast,
         eArrayAccessPK,
-        eArrayAccessPK_Sorted,
         eArrayAccessPK_SortedForWrite,
         eArrayAccessSK,
         eArrayAccessSK_Sorted,
@@ -1054,7 +1053,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataLayerAccessIndexedReadLast,
         eDataLayerAccessRead,
         eDefault,
-        eDefaultAccess,
         eDeleted,
         eDirectAccess,
         eEqual,
@@ -1218,7 +1216,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         eValueTimesValueLowerOrEqualThan,
         eValueTimesValueLowerThan,
         eValueTimesValueStartsWith,
-        eViaPKCache
+        eViaPKCache,
+
+        // A table's default access and the mode its PK lookup searches with TriState.False
+        // stand for DefaultItemIndexed, so the indexer's default finds an item by its SUID.
+        eDefaultAccess = DefaultItemIndexed,
+        eArrayAccessPK_Sorted = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1414,7 +1417,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         cGenColumnDBReadCount,
         cGenColumnDBTableCount,
         cGenColumnList,
-        cmbDirty,
         cmlColumnCount,
         cmlColumnDBReadCount,
         cmlColumnDBTableCount,
@@ -1614,6 +1616,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         SortedByDefault = Get_FilterField_Value,
         cGenClassFilteredDefault = Get_FilterField_Value,
         cIsOrphanedObjectArray = Get_FilterField_Value,
+        cmbDirty = Get_FilterField_Value,
         dlpCacheForValueExists = Get_FilterField_Value,
         dplVPKSortingChanged = Get_FilterField_Value,
         eArraySortField = Get_FilterField_Value,
