@@ -312,7 +312,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
         }
 
 
@@ -365,7 +365,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // in-memory item carries the same USERDATE that is sent. The code and server values
             // are not written back.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             // Each call to DAL_GetUserDateAsDouble is a separate call, so the creation date and
             // the modification date can differ slightly within one command.

@@ -960,7 +960,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessByPK_StartFirst,
         eAccessByPK_StartLast,
         eAccessByPKorLast,
-        eAccessByPrimaryKey,
         eAccessContains,
         eAccessDefault,
         eAccessFirst,
@@ -1083,7 +1082,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eFirstKey,
         eFirstPrimaryKeyAccess,
         eGetByPKEQ,
-        eGetByPKGEQ,
         eGetByPKLEQ,
         eGetFirstOfPk,
         eGetFirstValueFromPk,
@@ -1221,7 +1219,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         // A table's default access and the mode its PK lookup searches with TriState.False
         // stand for DefaultItemIndexed, so the indexer's default finds an item by its SUID.
         eDefaultAccess = DefaultItemIndexed,
-        eArrayAccessPK_Sorted = DefaultItemIndexed
+        eArrayAccessPK_Sorted = DefaultItemIndexed,
+        eAccessByPrimaryKey = DefaultItemIndexed,
+        eGetByPKGEQ = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
