@@ -1013,9 +1013,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eByKey_SK,
         eByKey_SK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR,
         eByPk,
-        eByPrimaryKey,
         eByPrimaryKeyBinary,
-        eByPrimaryKeyText,
         eByPrimaryKeyUnChecked,
         eCSVNameAccess,
         eCaseNonSensitivePK,
@@ -1221,7 +1219,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDefaultAccess = DefaultItemIndexed,
         eArrayAccessPK_Sorted = DefaultItemIndexed,
         eAccessByPrimaryKey = DefaultItemIndexed,
-        eGetByPKGEQ = DefaultItemIndexed
+        eGetByPKGEQ = DefaultItemIndexed,
+        eByPrimaryKey = DefaultItemIndexed,
+        eByPrimaryKeyText = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
