@@ -9,6 +9,7 @@
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
 	using SELRIREN.CRETA.Utils.CommonUtils;
+	using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 	using SELRIREN.CRETA.Utils.Enums;
 	using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 	using SELRIREN.CRETA.Database.XDAL.DAL.Base;

@@ -401,7 +401,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			}
 			// This read is not guarded by `OptionalColumnNames`. A null value reads as the default
 			// false; any nonzero result gives true.
-			ISDELETED = values.GetNoNullBool01(3, defval: false) != 0;
+			ISDELETED = values.GetNoNullBool01(3, false) != 0;
 			if (!OptionalColumnNames.Any((string p) => p.Equals("NAME", StringComparison.OrdinalIgnoreCase)))
 			{
 				Entity.SetName_Unsafe(values.Getstring(4));

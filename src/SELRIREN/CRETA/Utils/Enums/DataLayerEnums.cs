@@ -619,7 +619,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eNotFilled = 204,
         eOldValue = 205,
         eOldest = 8,
-        eOptimizePropertyLength = 3,
         eOrginalFromClassMod = 206,
         eOrginalFromDB = 9,
         eOrginalIfExisting = 5,
@@ -800,7 +799,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         gvPreviousActive = 5,
         gvPreviousPassive = 6,
         gvReadFirstValue = 8,
-        gvReadNextValue = 9
+        gvReadNextValue = 9,
+
+        // Its own value: AppLovTextReplacementBase.GetValue also lists
+        // eDatabaseValueOnly | eCachedValueOnly (3) in the same switch.
+        eOptimizePropertyLength = 257
     }
 
     public enum DataLayerAccessEnum
@@ -1017,7 +1020,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eByPrimaryKeyUnChecked,
         eCSVNameAccess,
         eCaseNonSensitivePK,
-        eCasePrefixCaseSensitive,
         eCaseSensitive,
         eClassIndex,
         eClassNormal,
@@ -1122,7 +1124,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eItemAccessIndexPKRaw,
         eItemAccessSortIndexPK,
         eItemExists,
-        eItemIndex,
         eItemReadLock,
         eItemReadLockFalse,
         eItemReadLockTrue,
@@ -1221,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessByPrimaryKey = DefaultItemIndexed,
         eGetByPKGEQ = DefaultItemIndexed,
         eByPrimaryKey = DefaultItemIndexed,
-        eByPrimaryKeyText = DefaultItemIndexed
+        eByPrimaryKeyText = DefaultItemIndexed,
+        eItemIndex = DefaultItemIndexed,
+        eCasePrefixCaseSensitive = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1349,7 +1352,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         IndexPkOrdered,
         IndexedColumnsSorted,
         InsertCommand,
-        IsIndexSortedDesc,
         ItemCountInMetaData,
         ItemTypeCount,
         ItemsTableName,
@@ -1608,6 +1610,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         IndexsBuild = Get_FilterField_Value,
         IsDirty = Get_FilterField_Value,
         IsIndexPKSorted_Properties = Get_FilterField_Value,
+        IsIndexSortedDesc = Get_FilterField_Value,
         IsSelectDisabled = Get_FilterField_Value,
         ListIsSorted = Get_FilterField_Value,
         MIsCachedComplete = Get_FilterField_Value,
