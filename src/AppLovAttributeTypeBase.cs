@@ -17,7 +17,6 @@ using System.Linq;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.CommonUtils;
-using SELRIREN.CRETA.Utils.CommonUtils.SerializableTypes_Deprecated;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
 

@@ -1083,10 +1083,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         eFirstPrimaryKeyAccess,
         eGetByPKEQ,
         eGetByPKLEQ,
-        eGetFirstOfPk,
         eGetFirstValueFromPk,
         eGetLastOfLastPk,
-        eGetObjectOfIndexDefined,
         eGetValueFromPk,
         eGetVisualizationValueFromPk,
         eGreater,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eByPrimaryKey = DefaultItemIndexed,
         eByPrimaryKeyText = DefaultItemIndexed,
         eItemIndex = DefaultItemIndexed,
-        eCasePrefixCaseSensitive = DefaultItemIndexed
+        eCasePrefixCaseSensitive = DefaultItemIndexed,
+        eGetObjectOfIndexDefined = DefaultItemIndexed,
+        eGetFirstOfPk = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
