@@ -14,7 +14,6 @@ using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces.BusinessLogic;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
-using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces.BusinessLogic;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
 using SELRIREN.CRETA.Utils.Enums;
 using SELRIREN.CRETA.Database.DbEnums.BusinessLogic;

@@ -1025,7 +1025,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eClassNormal,
         eClosestAfterExistsAccess,
         eClosestBeforeExistsAccess,
-        eConstraintActive,
         eContains,
         eCurrent,
         eCurrentEntrySUID,
@@ -1055,7 +1054,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDeleted,
         eDirectAccess,
         eEqual,
-        eExactActiveItem,
         eExactActiveItemGrtr,
         eExactActiveItemLess,
         eExactMatchPK,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eItemIndex = DefaultItemIndexed,
         eCasePrefixCaseSensitive = DefaultItemIndexed,
         eGetObjectOfIndexDefined = DefaultItemIndexed,
-        eGetFirstOfPk = DefaultItemIndexed
+        eGetFirstOfPk = DefaultItemIndexed,
+        eConstraintActive = DefaultItemIndexed,
+        eExactActiveItem = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
