@@ -24,7 +24,6 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
     using DbNull = System.DBNull;
     using System.Threading.Tasks;
-    using SELRIREN.CRETA.Database.Queries;
     using System.ComponentModel.DataAnnotations.Schema;
     
 	/// <summary>

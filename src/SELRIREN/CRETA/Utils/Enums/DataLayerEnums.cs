@@ -1047,9 +1047,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataIO_PreviousPKAccess,
         eDataIO_PreviousSKAccess,
         eDataLayerAccessIndexedRead,
-        eDataLayerAccessIndexedReadFirst,
         eDataLayerAccessIndexedReadLast,
-        eDataLayerAccessRead,
         eDefault,
         eDeleted,
         eDirectAccess,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetObjectOfIndexDefined = DefaultItemIndexed,
         eGetFirstOfPk = DefaultItemIndexed,
         eConstraintActive = DefaultItemIndexed,
-        eExactActiveItem = DefaultItemIndexed
+        eExactActiveItem = DefaultItemIndexed,
+        eDataLayerAccessRead = DefaultItemIndexed,
+        eDataLayerAccessIndexedReadFirst = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
