@@ -11,6 +11,7 @@
  */
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.CommonUtils;
+using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -658,7 +659,6 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString(), VisualBasic.TriState.True);
             else if (lAccess == DataLayerAccessEnum.IsExactlyEqual)
                 return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString(), VisualBasic.TriState.False);
-            // Any other access kind, including ByPrimaryKey, returns 0 without searching.
             if (lAccess == DataLayerAccessEnum.Defaultlevel)
                 return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString(), VisualBasic.TriState.Invalid);
             // 0 is the "not found" slot, matching the convention of ItemName and

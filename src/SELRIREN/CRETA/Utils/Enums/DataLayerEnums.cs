@@ -850,7 +850,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ByKeyNEX,
         ByKeyPREV,
         ByPName,
-        ByPrimaryKey,
         BySecondaryKeyLOW,
         BySecondaryKeyNEX,
         BySecondaryKeyPREV,
@@ -895,7 +894,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         IndexedAccessFirst,
         IndexedAccessLast,
         InternalAccess,
-        IsExactlyEqual,
         ItemMode,
         ItemTypeFirstByte,
         KeyCaseInSensistive,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eConstraintActive = DefaultItemIndexed,
         eExactActiveItem = DefaultItemIndexed,
         eDataLayerAccessRead = DefaultItemIndexed,
-        eDataLayerAccessIndexedReadFirst = DefaultItemIndexed
+        eDataLayerAccessIndexedReadFirst = DefaultItemIndexed,
+        ByPrimaryKey = DefaultItemIndexed,
+        IsExactlyEqual = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1299,7 +1299,6 @@ namespace SELRIREN.CRETA.Utils.Enums
     {
         AddNeededFieldsCount,
         AllColumns_Properties,
-        ByPkSorted,
         CTIReadColumn,
         ClassName,
         ColumnCount,
@@ -1601,6 +1600,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         // Asked as TriState whether the SUID index may be reused: GetPropertiesBase answers
         // the int Get_FilterField_Value (0, TriState.False), so the index is rebuilt before a search.
         ARRAY_SORTED = Get_FilterField_Value,
+        ByPkSorted = Get_FilterField_Value,
         ByReference = Get_FilterField_Value,
         DALSortOrderFieldIndex = Get_FilterField_Value,
         EqualsToDbState = Get_FilterField_Value,
