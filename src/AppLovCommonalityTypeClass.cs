@@ -25,12 +25,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
 	using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 
 	using SELRIREN.CRETA.Database.DbEntity.Interfaces;
-	using SELRIREN.CRETA.Database.DbEntity.Entities.Application;
 	using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 	using SELRIREN.CRETA.Database.DbEntity;
 	using SELRIREN.CRETA.Database.DbEnums;
-	using SELRIREN.CRETA.Database.Queries;
-using ISDFunctions.BaseFunctions;
 
 	/// <summary>
 	/// This is a implementation of access methods to the database table APP_LOV_COMMONALITYTYPE (auto generated).

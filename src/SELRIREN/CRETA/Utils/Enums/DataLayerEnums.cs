@@ -955,10 +955,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessAllDataObjectsFromEntity,
         eAccessAuto,
         eAccessAutomatic,
-        eAccessByList,
         eAccessByPK,
         eAccessByPK_FirstPageOnly,
-        eAccessByPK_StartFirst,
         eAccessByPK_StartLast,
         eAccessByPKorLast,
         eAccessContains,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataLayerAccessRead = DefaultItemIndexed,
         eDataLayerAccessIndexedReadFirst = DefaultItemIndexed,
         ByPrimaryKey = DefaultItemIndexed,
-        IsExactlyEqual = DefaultItemIndexed
+        IsExactlyEqual = DefaultItemIndexed,
+        eAccessByList = DefaultItemIndexed,
+        eAccessByPK_StartFirst = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
