@@ -14,12 +14,12 @@ using System.Data.Common;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
-using SELRIREN.CRETA.Utils;
 using SELRIREN.CRETA.Utils.CommonUtils;
+using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Database.DbEnums.StaticEnums;
 using SELRIREN.CRETA.Utils.Enums;
+using SELRIREN.TELRELIX.Database.XDAL.DAL;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
@@ -245,7 +245,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
         }
         /// <summary>
         /// Declares twelve changeable columns followed by P_SUID last. The three CREATE fields get
@@ -292,7 +292,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment writes the fresh date back onto the entity, so the in-memory item
             // carries the same USERDATE that is sent to the database.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entityValue.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             // Takes a second reading of the date, so CREATEDATE can differ slightly from USERDATE;
             // it is not copied back onto the entity.

@@ -11,10 +11,11 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
-using SELRIREN.TELRELIX.Database.DbEntity.BaseInterfaces;
+using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 using SELRIREN.TELRELIX.Database.DbEntity.Entities;
 using SELRIREN.TELRELIX.Database.DbEntity.Interfaces;
-using SELRIREN.TELRELIX.Database.XDAL.DAL.Base;
+using SELRIREN.CRETA.Database.XDAL.DAL;
+using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 
 namespace SELRIREN.TELRELIX.Database.XDAL.DAL
 {

@@ -1,0 +1,34 @@
+using SELRIREN.CRETA.Database.XDAL.DAL;
+using SELRIREN.TELRELIX.Database.XDAL.DAL;
+using SELRIREN.CRETA.Utils.Enums;
+using Xunit;
+
+namespace XDAL.Tests
+{
+    public class AppSnapshotTests
+    {
+        [Fact]
+        public void SnapshotcontentInsertReadUpdateFind()
+        {
+            AppLovFlagTests.RegisterDatabaseWithSchema();
+            var contents = new AppSnapshotcontentBase<AppSnapshotcontentItemBase>();
+            var item = contents.GetItemAt(contents.AddNew());
+            item.SoftwareName = "Tool";
+            item.Flags = 3;
+            Assert.Equal(1, contents.SaveAll());
+
+            var read = new AppSnapshotcontentBase<AppSnapshotcontentItemBase>();
+            Assert.Equal(1, read.Read());
+            // The indexer's default ePK does not search; the SUID index answers eExistsSorted.
+            var found = read[item.SUID, DataLayerAccessEnum.eExistsSorted];
+            Assert.Same(found, read[item.SUID, DataLayerAccessEnum.eExistsSorted]);
+            Assert.Equal("Tool", found.SoftwareName);
+            Assert.Equal(3, found.Flags);
+            found.SoftwareVersion = "2.0";
+            Assert.True(found.Save());
+
+            var again = new AppSnapshotcontentBase<AppSnapshotcontentItemBase>();
+            Assert.Equal("2.0", again.ReadItemBySUID(item.SUID).SoftwareVersion);
+        }
+    }
+}
