@@ -269,7 +269,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", System.Data.DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", System.Data.DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", System.Data.DbType.String);
         }
 
         // PARAMETER FOR UPDATE TABLE
@@ -309,7 +309,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment inside the call writes the new date back to the entity, so afterwards
             // the item's USERDATE equals the value sent.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dbItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // Creation code, date and server come from the same sources as the user audit values;
             // the date is a separate DAL_GetUserDateAsDouble call and is not written back to the
             // entity.
@@ -411,7 +411,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 // A failure is logged as a warning only, and arrays assigned before it keep their
                 // new values.
-                SELRIREN.CRETA.Database.DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+                SELRIREN.CRETA.Database.XDAL.DAL.Base.DALBaseItemAccessors<tt>.Log.Warn(ex);
             }
         }
         // COMMENT_END 

@@ -30,5 +30,26 @@ namespace XDAL.Tests
             var again = new AppSnapshotcontentBase<AppSnapshotcontentItemBase>();
             Assert.Equal("2.0", again.ReadItemBySUID(item.SUID).SoftwareVersion);
         }
+
+        [Fact]
+        public void SnapshotfileInsertReadUpdateFind()
+        {
+            AppLovFlagTests.RegisterDatabaseWithSchema();
+            var files = new AppSnapshotfileBase<AppSnapshotfileItemBase>();
+            var item = files.GetItemAt(files.AddNew());
+            item.FileHash = "abc";
+            item.SnapshotSUID = "S1";
+            Assert.Equal(1, files.SaveAll());
+
+            var read = new AppSnapshotfileBase<AppSnapshotfileItemBase>();
+            Assert.Equal(1, read.Read());
+            var found = read[item.SUID];
+            Assert.Equal("S1", found.SnapshotSUID);
+            found.FileHash = "def";
+            Assert.True(found.Save());
+
+            var again = new AppSnapshotfileBase<AppSnapshotfileItemBase>();
+            Assert.Equal("def", again.ReadItemBySUID(item.SUID).FileHash);
+        }
     }
 }
