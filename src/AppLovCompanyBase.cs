@@ -268,12 +268,12 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     /// <returns>the number of sorted indexes</returns>
     public int SortQuickSort(object resultArray, AppLovCompanyClassEnum fieldIndex)
     {
-      // Only a null argument triggers work: the SUID index is rebuilt and cvecSortField is passed
+      // Only a null argument triggers work: the SUID index is rebuilt and mv is passed
       // by ref, so it is replaced with the sorted positions when it is not null. A non-null
       // resultArray returns 0 and sorts nothing, which is why the key lookup passes null.
       if (resultArray == null)
       {
-        return SortQuickSort(ref cvecSortField, fieldIndex);
+        return SortQuickSort(ref mv, fieldIndex);
       }
 
       return 0;
@@ -519,7 +519,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       {
         // A failure, for example when OptionalColumnNames is null and Except throws, is only
         // logged as a warning; arrays already replaced before the failure stay replaced.
-        SELRIREN.CRETA.Database.DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+        SELRIREN.CRETA.Database.XDAL.DAL.Base.DALBaseItemAccessors<tt>.Log.Warn(ex);
       }
     }
 
