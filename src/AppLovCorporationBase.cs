@@ -23,7 +23,6 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
     using SELRIREN.CRETA.Utils.Enums;
 
-    using SELRIREN.CRETA.Database.Queries;
 
     /// <summary>
     /// Binds the class to APP_LOV_CORPORATION, the same name the constructor uses as its key into
