@@ -9,7 +9,7 @@
  * server.
  */
 using SELRIREN.CRETA.Utils.CommonUtils;
-using static SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
+using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
