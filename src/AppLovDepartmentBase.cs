@@ -8,9 +8,9 @@
  * cItems is skipped by both the index and the name search, and 0 is what the name search returns
  * when nothing matches.
  */
-using SELRIREN.CRETA.Database.DbEntity.AppDbDataSetTableAdapters;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.CommonUtils;
+using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
 using System;
 using System.Collections.Generic;

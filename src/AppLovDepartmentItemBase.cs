@@ -14,10 +14,6 @@ using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Database.XDAL.DAL.TransactionHandling;
-using SELRIREN.CRETA.Database.DbEnums;
-using SELRIREN.CRETA.Database.Queries;
-using SELRIREN.CRETA.Database.DbEntity.ItemBaseInterfaces;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
 
 
