@@ -27,6 +27,8 @@ namespace XDAL.Tests
 
             var again = new AppLovCompanyBase<AppLovCompanyItemBase>();
             Assert.Equal("changed", again.ReadItemBySUID(item.SUID).DESCRIPTION);
+            // The default option counts the column.
+            Assert.Equal(1L, again.GetValue(AppLovCompanyBase<AppLovCompanyItemBase>.AppLovCompanyClassEnum.eNAME_APPLovCompanyClass));
         }
     }
 }

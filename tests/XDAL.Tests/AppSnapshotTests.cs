@@ -29,6 +29,8 @@ namespace XDAL.Tests
 
             var again = new AppSnapshotcontentBase<AppSnapshotcontentItemBase>();
             Assert.Equal("2.0", again.ReadItemBySUID(item.SUID).SoftwareVersion);
+            // eLoadObj counts the column.
+            Assert.Equal(1L, again.GetValue(AppSnapshotcontentBase<AppSnapshotcontentItemBase>.AppSnapshotcontentClassEnum.eSoftwareName_AppSnapshotcontentClass, DataLayerGetValueEnum.eLoadObj));
         }
 
         [Fact]
