@@ -271,12 +271,12 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             }
             IndexPk.StringIndexPK.Sort(delegate (ItemTypeString i1, ItemTypeString i2)
             {
-                return i1.Value.CompareTo(i2.Value);
+                return i1.Key.CompareTo(i2.Key);
             });
 
             if (resultArray != null)
             {
-                resultArray = IndexPk.StringIndexPK.ConvertAll<Int32>(s => s.ItemIndex);
+                resultArray = IndexPk.StringIndexPK.ConvertAll<Int32>(s => s.Index);
                 return resultArray.Count;
             }
             else return IndexPk.StringIndexPK.Count;
