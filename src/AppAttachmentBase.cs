@@ -19,7 +19,6 @@ using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Security.Utils;
 using SELRIREN.CRETA.Utils.Enums;
 using SELRIREN.CRETA.Database.DbEntity;
-using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL

@@ -16,8 +16,6 @@ using SELRIREN.CRETA.Database.DbEntity.Extensions;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Database.XDAL.connection;
-using SELRIREN.CRETA.Database.XDAL.Utils;
-using SELRIREN.CRETA.LabelMetaData;
 using SELRIREN.CRETA.Utils.Enums;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
