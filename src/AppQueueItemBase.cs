@@ -20,14 +20,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     using SELRIREN.CRETA.Database.DbEntity.Entities;
     using SELRIREN.CRETA.Database.DbEntity.Extensions;
     using SELRIREN.CRETA.Database.DbEntity.Interfaces;
-    using SELRIREN.CRETA.Database.DbEnums;
-    using SELRIREN.CRETA.Database.Queries.BaseImpl;
     using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-    using SELRIREN.CRETA.Database.XDAL.DAL.Base.Queries;
-    using SELRIREN.CRETA.Database.XDAL.DAL.Base.Queries.Read;
 
-    using CretaIO.Core.Extensions;
-    using CretaIO.Core.IO.Logging;
 
     /// <summary>
     /// Each string property setter below stores an empty string in place of null, so string values

@@ -70,3 +70,31 @@ CREATE TABLE IF NOT EXISTS APP_MAIL (
     BODY8 TEXT,
     BODY9 TEXT
 );
+CREATE TABLE IF NOT EXISTS APP_QUEUE (
+    SUID TEXT PRIMARY KEY,
+    Name TEXT,
+    Description TEXT,
+    ISDELETED INTEGER,
+    ProjectSUID TEXT,
+    SoftwareSUID TEXT,
+    RevisionSUID TEXT,
+    CBSUID TEXT,
+    AttributeValueSUID TEXT,
+    AttributeValueText TEXT,
+    QueueTypeSUID TEXT,
+    QueueStatusSUID TEXT,
+    QueueStatusInfo TEXT,
+    ResultSUID TEXT,
+    ResultInfo TEXT,
+    DataTag TEXT,
+    Flags INTEGER,
+    SyncTag TEXT,
+    SyncFlags INTEGER,
+    USERCODE TEXT,
+    USERDATE REAL,
+    USERSERVER TEXT,
+    CREATECODE TEXT,
+    CREATEDATE REAL,
+    CREATESERVER TEXT,
+    VesComNr TEXT
+);
