@@ -14,11 +14,11 @@ using System.Data;
 using System.Data.Common;
 
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using QRY = SELRIREN.CRETA.Database.XDAL.Queries;
 using SELRIREN.CRETA.Utils.Enums;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using MDAL = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer;
+using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {

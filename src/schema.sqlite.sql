@@ -98,3 +98,19 @@ CREATE TABLE IF NOT EXISTS APP_QUEUE (
     CREATESERVER TEXT,
     VesComNr TEXT
 );
+CREATE TABLE IF NOT EXISTS APP_IMPORTASSIGNMENT (
+    SUID TEXT PRIMARY KEY,
+    ImportCalibrationSUID TEXT,
+    AssignedToSUID TEXT,
+    AssignedSoftwareSUID TEXT,
+    ProjectSUID TEXT,
+    CreatedCalibrationSUID TEXT,
+    ValuesValidated INTEGER,
+    Abandoned INTEGER,
+    Flags INTEGER,
+    ExecutionSUID TEXT,
+    ExecutionSoftwareSUID TEXT,
+    ExecutionStatus INTEGER,
+    ExecutionMessage TEXT,
+    USERDATE REAL
+);

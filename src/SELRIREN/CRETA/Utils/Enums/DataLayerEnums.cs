@@ -1588,11 +1588,14 @@ namespace SELRIREN.CRETA.Utils.Enums
         iColumnCount,
         iColumnDBReadCount,
         kDataSourceOptionalColumnHandling,
-        maxPK,
         mv0,
         selectColumnList4Select,
         tableName,
         vColumnListLimit,
+
+        // Asked as int whether the SUID index must be rebuilt (anything but -1): the int
+        // Get_FilterField_Value (0) rebuilds it before a search.
+        maxPK = Get_FilterField_Value,
 
         // Asked as TriState whether the SUID index may be reused: GetPropertiesBase answers
         // the int Get_FilterField_Value (0, TriState.False), so the index is rebuilt before a search.
