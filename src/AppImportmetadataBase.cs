@@ -19,7 +19,6 @@ using log4net;
 using Oracle.ManagedDataAccess.Client;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.Enums;
-using SELRIREN.CRETA.Database.Queries;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 
@@ -332,7 +331,7 @@ public class AppImportmetadataBase<tt> : DALBase<tt>, IDisposable where tt :AppI
 	   MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
 	   MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
 	   MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-	   MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+	   MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
     }
 
     //---------------------------------------------------------
@@ -389,7 +388,7 @@ public class AppImportmetadataBase<tt> : DALBase<tt>, IDisposable where tt :AppI
 	   // The new user date is also written back into the entity, so the in-memory item holds the
 	   // same timestamp as the command.
 	   MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dataEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-	   MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+	   MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
 	   // ApplyValuesToCommand is shared by inserts and updates and also sets the three CREATE
 	   // names, which AddParametersToUpdateCommand does not add.
 	   MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());

@@ -18,11 +18,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     using System.Threading.Tasks;
 
     using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-    using SELRIREN.CRETA.Database.XDAL.DAL.Base.Attributes;
-    using SELRIREN.CRETA.Database.XDAL.DAL.Extentions;
     using SELRIREN.CRETA.Database.DbEntity.Interfaces;
     using SELRIREN.CRETA.Database.DbEntity.Entities;
-    using SELRIREN.CRETA.Utils.CommonUtils.CommonEntities;
 
     #endregion Using directives
 

@@ -120,3 +120,27 @@ CREATE TABLE IF NOT EXISTS APP_IMPORTATTACHMENT (
     AttachmentSUID TEXT,
     AttachmentLink TEXT
 );
+CREATE TABLE IF NOT EXISTS APP_IMPORTMETADATA (
+    SUID TEXT PRIMARY KEY,
+    FileSUID TEXT,
+    Name TEXT,
+    Description TEXT,
+    QueueStatusSUID TEXT,
+    UserStatusID INTEGER,
+    ForceStatus TEXT,
+    ScoreComboBox TEXT,
+    ScoreText TEXT,
+    Comment1 TEXT,
+    Comment2 TEXT,
+    EmployeeSUID TEXT,
+    FilterModeID INTEGER,
+    ParseFileType INTEGER,
+    Flags INTEGER,
+    DataTag TEXT,
+    USERCODE TEXT,
+    USERDATE REAL,
+    UserServer TEXT,
+    CREATECODE TEXT,
+    CREATEDATE REAL,
+    CREATESERVER TEXT
+);
