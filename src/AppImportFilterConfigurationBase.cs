@@ -17,10 +17,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 	using log4net;
 	using System.Linq;
 	using SELRIREN.CRETA.Database.XDAL;
-	using CommonUtils;
-	using Utils.ExtensionMethods;
-	using Attributes;
-	using DbEntity.Interfaces.Base;
+	using Utils.CommonUtils;
 	using Utils.Enums;
 
 

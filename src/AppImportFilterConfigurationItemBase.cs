@@ -11,10 +11,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
     using System.Data;
     using Base;
-    using CommonUtils;
     using DbEntity.BaseInterfaces;
     using DbEntity.Entities;
-    using DbEntity.Interfaces.Base;
+    using DbEntity.Interfaces;
     using log4net;
     using System.Threading.Tasks;
     [System.Serializable]
