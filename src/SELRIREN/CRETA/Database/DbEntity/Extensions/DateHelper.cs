@@ -1,21 +1,31 @@
 /*
- * The items' InitRead hands Name and DESCRIPTION read from the database straight to the entity,
- * as they are, without the null-to-empty step of the items' setters.
+ * The *_Unsafe setters the items call as DateHelper.SetX_Unsafe(Entity, value) in InitRead: they
+ * store a value read from the database on the entity as it is, without the null-to-empty step of
+ * the items' setters.
  */
 using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
+using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Extensions
 {
     public static class DateHelper
     {
-        public static void SetName_Unsafe(IName item, string value)
+        public static void SetName_Unsafe(IName entity, string value)
         {
-            item.Name = value;
+            entity.Name = value;
         }
 
-        public static void SetDescription_Unsafe(IDescription item, string value)
+        public static void SetDescription_Unsafe(IDescription entity, string value)
         {
-            item.DESCRIPTION = value;
+            entity.DESCRIPTION = value;
+        }
+
+        /// <summary>
+        /// APP_IMPORTMETADATA names its description column Description.
+        /// </summary>
+        public static void SetDescription_Unsafe(IAppImportmetadataItem entity, string value)
+        {
+            entity.Description = value;
         }
     }
 }
