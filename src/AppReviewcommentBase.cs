@@ -15,7 +15,6 @@ using SELRIREN.CRETA.Security.Utils;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
-using SELRIREN.CRETA.Utils.CommonUtils.DefaultSettings;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -267,7 +266,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
         }
 
         /// <summary>
@@ -320,7 +319,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // in-memory USERDATE matches the stored one; user code and server are not written
             // back.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", localItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             // Fetched in a separate call from the USERDATE stamp, so the two values need not be
             // identical.
