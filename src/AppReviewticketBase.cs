@@ -20,7 +20,7 @@ using System.Linq;
 
                                                                                 namespace SELRIREN.CRETA.Database.XDAL.DAL
                             {
-                [TableNameAttribute("APP_REVIEWTICKET", 4)]
+                [TableName("APP_REVIEWTICKET", 4)]
     public class AppReviewticketBase<tt> : DALBase<tt>, IDisposable
         where tt : AppReviewticketItemBase, new()
     {
@@ -281,7 +281,7 @@ using System.Linq;
 			MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
 			MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
 			MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-			MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+			MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
 
         }
 
@@ -335,7 +335,7 @@ using System.Linq;
 			// Also writes the stamped date back into item.USERDATE, so the in-memory item matches
 			// the row after the command runs.
 			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
 			// Creation stamps are fetched by separate calls from the USER stamps above, so the two
 			// dates can differ slightly.
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
