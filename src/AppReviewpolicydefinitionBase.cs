@@ -20,8 +20,6 @@ using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Database.DbEntity;
-using SELRIREN.CRETA.Database.DbEntity.DatabaseItems;
-using SELRIREN.CRETA.Database.Queries;
 using SELRIREN.CRETA.Utils.Enums;
 
 
@@ -217,7 +215,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
 			MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
 			MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-			MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+			MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
 		}
 
 
@@ -268,7 +266,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// The assignment stores the new timestamp on the item and passes that same value, so
 			// the cached item and the written row carry one USERDATE.
 			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+			MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
 			// Create stamps are fetched again rather than copied from the user stamps; the second
 			// date call can differ slightly from the one stored in USERDATE.
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
