@@ -12,6 +12,7 @@
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.CommonUtils;
+using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
 using log4net;
 using Oracle.ManagedDataAccess.Client;
@@ -253,7 +254,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
 			MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
 			MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-			MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+			MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
 		}
 
 		/// <summary>
@@ -308,7 +309,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// holds the same USERDATE it sent. CREATEDATE gets its own call and is not written
 			// back.
 			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", r.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
+			MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
 			MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));

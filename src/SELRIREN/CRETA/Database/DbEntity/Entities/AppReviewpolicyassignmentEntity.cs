@@ -1,0 +1,50 @@
+/*
+ * One APP_REVIEWPOLICYASSIGNMENT row. Each setter marks an unchanged row Modified.
+ */
+using System;
+using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
+using SELRIREN.CRETA.Database.DbEntity.Interfaces;
+
+namespace SELRIREN.CRETA.Database.DbEntity.Entities
+{
+    public class AppReviewpolicyassignmentEntity : EntityBase, IAppReviewpolicyassignmentItem
+    {
+        private string _suid = string.Empty;
+        private string _policysuid = string.Empty;
+        private string _variantsuid = string.Empty;
+        private string _projectsuid = string.Empty;
+        private string _reviewersuid = string.Empty;
+        private string _revisionsuid = string.Empty;
+        private DateTime _activefrom;
+        private DateTime _activeto;
+        private bool _deactivated;
+        private bool _isdeleted;
+        private int _flags;
+        private string _datatag = string.Empty;
+        private string _usercode = string.Empty;
+        private double _userdate;
+        private string _userserver = string.Empty;
+        private string _createcode = string.Empty;
+        private double _createdate;
+        private string _createserver = string.Empty;
+
+        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
+        public string PolicySUID { get => _policysuid; set { _policysuid = value; SetModified(); } }
+        public string VariantSUID { get => _variantsuid; set { _variantsuid = value; SetModified(); } }
+        public string ProjectSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
+        public string ReviewerSUID { get => _reviewersuid; set { _reviewersuid = value; SetModified(); } }
+        public string RevisionSUID { get => _revisionsuid; set { _revisionsuid = value; SetModified(); } }
+        public DateTime ActiveFrom { get => _activefrom; set { _activefrom = value; SetModified(); } }
+        public DateTime ActiveTo { get => _activeto; set { _activeto = value; SetModified(); } }
+        public bool Deactivated { get => _deactivated; set { _deactivated = value; SetModified(); } }
+        public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
+        public int Flags { get => _flags; set { _flags = value; SetModified(); } }
+        public string DataTag { get => _datatag; set { _datatag = value; SetModified(); } }
+        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
+        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
+        public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
+        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
+        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
+        public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
+    }
+}
