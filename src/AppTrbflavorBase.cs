@@ -11,7 +11,6 @@
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
     using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-    using SELRIREN.CRETA.LabelMetaData;
     using SELRIREN.CRETA.Utils.CommonUtils;
     using SELRIREN.CRETA.Utils.Enums;
     using System;
@@ -22,7 +21,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     using System.Linq;
     using TriState = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic.TriState;
 
-    [TableNameAttribute("APP_TRBFLAVOR", 1)]
+    [TableName("APP_TRBFLAVOR", 1)]
     public class AppTrbflavorBase<tt> : DALBase<tt>, IDisposable where tt : AppTrbflavorItemBase, new()
     {
         /// <summary>
@@ -231,7 +230,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
 
         }
 
@@ -273,7 +272,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // carries the same USERDATE as the stored row; the user code and server are not
             // written back.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", nvData.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // The create fields take fresh values on each call, just like the user fields.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());

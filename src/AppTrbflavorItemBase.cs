@@ -13,7 +13,6 @@ using System.Data.Common;
 using System.Data;
 using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Database.XDAL.Utils;
 using SELRIREN.CRETA.Database.XDAL.DAL;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
 
