@@ -18,7 +18,6 @@ using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.Enums;
-using CretaIO;
 using log4net;
 using VB=SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 

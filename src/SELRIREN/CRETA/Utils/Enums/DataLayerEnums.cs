@@ -39,9 +39,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         CurrentValueAsObject = 6,
         CurrentValueAsObjectMod = 28,
         CurrentValueAsString = 5,
-        DAL_DEFAULT_RESULTONERROR = 29,
         DAL_USE_CACHE_COLUMN = 30,
-        DAL_USE_CACHE_COLUMN_CREATIONSET = 31,
         DAL_USE_COLUMNSTORE = 32,
         DAL_USE_CREATIONSET = 33,
         DAL_USE_SQLSELECT = 3,
@@ -800,7 +798,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         gvPreviousActive = 5,
         gvPreviousPassive = 6,
         gvReadFirstValue = 8,
-        gvReadNextValue = 9
+        gvReadNextValue = 9,
+
+        // APP_WPTIMETABLE combines the DAL_ options with | in one switch: these two take bits of
+        // their own, so no combination there equals another case label.
+        DAL_DEFAULT_RESULTONERROR = 512,
+        DAL_USE_CACHE_COLUMN_CREATIONSET = 1024
     }
 
     public enum DataLayerAccessEnum
@@ -1316,7 +1319,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         DALColumnDBTableCount,
         DALColumnList,
         DALSecondaryKeyColumnName,
-        DAL_ISSORTED,
         DAL_SELECT_SQL,
         DAL_TABLE_COLUMN_COUNT,
         DAL_TABLE_COLUMN_LIST,
@@ -1596,6 +1598,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         // the int Get_FilterField_Value (0, TriState.False), so the index is rebuilt before a search.
         ARRAY_SORTED = Get_FilterField_Value,
         ByReference = Get_FilterField_Value,
+        DAL_ISSORTED = Get_FilterField_Value,
         DALSortOrderFieldIndex = Get_FilterField_Value,
         EqualsToDbState = Get_FilterField_Value,
         ExitRequired = Get_FilterField_Value,
