@@ -39,9 +39,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         CurrentValueAsObject = 6,
         CurrentValueAsObjectMod = 28,
         CurrentValueAsString = 5,
-        DAL_DEFAULT_RESULTONERROR = 29,
         DAL_USE_CACHE_COLUMN = 30,
-        DAL_USE_CACHE_COLUMN_CREATIONSET = 31,
         DAL_USE_COLUMNSTORE = 32,
         DAL_USE_CREATIONSET = 33,
         DAL_USE_SQLSELECT = 3,
@@ -803,7 +801,12 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // Its own value: AppLovTextReplacementBase.GetValue also lists
         // eDatabaseValueOnly | eCachedValueOnly (3) in the same switch.
-        eOptimizePropertyLength = 257
+        eOptimizePropertyLength = 257,
+
+        // APP_WPTIMETABLE combines the DAL_ options with | in one switch: these two take bits of
+        // their own, so no combination there equals another case label.
+        DAL_DEFAULT_RESULTONERROR = 512,
+        DAL_USE_CACHE_COLUMN_CREATIONSET = 1024
     }
 
     public enum DataLayerAccessEnum
@@ -1321,7 +1324,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         DALColumnDBTableCount,
         DALColumnList,
         DALSecondaryKeyColumnName,
-        DAL_ISSORTED,
         DAL_SELECT_SQL,
         DAL_TABLE_COLUMN_COUNT,
         DAL_TABLE_COLUMN_LIST,
@@ -1399,7 +1401,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         SQLStatement_BeginDelete,
         SecondarykeyColumnName,
         SelectEntityClause,
-        SortedState_SUID_SortAll,
         Source,
         SqlBaseSelectExtend,
         SqlLayer_PkSqlExpression,
@@ -1601,6 +1602,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         ARRAY_SORTED = Get_FilterField_Value,
         ByPkSorted = Get_FilterField_Value,
         ByReference = Get_FilterField_Value,
+        DAL_ISSORTED = Get_FilterField_Value,
         DALSortOrderFieldIndex = Get_FilterField_Value,
         EqualsToDbState = Get_FilterField_Value,
         ExitRequired = Get_FilterField_Value,
@@ -1617,6 +1619,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         SortClassState = Get_FilterField_Value,
         SortOrderDirectionMode = Get_FilterField_Value,
         SortedByDefault = Get_FilterField_Value,
+        SortedState_SUID_SortAll = Get_FilterField_Value,
         cGenClassFilteredDefault = Get_FilterField_Value,
         cIsOrphanedObjectArray = Get_FilterField_Value,
         cmbDirty = Get_FilterField_Value,
