@@ -11,7 +11,6 @@ using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.Enums;
-using CretaIO.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -879,9 +879,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         FindPrimaryKey,
         FirstKey,
         GPdsByIDZeroEleIEQ,
-        GPdsByIDZeroEleILE,
         GPdsByIDZeroEleILT,
-        GPdsByIDkIndexPar,
         IAppEmpPermissionClass,
         IAppEmpPermissionClassLong,
         IAppEmpPermissionClassString,
@@ -1218,7 +1216,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         eValueTimesValueLowerOrEqualThan,
         eValueTimesValueLowerThan,
         eValueTimesValueStartsWith,
-        eViaPKCache
+        eViaPKCache,
+
+        // APP_LOV_EMPSTATUS: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed, so the default finds an item by its SUID.
+        GPdsByIDkIndexPar = DefaultItemIndexed,
+        GPdsByIDZeroEleILE = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1511,7 +1514,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetColumnNameList,
         eGetColumnReadCount,
         eGetFrontendClassByName,
-        eHasCompoundIndexUnique,
         eINDEX_IsSorted,
         eIconList_DataLayerProperties,
         eIndexKeysValidDALProperty,
@@ -1622,6 +1624,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eFlagIndexesAreSorted = Get_FilterField_Value,
         eGroupValuesToFillSortListIfInit = Get_FilterField_Value,
         eHasArrayIndexPk_DataLayerProperties = Get_FilterField_Value,
+        eHasCompoundIndexUnique = Get_FilterField_Value,
         eHasDirty = Get_FilterField_Value,
         eHasRecursiveUpdate = Get_FilterField_Value,
         eISSORTED = Get_FilterField_Value,
