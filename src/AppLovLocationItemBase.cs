@@ -12,7 +12,6 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 
-using Log = SELRIREN.CRETA.Utils.CommonUtils.CommonTracer;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;

@@ -837,7 +837,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         AccessBySearchObjectExistTest,
         AccessBySearchObjectGreaterOrEqual,
         AccessBySearchObjectLessOrEqual,
-        AccessCasesensitive,
         AccessCollectionUntested,
         AccessDirect,
         AccessOnlySelection,
@@ -1221,7 +1220,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_LOV_EMPSTATUS: the indexer's default and the mode its PK lookup searches with
         // TriState.False stand for DefaultItemIndexed, so the default finds an item by its SUID.
         GPdsByIDkIndexPar = DefaultItemIndexed,
-        GPdsByIDZeroEleILE = DefaultItemIndexed
+        GPdsByIDZeroEleILE = DefaultItemIndexed,
+
+        // APP_LOV_LOCATION: the mode its PK lookup searches with TriState.False stands for
+        // DefaultItemIndexed, so ExistsArray's default (an item's Index) finds it by its SUID.
+        AccessCasesensitive = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
