@@ -14,10 +14,7 @@ using System.Data.Common;
 using System.Linq;
 
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Database.XDAL.ValueFilter;
-using SELRIREN.CRETA.Database.XDAL.DAL.Queries;
 using SELRIREN.CRETA.Database.DbEntity;
-using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
@@ -532,7 +529,7 @@ private const int cmlColumnDBReadCount = 17;
             {
                 // A failure is logged as a warning and swallowed; arrays reassigned before the
                 // failure stay shortened.
-                SELRIREN.CRETA.Database.DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+                SELRIREN.CRETA.Database.XDAL.DAL.Base.DALBaseItemAccessors<tt>.Log.Warn(ex);
             }
         }
         //Aufriff aus MBASE

@@ -52,9 +52,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         #region public ICRETADbLockEntity
         /// <summary>
         /// All column values live on Entity; the only state this class keeps itself is the cached
-        /// DummyParent.
+        /// DummyParent. The initializer runs before DALItemBase's constructor sets DataRowState.
         /// </summary>
-        public IAppLovLockItem Entity { get; set; }
+        public IAppLovLockItem Entity { get; set; } = new AppLovLockEntity();
         /// <summary>
         /// String setters replace null with string.Empty, so values set through them are never
         /// null.

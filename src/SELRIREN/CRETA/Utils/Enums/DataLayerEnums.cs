@@ -1008,7 +1008,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eByKey_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
         eByKey_PK,
         eByKey_PK_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
-        eByKey_PK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR,
         eByKey_SK,
         eByKey_SK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR,
         eByPk,
@@ -1224,7 +1223,11 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // APP_LOV_LOCATION: the mode its PK lookup searches with TriState.False stands for
         // DefaultItemIndexed, so ExistsArray's default (an item's Index) finds it by its SUID.
-        AccessCasesensitive = DefaultItemIndexed
+        AccessCasesensitive = DefaultItemIndexed,
+
+        // APP_LOV_LOCK: the mode its PK lookup searches with TriState.False stands for
+        // DefaultItemIndexed, so ItemName and an item's Index find it by its SUID.
+        eByKey_PK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1413,7 +1416,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         TablePrefix,
         TableRowCountAtDAO,
         ValidateRequery,
-        WasDatabaseQueriedForAllRows,
         WhereStatementRight,
         cColumnList,
         cGenClassFiltered,
@@ -1617,6 +1619,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         SortClassState = Get_FilterField_Value,
         SortOrderDirectionMode = Get_FilterField_Value,
         SortedByDefault = Get_FilterField_Value,
+        WasDatabaseQueriedForAllRows = Get_FilterField_Value,
         cGenClassFilteredDefault = Get_FilterField_Value,
         cIsOrphanedObjectArray = Get_FilterField_Value,
         dlpCacheForValueExists = Get_FilterField_Value,
