@@ -1052,7 +1052,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDefault,
         eDefaultAccess,
         eDeleted,
-        eDirectAccess,
         eEqual,
         eExactActiveItem,
         eExactActiveItemGrtr,
@@ -1102,7 +1101,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexedFieldAccess_IsEqualTo,
         eIndexedFieldAccess_IsLargerAs,
         eIndexedFieldAccess_IsLargerEqualAs,
-        eIndexedStrictAccess,
         eIndexed_by_CloneOfIndex,
         eIndexed_by_Index,
         eIndexed_by_Index1Indexed,
@@ -1227,7 +1225,12 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // APP_LOV_LOCK: the mode its PK lookup searches with TriState.False stands for
         // DefaultItemIndexed, so ItemName and an item's Index find it by its SUID.
-        eByKey_PK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR = DefaultItemIndexed
+        eByKey_PK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR = DefaultItemIndexed,
+
+        // APP_LOV_LABELFLAG: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed.
+        eDirectAccess = DefaultItemIndexed,
+        eIndexedStrictAccess = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
