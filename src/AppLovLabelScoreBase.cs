@@ -85,7 +85,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
                 AppLovLabelScoreItemBase.UpdateColumnNames = AppLovLabelScoreItemBase.UpdateColumnNames.Except(AppLovLabelScoreItemBase.OptionalColumnNames).ToArray();
                 AppLovLabelScoreItemBase.InsertColumnNames = AppLovLabelScoreItemBase.InsertColumnNames.Except(AppLovLabelScoreItemBase.OptionalColumnNames).ToArray();
             }
-            catch (Exception e) { SELRIREN.CRETA.Database.DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(e); }
+            catch (Exception e) { SELRIREN.CRETA.Database.XDAL.DAL.Base.DALBaseItemAccessors<tt>.Log.Warn(e); }
         }
 
 

@@ -454,11 +454,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetColumnValueFromSpecialDBAccess = 3,
         eGetCount = 129,
         eGetCurrentClassVariable = 130,
-        eGetDB = 131,
-        eGetDefault = 132,
-        eGetDefaultFileSorted = 133,
-        eGetDefaultNoRead = 134,
-        eGetDefaultSorted = 135,
+        eGetDB = 9,
+        eGetDefault = 3,
+        eGetDefaultFileSorted = 6,
+        eGetDefaultNoRead = 4,
+        eGetDefaultSorted = 5,
         eGetDistinct = 2,
         eGetDistinctFieldValue = 5,
         eGetExceptionIfNotFound = 136,
@@ -484,12 +484,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetFromDataBaseFirst = 8,
         eGetFromDataBaseSum = 9,
         eGetMax = 144,
-        eGetMemory = 145,
-        eGetMemoryNoRead = 146,
+        eGetMemory = 1,
+        eGetMemoryNoRead = 2,
         eGetMin = 147,
         eGetMod = 148,
         eGetPivot = 149,
-        eGetRequery = 150,
+        eGetRequery = 8,
         eGetSetDefault = 151,
         eGetSum = 152,
         eGetValueAggCount = 1,
@@ -959,11 +959,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessByPKorLast,
         eAccessByPrimaryKey,
         eAccessContains,
-        eAccessDefault,
         eAccessFirst,
         eAccessForward,
         eAccessIdentifier,
-        eAccessIndexedValue,
         eAccessIndexedValueNotSorted,
         eAccessLast,
         eAccessMethodSpecific,
@@ -1230,7 +1228,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_LOV_LABELFLAG: the indexer's default and the mode its PK lookup searches with
         // TriState.False stand for DefaultItemIndexed.
         eDirectAccess = DefaultItemIndexed,
-        eIndexedStrictAccess = DefaultItemIndexed
+        eIndexedStrictAccess = DefaultItemIndexed,
+
+        // APP_LOV_LABELSCORE: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed.
+        eAccessDefault = DefaultItemIndexed,
+        eAccessIndexedValue = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1355,7 +1358,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         Get_FilterValue_Value,
         IDColumn,
         IndexName,
-        IndexPkOrdered,
         IndexedColumnsSorted,
         InsertCommand,
         IsIndexSortedDesc,
@@ -1616,6 +1618,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         IndexsBuild = Get_FilterField_Value,
         IsDirty = Get_FilterField_Value,
         IsIndexPKSorted_Properties = Get_FilterField_Value,
+        IndexPkOrdered = Get_FilterField_Value,
         IsSelectDisabled = Get_FilterField_Value,
         ListIsSorted = Get_FilterField_Value,
         MIsCachedComplete = Get_FilterField_Value,
