@@ -11,7 +11,6 @@
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
     using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
-    using SELRIREN.CRETA.Database.Queries;
     using SELRIREN.CRETA.Database.XDAL.DAL.Base;
     using SELRIREN.CRETA.Security.Utils;
     using SELRIREN.CRETA.Utils.CommonUtils;
@@ -520,7 +519,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_LabelFlagSaveOn", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_LabelFlagSaveOff", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_UserStatusSaveOn", DbType.String);
@@ -589,7 +588,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // save the in-memory entity holds the value that was sent.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             // The server stamp depends on this collection's DataSource, not on the item.
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource)); // user creating entity
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource)); // user creating entity
             // The creation stamps are set on every call, insert or update. CREATEDATE comes from a
             // separate call to DAL_GetUserDateAsDouble, not from the value stored in USERDATE.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode()); // user creating entity

@@ -8,13 +8,9 @@ using System.Data.SQLite;
 using System.Data.SqlClient;
 using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
-using SELRIREN.CRETA.Database.DbEntity.Utils;
-using SELRIREN.CRETA.Database.DbEnums.Identifiers;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
-using SELRIREN.CRETA.Database.DbEnums.Constants;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Database.XDAL.DAL.Item;
 #if USESQLITE_SYNCFUNCTION
 using SELRIREN.CRETA.Database.XDAL.DAL.Sync;
 #endif

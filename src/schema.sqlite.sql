@@ -94,3 +94,30 @@ CREATE TABLE IF NOT EXISTS APP_LOV_LABELSCORE (
     USERDATE REAL,
     USERSERVER TEXT
 );
+CREATE TABLE IF NOT EXISTS APP_LOV_LABELSTATUSCONFIG (
+    SUID TEXT PRIMARY KEY,
+    IconSUID TEXT,
+    Name TEXT,
+    Description TEXT,
+    SystemStatus TEXT,
+    NodeFlag TEXT,
+    VirtualFlag TEXT,
+    ISDELETED INTEGER,
+    DataTag TEXT,
+    Flags INTEGER,
+    ProjectSUID TEXT,
+    SyncTag TEXT,
+    SyncFlags INTEGER,
+    USERCODE TEXT,
+    USERDATE REAL,
+    UserServer TEXT,
+    CREATECODE TEXT,
+    CREATEDATE REAL,
+    CREATESERVER TEXT,
+    LabelFlagSaveOn TEXT,
+    LabelFlagSaveOff TEXT,
+    UserStatusSaveOn TEXT,
+    UserStatusSaveOff TEXT,
+    LabelScoreSaveOn TEXT,
+    LabelScoreSaveOff TEXT
+);

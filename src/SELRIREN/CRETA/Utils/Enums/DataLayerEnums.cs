@@ -1125,12 +1125,10 @@ namespace SELRIREN.CRETA.Utils.Enums
         eItemReadLockFalse,
         eItemReadLockTrue,
         eItem_ID,
-        eItem_Index,
         eLBoundAccessBinarySearch,
         eLBoundAccessLinear,
         eLBoundIgnoreCase,
         eLINQCompatible,
-        eLINQCompatibleExact,
         eLastAccessIndex,
         eLastKey,
         eLastPrimaryKeyAccess,
@@ -1233,7 +1231,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_LOV_LABELSCORE: the indexer's default and the mode its PK lookup searches with
         // TriState.False stand for DefaultItemIndexed.
         eAccessDefault = DefaultItemIndexed,
-        eAccessIndexedValue = DefaultItemIndexed
+        eAccessIndexedValue = DefaultItemIndexed,
+
+        // APP_LOV_LABELSTATUSCONFIG: the indexer's default and the mode its PK lookup searches
+        // with TriState.False stand for DefaultItemIndexed.
+        eItem_Index = DefaultItemIndexed,
+        eLINQCompatibleExact = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
