@@ -10,7 +10,6 @@
 using SELRIREN.CRETA.Database.XDAL.DAL;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Database.DbEntity;
-using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;

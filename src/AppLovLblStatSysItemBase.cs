@@ -14,7 +14,6 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using System.Data;
 using System.Data.SqlTypes;
-using SELRIREN.CRETA.Database.XDAL.DAL.Base.Interfaces;
 using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
 

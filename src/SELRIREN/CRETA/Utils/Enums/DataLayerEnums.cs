@@ -1018,7 +1018,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eCasePrefixCaseSensitive,
         eCaseSensitive,
         eClassIndex,
-        eClassNormal,
         eClosestAfterExistsAccess,
         eClosestBeforeExistsAccess,
         eConstraintActive,
@@ -1136,7 +1135,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eLongindexSk,
         eLoopupKey,
         eLower,
-        eMakePlay,
         eMakeRewind,
         eMakeStop,
         eMatch,
@@ -1236,7 +1234,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_LOV_LABELSTATUSCONFIG: the indexer's default and the mode its PK lookup searches
         // with TriState.False stand for DefaultItemIndexed.
         eItem_Index = DefaultItemIndexed,
-        eLINQCompatibleExact = DefaultItemIndexed
+        eLINQCompatibleExact = DefaultItemIndexed,
+
+        // APP_LOV_LABELSTATUSSYSTEM: the indexer's default and the mode its PK lookup searches
+        // with TriState.False stand for DefaultItemIndexed.
+        eClassNormal = DefaultItemIndexed,
+        eMakePlay = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
