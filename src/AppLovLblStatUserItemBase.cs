@@ -16,7 +16,6 @@ using SELRIREN.CRETA.Database.DbEntity.Extensions;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces.BusinessLogic;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Utils.Enums.EnumHelper;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {

@@ -326,7 +326,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eColumnValueForWhere = 4,
         eConstructDALDefaultValue = 91,
         eCount = 8,
-        eCountFromDB = 8,
         eCountQuery = 8,
         eCurrent = 2,
         eCurrentClearColumn = 5,
@@ -800,7 +799,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         gvPreviousActive = 5,
         gvPreviousPassive = 6,
         gvReadFirstValue = 8,
-        gvReadNextValue = 9
+        gvReadNextValue = 9,
+
+        // Its own value: AppLovLblStatUserBase.GetValue also lists eValueCurrent (8) in the
+        // same switch.
+        eCountFromDB = 258
     }
 
     public enum DataLayerAccessEnum
@@ -1120,8 +1123,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eItemAccessSortIndexPK,
         eItemExists,
         eItemIndex,
-        eItemReadLock,
-        eItemReadLockFalse,
         eItemReadLockTrue,
         eItem_ID,
         eLBoundAccessBinarySearch,
@@ -1239,7 +1240,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_LOV_LABELSTATUSSYSTEM: the indexer's default and the mode its PK lookup searches
         // with TriState.False stand for DefaultItemIndexed.
         eClassNormal = DefaultItemIndexed,
-        eMakePlay = DefaultItemIndexed
+        eMakePlay = DefaultItemIndexed,
+
+        // APP_LOV_LABELSTATUSUSER: the indexer's default and the mode its PK lookup searches
+        // with TriState.False stand for DefaultItemIndexed.
+        eItemReadLock = DefaultItemIndexed,
+        eItemReadLockFalse = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
