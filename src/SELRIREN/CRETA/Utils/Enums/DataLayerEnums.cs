@@ -324,7 +324,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eColumnValueForWhere = 4,
         eConstructDALDefaultValue = 91,
         eCount = 8,
-        eCountFromDB = 8,
         eCountQuery = 8,
         eCurrent = 2,
         eCurrentClearColumn = 5,
@@ -452,11 +451,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetColumnValueFromSpecialDBAccess = 3,
         eGetCount = 129,
         eGetCurrentClassVariable = 130,
-        eGetDB = 131,
-        eGetDefault = 132,
-        eGetDefaultFileSorted = 133,
-        eGetDefaultNoRead = 134,
-        eGetDefaultSorted = 135,
+        eGetDB = 9,
+        eGetDefault = 3,
+        eGetDefaultFileSorted = 6,
+        eGetDefaultNoRead = 4,
+        eGetDefaultSorted = 5,
         eGetDistinct = 2,
         eGetDistinctFieldValue = 5,
         eGetExceptionIfNotFound = 136,
@@ -482,12 +481,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetFromDataBaseFirst = 8,
         eGetFromDataBaseSum = 9,
         eGetMax = 144,
-        eGetMemory = 145,
-        eGetMemoryNoRead = 146,
+        eGetMemory = 1,
+        eGetMemoryNoRead = 2,
         eGetMin = 147,
         eGetMod = 148,
         eGetPivot = 149,
-        eGetRequery = 150,
+        eGetRequery = 8,
         eGetSetDefault = 151,
         eGetSum = 152,
         eGetValueAggCount = 1,
@@ -806,7 +805,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_WPTIMETABLE combines the DAL_ options with | in one switch: these two take bits of
         // their own, so no combination there equals another case label.
         DAL_DEFAULT_RESULTONERROR = 512,
-        DAL_USE_CACHE_COLUMN_CREATIONSET = 1024
+        DAL_USE_CACHE_COLUMN_CREATIONSET = 1024,
+
+        // Its own value: AppLovLblStatUserBase.GetValue also lists eValueCurrent (8) in the
+        // same switch.
+        eCountFromDB = 258
     }
 
     public enum DataLayerAccessEnum
@@ -843,7 +846,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         AccessBySearchObjectExistTest,
         AccessBySearchObjectGreaterOrEqual,
         AccessBySearchObjectLessOrEqual,
-        AccessCasesensitive,
         AccessCollectionUntested,
         AccessDirect,
         AccessOnlySelection,
@@ -884,9 +886,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         FindPrimaryKey,
         FirstKey,
         GPdsByIDZeroEleIEQ,
-        GPdsByIDZeroEleILE,
         GPdsByIDZeroEleILT,
-        GPdsByIDkIndexPar,
         IAppEmpPermissionClass,
         IAppEmpPermissionClassLong,
         IAppEmpPermissionClassString,
@@ -963,11 +963,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessByPK_StartLast,
         eAccessByPKorLast,
         eAccessContains,
-        eAccessDefault,
         eAccessFirst,
         eAccessForward,
         eAccessIdentifier,
-        eAccessIndexedValue,
         eAccessIndexedValueNotSorted,
         eAccessLast,
         eAccessMethodSpecific,
@@ -1011,7 +1009,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eByKey_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
         eByKey_PK,
         eByKey_PK_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
-        eByKey_PK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR,
         eByKey_SK,
         eByKey_SK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR,
         eByPk,
@@ -1021,7 +1018,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eCaseNonSensitivePK,
         eCaseSensitive,
         eClassIndex,
-        eClassNormal,
         eClosestAfterExistsAccess,
         eClosestBeforeExistsAccess,
         eContains,
@@ -1049,7 +1045,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataLayerAccessIndexedReadLast,
         eDefault,
         eDeleted,
-        eDirectAccess,
         eEqual,
         eExactActiveItemGrtr,
         eExactActiveItemLess,
@@ -1095,7 +1090,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexedFieldAccess_IsEqualTo,
         eIndexedFieldAccess_IsLargerAs,
         eIndexedFieldAccess_IsLargerEqualAs,
-        eIndexedStrictAccess,
         eIndexed_by_CloneOfIndex,
         eIndexed_by_Index,
         eIndexed_by_Index1Indexed,
@@ -1117,16 +1111,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         eItemAccessIndexPKRaw,
         eItemAccessSortIndexPK,
         eItemExists,
-        eItemReadLock,
-        eItemReadLockFalse,
         eItemReadLockTrue,
         eItem_ID,
-        eItem_Index,
         eLBoundAccessBinarySearch,
         eLBoundAccessLinear,
         eLBoundIgnoreCase,
         eLINQCompatible,
-        eLINQCompatibleExact,
         eLastAccessIndex,
         eLastKey,
         eLastPrimaryKeyAccess,
@@ -1134,7 +1124,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eLongindexSk,
         eLoopupKey,
         eLower,
-        eMakePlay,
         eMakeRewind,
         eMakeStop,
         eMatch,
@@ -1227,7 +1216,45 @@ namespace SELRIREN.CRETA.Utils.Enums
         ByPrimaryKey = DefaultItemIndexed,
         IsExactlyEqual = DefaultItemIndexed,
         eAccessByList = DefaultItemIndexed,
-        eAccessByPK_StartFirst = DefaultItemIndexed
+        eAccessByPK_StartFirst = DefaultItemIndexed,
+
+        // APP_LOV_EMPSTATUS: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed, so the default finds an item by its SUID.
+        GPdsByIDkIndexPar = DefaultItemIndexed,
+        GPdsByIDZeroEleILE = DefaultItemIndexed,
+
+        // APP_LOV_LOCATION: the mode its PK lookup searches with TriState.False stands for
+        // DefaultItemIndexed, so ExistsArray's default (an item's Index) finds it by its SUID.
+        AccessCasesensitive = DefaultItemIndexed,
+
+        // APP_LOV_LOCK: the mode its PK lookup searches with TriState.False stands for
+        // DefaultItemIndexed, so ItemName and an item's Index find it by its SUID.
+        eByKey_PK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR = DefaultItemIndexed,
+
+        // APP_LOV_LABELFLAG: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed.
+        eDirectAccess = DefaultItemIndexed,
+        eIndexedStrictAccess = DefaultItemIndexed,
+
+        // APP_LOV_LABELSCORE: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed.
+        eAccessDefault = DefaultItemIndexed,
+        eAccessIndexedValue = DefaultItemIndexed,
+
+        // APP_LOV_LABELSTATUSCONFIG: the indexer's default and the mode its PK lookup searches
+        // with TriState.False stand for DefaultItemIndexed.
+        eItem_Index = DefaultItemIndexed,
+        eLINQCompatibleExact = DefaultItemIndexed,
+
+        // APP_LOV_LABELSTATUSSYSTEM: the indexer's default and the mode its PK lookup searches
+        // with TriState.False stand for DefaultItemIndexed.
+        eClassNormal = DefaultItemIndexed,
+        eMakePlay = DefaultItemIndexed,
+
+        // APP_LOV_LABELSTATUSUSER: the indexer's default and the mode its PK lookup searches
+        // with TriState.False stand for DefaultItemIndexed.
+        eItemReadLock = DefaultItemIndexed,
+        eItemReadLockFalse = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1350,7 +1377,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         Get_FilterValue_Value,
         IDColumn,
         IndexName,
-        IndexPkOrdered,
         InsertCommand,
         ItemCountInMetaData,
         ItemTypeCount,
@@ -1410,7 +1436,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         TablePrefix,
         TableRowCountAtDAO,
         ValidateRequery,
-        WasDatabaseQueriedForAllRows,
         WhereStatementRight,
         cColumnList,
         cGenClassFiltered,
@@ -1513,7 +1538,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetColumnNameList,
         eGetColumnReadCount,
         eGetFrontendClassByName,
-        eHasCompoundIndexUnique,
         eINDEX_IsSorted,
         eIconList_DataLayerProperties,
         eIndexKeysValidDALProperty,
@@ -1612,6 +1636,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         IsDirty = Get_FilterField_Value,
         IsIndexPKSorted_Properties = Get_FilterField_Value,
         IsIndexSortedDesc = Get_FilterField_Value,
+        IndexPkOrdered = Get_FilterField_Value,
         IsSelectDisabled = Get_FilterField_Value,
         LastAccessModify = Get_FilterField_Value,
         ListIsSorted = Get_FilterField_Value,
@@ -1620,6 +1645,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         SortOrderDirectionMode = Get_FilterField_Value,
         SortedByDefault = Get_FilterField_Value,
         SortedState_SUID_SortAll = Get_FilterField_Value,
+        WasDatabaseQueriedForAllRows = Get_FilterField_Value,
         cGenClassFilteredDefault = Get_FilterField_Value,
         cIsOrphanedObjectArray = Get_FilterField_Value,
         cmbDirty = Get_FilterField_Value,
@@ -1631,6 +1657,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eFlagIndexesAreSorted = Get_FilterField_Value,
         eGroupValuesToFillSortListIfInit = Get_FilterField_Value,
         eHasArrayIndexPk_DataLayerProperties = Get_FilterField_Value,
+        eHasCompoundIndexUnique = Get_FilterField_Value,
         eHasDirty = Get_FilterField_Value,
         eHasRecursiveUpdate = Get_FilterField_Value,
         eISSORTED = Get_FilterField_Value,
