@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.XDAL.Handler;
 using SELRIREN.CRETA.Database.XDAL;
 using SELRIREN.CRETA.Database.XDAL.DAL;
+using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.Enums;
 using Xunit;
 
@@ -68,6 +70,29 @@ namespace XDAL.Tests
             }
             Assert.Equal(flagValues.Length, flags.SaveAll());
             return flags;
+        }
+
+        [Fact]
+        public void ChunkNameSortPropertiesAndDeletes()
+        {
+            var saved = SavedFlags(1, 2, 3);
+            var flags = new AppLovFlagBase<AppLovFlagItemBase>();
+            Assert.Equal(2, flags.ReadChunk("SUID", new List<string> { saved.GetItemAt(1).SUID, saved.GetItemAt(3).SUID }));
+            Assert.Equal("F3", flags.ItemName(saved.GetItemAt(3).SUID));
+            Assert.Null(flags.ItemName("missing"));
+            var order = new List<int>();
+            Assert.Equal(2, flags.SortQuickSort(ref order, AppLovFlagBase<AppLovFlagItemBase>.AppLovFlagClassEnum.eSUID_AppLovFlagClass));
+            Assert.True(string.CompareOrdinal(flags.GetItemAt(order[0]).SUID, flags.GetItemAt(order[1]).SUID) < 0);
+
+            Assert.Equal("APP_LOV_FLAG", flags.GetProperties(DataLayerPropertiesEnum.Property_TableName));
+            Assert.Equal("APP_LOV_FLAG", flags.GetItemAt(1).GetProperties(DataLayerPropertiesItemEnum.TableName));
+
+            var softDeleted = saved.GetItemAt(2);
+            softDeleted.ISDELETED = true;
+            Assert.True(softDeleted.Save());
+            Assert.Equal(2, new AppLovFlagBase<AppLovFlagItemBase>().Read(new DALHelper.Filter().AddNotDeleted().GetString()));
+            saved.GetItemAt(1).Delete();
+            Assert.Equal(System.Data.DataRowState.Deleted, saved.GetItemAt(1).DataRowState);
         }
 
         [Fact]
