@@ -996,7 +996,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eArrayAccessSK,
         eArrayAccessSK_Sorted,
         eArrayAccessSK_SortedForWrite,
-        eArrayIndex,
         eAsyncResultByPrimaryKey,
         eBaseAccess,
         eBaseAccessApproximately,
@@ -1129,7 +1128,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eLastPrimaryKeyAccess,
         eLongindex,
         eLongindexSk,
-        eLoopupKey,
         eLower,
         eMakePlay,
         eMakeRewind,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         ByPrimaryKey = DefaultItemIndexed,
         IsExactlyEqual = DefaultItemIndexed,
         eAccessByList = DefaultItemIndexed,
-        eAccessByPK_StartFirst = DefaultItemIndexed
+        eAccessByPK_StartFirst = DefaultItemIndexed,
+        eArrayIndex = DefaultItemIndexed,
+        eLoopupKey = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
