@@ -16,9 +16,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces.BusinessLogic;
 using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Database.Queries;
 using System.Linq;
-using SELRIREN.CRETA.Database.XDAL.Managers;
 using System.Threading.Tasks;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL

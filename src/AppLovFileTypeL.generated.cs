@@ -16,10 +16,6 @@ using System.Linq;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
-using SELRIREN.CRETA.Utils.CommonUtils.BaseClasses;
-using SELRIREN.CRETA.Utils.CommonUtils.Database;
-using SELRIREN.CRETA.Utils.CommonUtils.Logging;
-using SELRIREN.CRETA.Utils.CommonUtils.Resource;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Database.XDAL.DAL;
         namespace SELRIREN.CRETA.Database.XDAL.DAL

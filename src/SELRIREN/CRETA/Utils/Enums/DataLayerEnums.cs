@@ -832,10 +832,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         ACCESS_BY_SUID,
         ACCESS_BY_SUID_EXACT_FIRST,
         ACCESS_BY_SUID_EXACT_LAST,
-        ACCESS_COLLECTION,
         ACCESS_PK,
         ACCESS_PK_LESS,
-        ACCESS_PK_LESS_EQUAL,
         AccessByNo,
         AccessBySearchObjectExistTest,
         AccessBySearchObjectGreaterOrEqual,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessByList = DefaultItemIndexed,
         eAccessByPK_StartFirst = DefaultItemIndexed,
         eArrayIndex = DefaultItemIndexed,
-        eLoopupKey = DefaultItemIndexed
+        eLoopupKey = DefaultItemIndexed,
+        ACCESS_COLLECTION = DefaultItemIndexed,
+        ACCESS_PK_LESS_EQUAL = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
