@@ -930,10 +930,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         accByIndexContains,
         accByIndexForeward,
         accessBinary,
-        accessByIndex,
         accessByPK,
         accessBySUId,
-        accessBySUIdPartialCompare,
         accessBySUIdPartialCompareReversed,
         accessDirect,
         accessIndex,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eArrayIndex = DefaultItemIndexed,
         eLoopupKey = DefaultItemIndexed,
         ACCESS_COLLECTION = DefaultItemIndexed,
-        ACCESS_PK_LESS_EQUAL = DefaultItemIndexed
+        ACCESS_PK_LESS_EQUAL = DefaultItemIndexed,
+        accessByIndex = DefaultItemIndexed,
+        accessBySUIdPartialCompare = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
