@@ -12,6 +12,7 @@ using System;
 using SELRIREN.CRETA.Database.DbEntity;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Utils.CommonUtils;
+using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using System.Linq;
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {

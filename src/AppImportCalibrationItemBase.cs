@@ -3,7 +3,7 @@
  * and exposes it through pass-through properties, so replacing or sharing that entity changes what
  * the item reads and saves. Loading goes through InitRead, which fills the entity from a
  * positional value array in ColumnNames order and marks it Unchanged. New rows go through InitNew,
- * which stamps identity and creation data and marks the item Detached. Saving switches on
+ * which stamps identity and creation data and marks the item Added. Saving switches on
  * DataRowState and hands the item to a lazily built AppImportCalibrationBase, which runs the
  * insert or update; the save reports success only when exactly one row was affected.
  */
@@ -14,7 +14,6 @@ using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
-using SELRIREN.CRETA.Database.Queries.Queries;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using log4net;
 using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
@@ -313,8 +312,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <summary>
         /// Returns true only when the insert or update reports exactly one affected row. A count of
         /// 0 or 2, any exception (logged as a warning), and the states Deleted, Unchanged and
-        /// Detached all give false. Because InitNew leaves the item Detached, its state must become
-        /// Added before this method writes anything.
+        /// Detached all give false.
         /// </summary>
         protected override bool SaveItemWithoutParent()
         {
@@ -404,9 +402,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             USERDATE = CREATEDATE;
             USERCODE = "=";
 
-            // The state is set to Detached, not Added, and SaveItemWithoutParent inserts only when
-            // the state is Added. A caller therefore has to move the state on before saving.
-            DataRowState = DataRowState.Detached;
+            // Marked Added, so the next save inserts the row.
+            DataRowState = DataRowState.Added;
         }
 
         /// <summary>

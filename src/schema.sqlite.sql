@@ -290,3 +290,23 @@ CREATE TABLE IF NOT EXISTS APP_LOV_EMPATTRIBUTE (
     USERDATE REAL,
     USERSERVER TEXT
 );
+CREATE TABLE IF NOT EXISTS APP_IMPORTCALIBRATION (
+    SUID TEXT PRIMARY KEY,
+    SessionSUID TEXT,
+    PredesessorImportCalibrationSUID TEXT,
+    Name TEXT,
+    Description TEXT,
+    ISDELETED INTEGER,
+    OwnerSUID TEXT,
+    ImportAs TEXT,
+    CalibrationAttachmentSUID TEXT,
+    ImportFilterConfigurationSUID TEXT,
+    ImportLabelConfigurationSUID TEXT,
+    ImportStatus INTEGER,
+    ExecutedBy TEXT,
+    Flags INTEGER,
+    USERCODE TEXT,
+    USERDATE REAL,
+    CREATECODE TEXT,
+    CREATEDATE REAL
+);

@@ -1136,7 +1136,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eNetworkCall,
         eOtherAccess,
         ePK,
-        ePartialSearchIfSortedNotCaseSensitive,
         ePerformance,
         ePk,
         ePk1NotCaseSensitive,
@@ -1224,7 +1223,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         ACCESS_COLLECTION = DefaultItemIndexed,
         ACCESS_PK_LESS_EQUAL = DefaultItemIndexed,
         accessByIndex = DefaultItemIndexed,
-        accessBySUIdPartialCompare = DefaultItemIndexed
+        accessBySUIdPartialCompare = DefaultItemIndexed,
+        ePartialSearchIfSortedNotCaseSensitive = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1518,7 +1518,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIconList_DataLayerProperties,
         eIndexKeysValidDALProperty,
         eIndexPKSorted,
-        eIndexPkIsCurrent,
         eIndexedPKSorted,
         eInfo1_DataLayerProperties,
         eInfo2_DataLayerProperties,
@@ -1657,6 +1656,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         epOrderByType = Get_FilterField_Value,
         isSortedFlag = Get_FilterField_Value,
         kIsRecacheNeeded = Get_FilterField_Value,
+        eIndexPkIsCurrent = Get_FilterField_Value,
     }
 
     public enum DataLayerCountEnum
