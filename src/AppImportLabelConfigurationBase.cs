@@ -11,7 +11,6 @@
 using SELRIREN.CRETA.Database.DbEntity;
 using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.LabelMetaData;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.Enums;
 using log4net;

@@ -15,7 +15,6 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces.Base;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.LabelMetaData;
 
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL {
@@ -367,8 +366,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
 			mbBooleanData |= 8;
 
 			// CREATEDATE is fetched once and copied into USERDATE, so both dates of a new record
-			// are equal. The row state set below is Detached, which no case in the save methods
-			// handles, so saving returns false until the state is changed to Added.
+			// are equal. The row state set below is Added, so the next save inserts the row.
 			SUID = MDataAccesLayer.DAL_GetSUID();
 			CREATEDATE = MDataAccesLayer.DAL_GetUserDateAsDouble();
 			CREATECODE = MDataAccesLayer.DAL_GetUserCode();
@@ -376,7 +374,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
 			USERCODE = "=";
 
 			// Set the dataset row state
-			DataRowState = DataRowState.Detached;
+			DataRowState = DataRowState.Added;
 		}
 
 		/// <summary>
