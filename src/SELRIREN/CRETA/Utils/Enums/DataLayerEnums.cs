@@ -1151,7 +1151,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ePkIndexElseOrderElseOnDb,
         ePkIndexed,
         ePkIndexedExists,
-        ePkIndexedFind,
         ePkIndexedOrderElseOnDb,
         ePkNextValue,
         ePkNotCaseSensitive,
@@ -1184,7 +1183,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eUseAbsoluteNatural,
         eUseAbsoluteSUID,
         eUseNatural,
-        eUsePKAsIndexField,
         eUseSUID,
         eValueNotDefined,
         eValueTimesValueBeingBetween,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         ACCESS_PK_LESS_EQUAL = DefaultItemIndexed,
         accessByIndex = DefaultItemIndexed,
         accessBySUIdPartialCompare = DefaultItemIndexed,
-        ePartialSearchIfSortedNotCaseSensitive = DefaultItemIndexed
+        ePartialSearchIfSortedNotCaseSensitive = DefaultItemIndexed,
+        eUsePKAsIndexField = DefaultItemIndexed,
+        ePkIndexedFind = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
