@@ -228,7 +228,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
       MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
       MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
       MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-      MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+      MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
       
     }
 
@@ -273,7 +273,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
       // The assignment stores the new timestamp on the item, so the in-memory USERDATE matches
       // what is sent. CREATEDATE gets a fresh timestamp of its own that is not written back.
       MDataAccesLayer.SetParameterValue(command, "P_USERDATE", mItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-      MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+      MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
       MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
       MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
       MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));

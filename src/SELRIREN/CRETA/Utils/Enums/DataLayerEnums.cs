@@ -1075,7 +1075,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetValueFromPk,
         eGetVisualizationValueFromPk,
         eGreater,
-        eIndex,
         eIndexAccess,
         eIndexCacheAccess,
         eIndexData,
@@ -1147,7 +1146,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ePkAccessCase,
         ePkAccessExact,
         ePkAccessLike,
-        ePkFullMatch,
         ePkIndexElseOrderElseOnDb,
         ePkIndexed,
         ePkIndexedExists,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         accessBySUIdPartialCompare = DefaultItemIndexed,
         ePartialSearchIfSortedNotCaseSensitive = DefaultItemIndexed,
         eUsePKAsIndexField = DefaultItemIndexed,
-        ePkIndexedFind = DefaultItemIndexed
+        ePkIndexedFind = DefaultItemIndexed,
+        eIndex = DefaultItemIndexed,
+        ePkFullMatch = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
