@@ -18,10 +18,7 @@ using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
 using SELRIREN.CRETA.Utils.Zip;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
-using SELRIREN.CRETA.Database.Queries;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using d_ = SELRIREN.CRETA.Database.DbEntity.Model.Interfaces;
-using g_ = SELRIREN.CRETA.Utils.CommonUtils.CretaGlobal;  
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
@@ -263,7 +260,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
         }
 
         /// <summary>
@@ -313,7 +310,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // Also writes the new time stamp back into item.USERDATE, so the entity in memory
             // holds the value that is sent to the database.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // Sets the create code, date and server from the current user on every call. This
             // covers update commands too, where these parameters were not declared.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());

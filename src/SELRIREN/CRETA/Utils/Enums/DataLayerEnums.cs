@@ -851,9 +851,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         BySecondaryKeyLOW,
         BySecondaryKeyNEX,
         BySecondaryKeyPREV,
-        CRET_ABSOLUTE,
         CRET_PRIMARYKEY,
-        CRET_PRIMARYKEY_FIND,
         CRET_PRIMARYKEY_FINDNEXT,
         ClassPointerAccess,
         ClassPointerAccessReverse,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eUsePKAsIndexField = DefaultItemIndexed,
         ePkIndexedFind = DefaultItemIndexed,
         eIndex = DefaultItemIndexed,
-        ePkFullMatch = DefaultItemIndexed
+        ePkFullMatch = DefaultItemIndexed,
+        CRET_ABSOLUTE = DefaultItemIndexed,
+        CRET_PRIMARYKEY_FIND = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
