@@ -1,0 +1,16 @@
+/*
+ * The columns of APP_NODE in the order of AppNodeBase's column list; the ordinals are the field
+ * indexes of GetValue and GetDbColumnName.
+ */
+namespace SELRIREN.CRETA.Database.DbEnums.DAL
+{
+    public enum AppNodeClassEnum
+    {
+        eNotDefined = -1,
+        eDATATAG, eDEPUTYSUID, eDESCRIPTION, eDISPLAYFLAGS, eFLAGS, eFORMATBACKCOLOR, eFORMATFONT,
+        eFORMATFORECOLOR, eFORMATICON, eFORMATPICTURE, eISDELETED, eNAME, eNODESTATISTIC, eNODETYPESUID,
+        eOWNERSUID, ePARENTSUID, ePERMISSIONDEPUTY, ePERMISSIONDEPUTYCHILD, ePERMISSIONOWNER,
+        ePERMISSIONOWNERCHILD, ePROJECTSUID, eSOFTWARESUID, eSORTORDER, eSUID, eCREATECODE, eCREATEDATE,
+        eCREATESERVER, eUSERCODE, eUSERDATE, eUSERSERVER
+    }
+}
