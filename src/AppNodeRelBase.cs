@@ -620,7 +620,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 // A failure, for example a null optional list, is logged as a warning and
                 // swallowed; arrays already reassigned before the failing step keep their new
                 // content.
-                DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+                DALBaseItemAccessors<tt>.Log.Warn(ex);
             }
         }
 
