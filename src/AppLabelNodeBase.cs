@@ -20,21 +20,12 @@ using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.DbEntity;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.DbEnums;
-using SELRIREN.CRETA.Database.SqlViews.Backup;
-using SELRIREN.CRETA.Database.SqlViews.ProjectSearch;
-using SELRIREN.CRETA.Database.SqlViews.Reporting;
-using SELRIREN.CRETA.Database.SqlViews.ServiceBus;
-using SELRIREN.CRETA.Database.SqlViews.Utils;
-using SELRIREN.CRETA.Database.SqlViews.WfmDataLink;
-using SELRIREN.CRETA.Database.SqlViews.XDALExtend;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
 using log4net;
 using Oracle.ManagedDataAccess.Client;
-using SELRIREN.CRETA.Utils.CommonUtils.String;
-using SELRIREN.CRETA.Database.SqlViews.Stat;
 
 #pragma warning disable
 
