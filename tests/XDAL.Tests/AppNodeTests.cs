@@ -31,5 +31,18 @@ namespace XDAL.Tests
             Assert.Equal("changed", item.DESCRIPTION);
             Assert.Equal(3, item.SortOrder);
         }
+
+        [Fact]
+        public void ACalibrationBlockShowsTheLockIconUnlessAnUnknownXStatusIsSet()
+        {
+            var node = new AppNodeItemBase { NodeTypeID = AppNodeTypeIDEnum.CalibrationBlock, FORMATICON = IconRevisionEnum.SyCBFlash };
+            node.NODESTATISTIC = "[SYSTEMSTATUS]<~br~>RELEASED=1";
+            Assert.Equal(IconRevisionEnum.SyCBFlash, node.FORMATICON);
+
+            node.FORMATICON = 0;
+            Assert.Equal(IconRevisionEnum.SyCBLock, node.FORMATICON);
+            node.NODESTATISTIC = "[SYSTEMSTATUS]<~br~>XUNKNOWN=1";
+            Assert.Equal((IconRevisionEnum)0, node.FORMATICON);
+        }
     }
 }
