@@ -27,5 +27,13 @@ namespace SELRIREN.CRETA.Database.DbEntity.Extensions
         {
             entity.Description = value;
         }
+
+        /// <summary>
+        /// For the tables whose items spell the description property "Description".
+        /// </summary>
+        public static void SetDescription_Unsafe(IDescriptionMixedCase entity, string value)
+        {
+            entity.Description = value;
+        }
     }
 }
