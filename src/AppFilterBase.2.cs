@@ -8,8 +8,6 @@ using System.Data.Common;
 
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Database.XDAL.XIEM.Base;
-using ISDFunctions;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {

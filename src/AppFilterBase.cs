@@ -279,7 +279,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
         }
         /// <summary>
         /// Declares 18 parameters: the data fields and the user stamp, no creation fields, and
@@ -344,7 +344,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // call and can differ slightly.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             // Both server stamps are derived from this layer's DataSource.
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
@@ -390,7 +390,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 case AppFilterClassEnum.eIsPublic_AppFilterClass:
                     return "IsPublic";
                 case AppFilterClassEnum.eOwnerSUID_AppFilterClass:
-                    return "Owner";
+                    return "OwnerSUID";
                 case AppFilterClassEnum.eTargetUser_AppFilterClass:
                     return "TargetUser";
                 case AppFilterClassEnum.eVisibleType_AppFilterClass:

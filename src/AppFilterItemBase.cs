@@ -20,7 +20,6 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
   using SELRIREN.CRETA.Database.DbEntity.Extensions;
   using SELRIREN.CRETA.Database.DbEntity.Interfaces;
   using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-  using SELRIREN.CRETA.Database.XDAL.DAL.Interfaces;
   using SELRIREN.CRETA.Utils.CommonUtils;
   using SELRIREN.CRETA.Utils.Enums;
   using SELRIREN.CRETA.Utils.Zip;
@@ -35,6 +34,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                                  , IName
                                  , IIsDeleted
                                  , IAppFilterItem
+                                 , IStyleContext
   {
     #region CONSTRUCTOR
 
@@ -517,7 +517,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       // USERDATE
       if (OptionalColumnNames.Any(p => p.Equals("USERDATE", StringComparison.OrdinalIgnoreCase)) == false)
       {
-        USERDATE = values.Getint(16);
+        USERDATE = values.Getdouble(16);
       }
 
       // CREATECODE
@@ -529,7 +529,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       // CREATEDATE
       if (OptionalColumnNames.Any(p => p.Equals("CREATEDATE", StringComparison.OrdinalIgnoreCase)) == false)
       {
-        CREATEDATE = values.Getint(18);
+        CREATEDATE = values.Getdouble(18);
       }
 
       // The mask 112 keeps the bits worth 16, 32 and 64, and the OR 10 sets the bits worth 8 and

@@ -169,6 +169,32 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             }
         }
 
+        /// <summary>
+        /// Like ExecuteScalar(sql), but a failing statement (e.g. a missing table) or a null
+        /// result gives defaultValue.
+        /// </summary>
+        public static object ExecuteScalar(string sql, object defaultValue)
+        {
+            try
+            {
+                return ExecuteScalar(sql) ?? defaultValue;
+            }
+            catch (Exception ex)
+            {
+                Log.Warn(ex);
+                return defaultValue;
+            }
+        }
+
+        /// <summary>
+        /// The name a statement uses for a table; the registered databases take it without an
+        /// owner prefix.
+        /// </summary>
+        public static string DALTableName(string tableName)
+        {
+            return tableName;
+        }
+
         public static async Task<T> ExecuteScalarAsync<T>(string sql)
         {
             using (var connection = XConnection.GetConnection(null))

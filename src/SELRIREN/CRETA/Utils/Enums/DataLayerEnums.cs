@@ -902,7 +902,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         MakeNewClassItem,
         NoMakeClassItemAccess,
         NormalCIndex,
-        NormalIndex,
         NormalSeek,
         PKAccessFirstForNewTransient,
         PKAccessNotThrow,
@@ -1218,7 +1217,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         eValueTimesValueLowerOrEqualThan,
         eValueTimesValueLowerThan,
         eValueTimesValueStartsWith,
-        eViaPKCache
+        eViaPKCache,
+
+        // The default access of a table's indexer (AppFilterBase); its lookup by key is the
+        // case-insensitive one of NormalCIndex.
+        NormalIndex = NormalCIndex
     }
 
     public enum DataLayerReadEnum
