@@ -9,7 +9,6 @@
  */
 using System;
 using System.Linq;
-using SELRIREN.CRETA.Database.DbEntity.DALClasses;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.CommonUtils.Extensions;
 using SELRIREN.CRETA.Utils.Enums;
@@ -187,7 +186,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", System.Data.DbType.String);
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", System.Data.DbType.String);
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", System.Data.DbType.Double);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", System.Data.DbType.String);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", System.Data.DbType.String);
         }
         // To DAL to customize command text for updates. No DB access allowed
         public override void AddParametersToUpdateCommand(System.Data.Common.DbCommand command)
@@ -220,7 +219,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // written back into the entity, so it holds the same value that was bound.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", (ent.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble()));
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // Create stamps come from separate calls and do not reuse the change-stamp values
             // taken just above.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -298,7 +297,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             }
             catch (Exception ex)
             {
-                SELRIREN.CRETA.Database.DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+                SELRIREN.CRETA.Database.XDAL.DAL.Base.DALBaseItemAccessors<tt>.Log.Warn(ex);
             }
         }
 

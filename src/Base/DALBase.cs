@@ -167,6 +167,24 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         }
 
         /// <summary>
+        /// The column an update finds its row by: a table class that declares its own static
+        /// PKColumnNameOfItemClass (APP_EMPFEATURE: "ID") names it, otherwise SUID.
+        /// </summary>
+        private string UpdateKeyColumn
+        {
+            get
+            {
+                for (var type = GetType(); type != null && type != typeof(DALBase<tt>); type = type.BaseType)
+                {
+                    var property = type.GetProperty(nameof(PKColumnNameOfItemClass), System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                    if (property?.GetValue(null) is string column)
+                        return column;
+                }
+                return PKColumnNameOfItemClass;
+            }
+        }
+
+        /// <summary>
         /// Name of parameter for the primary key column; in connection with command usage
         /// </summary>
         protected String PKParameterNameOfItemClass
@@ -514,7 +532,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             using (DbCommand command = connection.CreateCommand())
             {
                 command.Transaction = transaction;
-                command.CommandText = MDataAccesLayer.CreateUpdateStatement(DbTableName, NullItem.UpdateTableColumns, DataSource);
+                command.CommandText = MDataAccesLayer.CreateUpdateStatement(DbTableName, NullItem.UpdateTableColumns, new[] { UpdateKeyColumn }, DataSource);
                 AddParametersToUpdateCommand(command);
                 ApplyValuesToCommand(command, entity);
                 Stopwatch stopwatch = new Stopwatch();
@@ -547,7 +565,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             using (DbCommand command = connection.CreateCommand())
             {
                 command.Transaction = transaction;
-                command.CommandText = MDataAccesLayer.CreateUpdateStatement(DbTableName, NullItem.UpdateTableColumns, DataSource);
+                command.CommandText = MDataAccesLayer.CreateUpdateStatement(DbTableName, NullItem.UpdateTableColumns, new[] { UpdateKeyColumn }, DataSource);
                 AddParametersToUpdateCommand(command);
                 ApplyValuesToCommand(command, entity);
                 Stopwatch stopwatch = new Stopwatch();

@@ -255,5 +255,25 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             }
             return 0;
         }
+
+        /// <summary>
+        /// The position stored with key in a list sorted by key, or 0 when the key is not there;
+        /// numbers have no case, so option plays no part.
+        /// </summary>
+        public static int IndexedFindSortedLong(ref ItemTypeLong[] array, long key, TriState option)
+        {
+            int low = 0, high = (array?.Length ?? 0) - 1;
+            while (low <= high)
+            {
+                var middle = (low + high) / 2;
+                if (array[middle].Key == key)
+                    return array[middle].Index;
+                if (array[middle].Key < key)
+                    low = middle + 1;
+                else
+                    high = middle - 1;
+            }
+            return 0;
+        }
     }
 }
