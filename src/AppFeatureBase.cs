@@ -11,7 +11,6 @@
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
     using Utils.CommonUtils.Extensions;
-    using DbEntity.DocClasses;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -22,7 +21,6 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     using Utils.CommonUtils.VisualBasic;
     using Base;
     using DbEntity.BaseClasses;
-    using DbEntity.Enums;
     using Utils.Enums;
     using static Utils.Enums.DataLayerAccessEnum;
     using static Utils.Enums.DataLayerCountEnum;
@@ -33,7 +31,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     /// <summary> Data access layer base class for writing and accessing the dynamic data base table file APP_FEATURE </summary>
     /// <seealso cref="DALBase{tt}"/>
     /// <seealso cref="IDisposable"/>
-    [TableName(cTableName: "APP_FEATURE", TableSortType: 1)]
+    [TableName(name: "APP_FEATURE", hierarchyOrder: 1)]
     public class AppFeatureBase<tt> : DALBase<tt>, IDisposable where tt : AppFeatureItemBase, new()
     {
         /// <summary>
@@ -251,7 +249,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
         }
 
         /// <summary> 
@@ -318,7 +316,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // the in-memory record carries the same USERDATE that was bound. CREATEDATE below
             // fetches the date again and is not stored on the item.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dataItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
@@ -451,7 +449,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <remarks>
         /// if limiting the count with <paramref name="recordCount"/> use the element count of the internal object array to detemine actual mount read
         /// </remarks>
-        public int RequeryAll(int recordCount = 0, DataLayerReadEnum readOption = eFromDatabase)
+        public int RequeryAll(int recordCount = 0, DataLayerReadEnum readOption = DataLayerReadEnum.eFromDatabase)
         {
             // An empty filter string makes ReadInternal read every record, and its return value is
             // passed straight back.

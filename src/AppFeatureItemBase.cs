@@ -15,7 +15,6 @@ using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEnums.DAL;
-using SELRIREN.CRETA.Database.Queries.BaseQueries;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Utils.Enums;
 

@@ -50,3 +50,24 @@ CREATE TABLE IF NOT EXISTS APP_EMPFEATURE (
     CREATEDATE REAL,
     CREATESERVER TEXT
 );
+CREATE TABLE IF NOT EXISTS APP_FEATURE (
+    FeatureID INTEGER PRIMARY KEY,
+    SUID TEXT,
+    Name TEXT,
+    Description TEXT,
+    MinCretaVersion INTEGER,
+    DBRequirement TEXT,
+    DependentFeatures TEXT,
+    FeatureTypeID INTEGER,
+    PermissionTypeID INTEGER,
+    ActivationToken TEXT,
+    ISDELETED INTEGER,
+    Flags INTEGER,
+    DataTag TEXT,
+    USERCODE TEXT,
+    USERDATE REAL,
+    UserServer TEXT,
+    CREATECODE TEXT,
+    CREATEDATE REAL,
+    CREATESERVER TEXT
+);

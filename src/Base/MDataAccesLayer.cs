@@ -67,7 +67,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             var keys = keyColumns.Select(k => k.ToUpper()).ToArray();
             return "UPDATE " + tableName + " SET "
                 + string.Join(", ", columns.Where(c => !keys.Contains(c.ToUpper())).Select(c => c + "=" + marker + "P_" + c))
-                + " WHERE " + string.Join(" AND ", keys.Select(k => k + "=" + marker + "P_" + k));
+                + " WHERE " + string.Join(" AND ", keyColumns.Select(k => k + "=" + marker + "P_" + k));
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace SELRIREN.CRETA.Utils.CommonUtils.Extensions
         /// <summary>
         /// The value as an int; null, DBNull or a value that does not convert gives defaultValue.
         /// </summary>
-        public static int ToInt(this object value, int defaultValue)
+        public static int ToInt(this object value, int defaultValue = 0)
         {
             if (value == null || value == DBNull.Value)
                 return defaultValue;

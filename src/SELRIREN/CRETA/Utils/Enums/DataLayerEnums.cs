@@ -704,7 +704,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eUseConnectionToMemory = 1,
         eUseDefaultValueFromDictionaryClass = 225,
         eUserSpecifiedValueFromMemory = 9,
-        eUserWrittenAccess = 1,
+        eUserWrittenAccess = 9,
         eValueActive = 1,
         eValueAsCModelClassMod = 226,
         eValueAsCModelSchema = 227,
@@ -800,7 +800,16 @@ namespace SELRIREN.CRETA.Utils.Enums
         gvPreviousActive = 5,
         gvPreviousPassive = 6,
         gvReadFirstValue = 8,
-        gvReadNextValue = 9
+        gvReadNextValue = 9,
+
+        // APP_FEATURE's GetValue options, in its order with eUserWrittenAccess last (see above).
+        eRaw = 1,
+        eNormal = 2,
+        eRead = 3,
+        eCalculated = 4,
+        eQuote = 5,
+        eDbRead = 6,
+        eDisplayValue = 8
     }
 
     public enum DataLayerAccessEnum
@@ -1221,7 +1230,10 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // The default access of a table's indexer (AppFilterBase); its lookup by key is the
         // case-insensitive one of NormalCIndex.
-        NormalIndex = NormalCIndex
+        NormalIndex = NormalCIndex,
+
+        // The default of APP_FEATURE's indexer.
+        eReadIndexed = eViaPKCache + 1
     }
 
     public enum DataLayerReadEnum
@@ -1289,7 +1301,10 @@ namespace SELRIREN.CRETA.Utils.Enums
         normalRecord,
         rdDataOverrideMasterRecord,
         WITHALL = Replace_KeepPointer_ReplaceItem,
-        DefaultFromDB = Replace_KeepPointer_ReplaceItem
+        DefaultFromDB = Replace_KeepPointer_ReplaceItem,
+
+        // APP_FEATURE's RequeryAll: reads the whole result like DefaultFromDB.
+        eFromDatabase = Replace_KeepPointer_ReplaceItem
     }
 
     public enum DataLayerPropertiesEnum
@@ -1725,7 +1740,10 @@ namespace SELRIREN.CRETA.Utils.Enums
         eUseCachedValue,
         ecVirtualShortDefault,
         gcCountDbTableAll,
-        usingArray
+        usingArray,
+
+        // APP_FEATURE's CountSub default.
+        eCountInit
     }
 
     public enum DataLayerPropertiesItemEnum
