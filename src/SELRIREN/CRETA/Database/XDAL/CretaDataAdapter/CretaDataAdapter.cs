@@ -105,7 +105,7 @@ namespace SELRIREN.CRETA.Database.XDAL.CretaDataAdapter
                 using (var dbConnection = XConnection.GetConnection())
                 {
                     var updateStatement = MDataAccesLayer.CreateUpdateStatement(TableName, columnTypes.Select(p => p.Key.ToUpper()).ToArray(),
-                        primaryKeys.ToArray());
+                        primaryKeys.Select(p => p.ToUpper()).ToArray());
 
                     // saveRecords begins a transaction on the command's connection, so the
                     // connection has to be open by then.
