@@ -18,8 +18,8 @@ using System.Linq;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Database.DbEntity;
-using SELRIREN.CRETA.Database.DbEntity.PocoClasses;
 using SELRIREN.CRETA.Utils.CommonUtils;
+using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
 using log4net;
 

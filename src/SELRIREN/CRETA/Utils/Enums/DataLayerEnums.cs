@@ -1130,7 +1130,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexed_by_SecondaryKeyIndexed,
         eIndexed_by_SecondaryKeyIndexedAndEndsWith,
         eIndexed_by_SecondaryKeyIndexedAndStartWith,
-        eItemAccess,
         eItemAccessByIndexField,
         eItemAccessIndexPK,
         eItemAccessIndexPKRaw,
@@ -1233,7 +1232,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         NormalIndex = NormalCIndex,
 
         // The default of APP_FEATURE's indexer.
-        eReadIndexed = eViaPKCache + 1
+        eReadIndexed = eViaPKCache + 1,
+
+        // The default of APP_EMPTASKMASTER's indexer; its lookup by SUID is the case-insensitive
+        // one of eClosestBeforeExistsAccess.
+        eItemAccess = eClosestBeforeExistsAccess
     }
 
     public enum DataLayerReadEnum
@@ -1532,7 +1535,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eHasCompoundIndexUnique,
         eINDEX_IsSorted,
         eIconList_DataLayerProperties,
-        eIndexKeysValidDALProperty,
         eIndexPKSorted,
         eIndexPkIsCurrent,
         eIndexedPKSorted,
@@ -1643,6 +1645,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eHasDirty = Get_FilterField_Value,
         eHasRecursiveUpdate = Get_FilterField_Value,
         eISSORTED = Get_FilterField_Value,
+        eIndexKeysValidDALProperty = Get_FilterField_Value,
         eIndexedCacheDirty = Get_FilterField_Value,
         eIndexingIsReady = Get_FilterField_Value,
         eInvoked = Get_FilterField_Value,
