@@ -114,7 +114,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             USERDATE = CREATEDATE;
             USERSERVER = "=";
             // Marking the row Added is what makes a later save take the insert branch.
-            base.DataRowState = DataRowState.Added;
+            this.DataRowState = DataRowState.Added;
         }
 
         internal override void InitRead(object[] values)
@@ -175,7 +175,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             this.AcceptChanges();
             // Set after AcceptChanges so a plain save of a loaded, untouched row matches none of
             // the save cases and returns false.
-            base.DataRowState = DataRowState.Unchanged;
+            this.DataRowState = DataRowState.Unchanged;
         }
 
         protected override async Task<bool> SaveItemWithoutParentAsync()
@@ -184,7 +184,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 // Added and Modified succeed only when exactly one row is affected; Deleted and
                 // any other state fall through to return false.
-                switch (base.DataRowState)
+                switch (this.DataRowState)
                 {
                     case DataRowState.Added:
                         return ((await this.DummyParent.ExecuteInsertCommandAsync(this)) == 1);
@@ -217,7 +217,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             try
             {
-                switch (base.DataRowState)
+                switch (this.DataRowState)
                 {
                     case DataRowState.Added:
                         // Succeeds only if exactly one row was inserted; a count of zero or more

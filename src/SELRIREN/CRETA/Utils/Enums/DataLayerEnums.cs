@@ -1038,7 +1038,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eConstraintActive,
         eContains,
         eCurrent,
-        eCurrentEntrySUID,
         eDALFindSortedLast,
         eDALFindSortedNext,
         eDALFindSortedNormal,
@@ -1236,7 +1235,11 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // The default of APP_EMPTASKMASTER's indexer; its lookup by SUID is the case-insensitive
         // one of eClosestBeforeExistsAccess.
-        eItemAccess = eClosestBeforeExistsAccess
+        eItemAccess = eClosestBeforeExistsAccess,
+
+        // The default of APP_EMPFILECATEGORY's indexer; its lookup by SUID is the
+        // case-insensitive one of eAccessSingleBelow.
+        eCurrentEntrySUID = eAccessSingleBelow
     }
 
     public enum DataLayerReadEnum
