@@ -67,7 +67,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             var keys = keyColumns.Select(k => k.ToUpper()).ToArray();
             return "UPDATE " + tableName + " SET "
                 + string.Join(", ", columns.Where(c => !keys.Contains(c.ToUpper())).Select(c => c + "=" + marker + "P_" + c))
-                + " WHERE " + string.Join(" AND ", keys.Select(k => k + "=" + marker + "P_" + k));
+                + " WHERE " + string.Join(" AND ", keyColumns.Select(k => k + "=" + marker + "P_" + k));
         }
 
         /// <summary>
@@ -169,6 +169,32 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             }
         }
 
+        /// <summary>
+        /// Like ExecuteScalar(sql), but a failing statement (e.g. a missing table) or a null
+        /// result gives defaultValue.
+        /// </summary>
+        public static object ExecuteScalar(string sql, object defaultValue)
+        {
+            try
+            {
+                return ExecuteScalar(sql) ?? defaultValue;
+            }
+            catch (Exception ex)
+            {
+                Log.Warn(ex);
+                return defaultValue;
+            }
+        }
+
+        /// <summary>
+        /// The name a statement uses for a table; the registered databases take it without an
+        /// owner prefix.
+        /// </summary>
+        public static string DALTableName(string tableName)
+        {
+            return tableName;
+        }
+
         public static async Task<T> ExecuteScalarAsync<T>(string sql)
         {
             using (var connection = XConnection.GetConnection(null))
@@ -231,17 +257,18 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         }
 
         /// <summary>
-        /// Searches an array sorted by key and returns the position stored with the key, or 0.
+        /// The position stored with key in a list sorted by key, or 0 when the key is not there;
+        /// numbers have no case, so option plays no part.
         /// </summary>
-        public static int IndexedFindSortedLong(ref ItemTypeLong[] list, long key, TriState option)
+        public static int IndexedFindSortedLong(ref ItemTypeLong[] array, long key, TriState option)
         {
-            int low = 0, high = list.Length - 1;
+            int low = 0, high = (array?.Length ?? 0) - 1;
             while (low <= high)
             {
                 var middle = (low + high) / 2;
-                if (list[middle].Key == key)
-                    return list[middle].Index;
-                if (list[middle].Key < key)
+                if (array[middle].Key == key)
+                    return array[middle].Index;
+                if (array[middle].Key < key)
                     low = middle + 1;
                 else
                     high = middle - 1;

@@ -700,7 +700,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eUseConnectionToMemory = 1,
         eUseDefaultValueFromDictionaryClass = 225,
         eUserSpecifiedValueFromMemory = 9,
-        eUserWrittenAccess = 1,
+        eUserWrittenAccess = 9,
         eValueActive = 1,
         eValueAsCModelClassMod = 226,
         eValueAsCModelSchema = 227,
@@ -809,7 +809,16 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // Its own value: AppLovLblStatUserBase.GetValue also lists eValueCurrent (8) in the
         // same switch.
-        eCountFromDB = 258
+        eCountFromDB = 258,
+
+        // APP_FEATURE's GetValue options, in its order with eUserWrittenAccess last (see above).
+        eRaw = 1,
+        eNormal = 2,
+        eRead = 3,
+        eCalculated = 4,
+        eQuote = 5,
+        eDbRead = 6,
+        eDisplayValue = 8
     }
 
     public enum DataLayerAccessEnum
@@ -902,7 +911,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         MakeNewClassItem,
         NoMakeClassItemAccess,
         NormalCIndex,
-        NormalIndex,
         NormalSeek,
         PKAccessFirstForNewTransient,
         PKAccessNotThrow,
@@ -1015,7 +1023,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eClosestBeforeExistsAccess,
         eContains,
         eCurrent,
-        eCurrentEntrySUID,
         eDALFindSortedLast,
         eDALFindSortedNext,
         eDALFindSortedNormal,
@@ -1097,7 +1104,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexed_by_SecondaryKeyIndexed,
         eIndexed_by_SecondaryKeyIndexedAndEndsWith,
         eIndexed_by_SecondaryKeyIndexedAndStartWith,
-        eItemAccess,
         eItemAccessByIndexField,
         eItemAccessIndexPK,
         eItemAccessIndexPKRaw,
@@ -1257,7 +1263,22 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndex = DefaultItemIndexed,
         ePkFullMatch = DefaultItemIndexed,
         CRET_ABSOLUTE = DefaultItemIndexed,
-        CRET_PRIMARYKEY_FIND = DefaultItemIndexed
+        CRET_PRIMARYKEY_FIND = DefaultItemIndexed,
+
+        // The default access of a table's indexer (AppFilterBase); its lookup by key is the
+        // case-insensitive one of NormalCIndex.
+        NormalIndex = NormalCIndex,
+
+        // The default of APP_FEATURE's indexer.
+        eReadIndexed = eViaPKCache + 1,
+
+        // The default of APP_EMPTASKMASTER's indexer; its lookup by SUID is the case-insensitive
+        // one of eClosestBeforeExistsAccess.
+        eItemAccess = eClosestBeforeExistsAccess,
+
+        // The default of APP_EMPFILECATEGORY's indexer; its lookup by SUID is the
+        // case-insensitive one of eAccessSingleBelow.
+        eCurrentEntrySUID = eAccessSingleBelow
     }
 
     public enum DataLayerReadEnum
@@ -1325,7 +1346,10 @@ namespace SELRIREN.CRETA.Utils.Enums
         normalRecord,
         rdDataOverrideMasterRecord,
         WITHALL = Replace_KeepPointer_ReplaceItem,
-        DefaultFromDB = Replace_KeepPointer_ReplaceItem
+        DefaultFromDB = Replace_KeepPointer_ReplaceItem,
+
+        // APP_FEATURE's RequeryAll: reads the whole result like DefaultFromDB.
+        eFromDatabase = Replace_KeepPointer_ReplaceItem
     }
 
     public enum DataLayerPropertiesEnum
@@ -1542,7 +1566,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetColumnReadCount,
         eGetFrontendClassByName,
         eIconList_DataLayerProperties,
-        eIndexKeysValidDALProperty,
         eIndexPKSorted,
         eInfo1_DataLayerProperties,
         eInfo2_DataLayerProperties,
@@ -1663,6 +1686,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eHasRecursiveUpdate = Get_FilterField_Value,
         eISSORTED = Get_FilterField_Value,
         eINDEX_IsSorted = Get_FilterField_Value,
+        eIndexKeysValidDALProperty = Get_FilterField_Value,
         eIndexedCacheDirty = Get_FilterField_Value,
         eIndexingIsReady = Get_FilterField_Value,
         eInvoked = Get_FilterField_Value,
@@ -1764,7 +1788,10 @@ namespace SELRIREN.CRETA.Utils.Enums
         eUseCachedValue,
         ecVirtualShortDefault,
         gcCountDbTableAll,
-        usingArray
+        usingArray,
+
+        // APP_FEATURE's CountSub default.
+        eCountInit
     }
 
     public enum DataLayerPropertiesItemEnum

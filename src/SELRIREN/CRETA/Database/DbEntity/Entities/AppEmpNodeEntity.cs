@@ -3,7 +3,7 @@
  */
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
-using SELRIREN.CRETA.Database.DbEnums;
+using SELRIREN.CRETA.Utils.Enums;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {

@@ -2,7 +2,7 @@
  * The values of one APP_EMPNODE row: the permissions of an employee on a node of a project.
  */
 using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
-using SELRIREN.CRETA.Database.DbEnums;
+using SELRIREN.CRETA.Utils.Enums;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
