@@ -20,7 +20,8 @@ namespace XDAL.Tests
 
             var read = new AppNodeBase<AppNodeItemBase>();
             Assert.Equal(1, read.Read());
-            var found = read[node.SUID, DataLayerAccessEnum.ByKeyLOW];
+            var found = read[node.SUID];
+            Assert.Equal("Pump", read.ItemName(node.SUID));
             Assert.Equal("Pump", found.Name);
             Assert.Equal(IconRevisionEnum.SyCBFlash, found.FORMATICON);
             found.DESCRIPTION = "changed";

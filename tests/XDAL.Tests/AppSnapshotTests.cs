@@ -19,8 +19,7 @@ namespace XDAL.Tests
 
             var read = new AppSnapshotcontentBase<AppSnapshotcontentItemBase>();
             Assert.Equal(1, read.Read());
-            // The indexer's default ePK does not search; the SUID index answers eExistsSorted.
-            var found = read[item.SUID, DataLayerAccessEnum.eExistsSorted];
+            var found = read[item.SUID];
             Assert.Same(found, read[item.SUID, DataLayerAccessEnum.eExistsSorted]);
             Assert.Equal("Tool", found.SoftwareName);
             Assert.Equal(3, found.Flags);
