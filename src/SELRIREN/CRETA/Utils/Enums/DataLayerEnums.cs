@@ -1069,7 +1069,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eFindIndexSUIDWithJavaExtnd,
         eFindLastIndex,
         eFindMaxIndex,
-        eFindPosition,
         eFirstExistsAccess,
         eFirstKey,
         eFirstPrimaryKeyAccess,
@@ -1203,7 +1202,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eValueTimesValueLowerOrEqualThan,
         eValueTimesValueLowerThan,
         eValueTimesValueStartsWith,
-        eViaPKCache,
 
         // A table's default access and the mode its PK lookup searches with TriState.False
         // stand for DefaultItemIndexed, so the indexer's default finds an item by its SUID.
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         ByPrimaryKey = DefaultItemIndexed,
         IsExactlyEqual = DefaultItemIndexed,
         eAccessByList = DefaultItemIndexed,
-        eAccessByPK_StartFirst = DefaultItemIndexed
+        eAccessByPK_StartFirst = DefaultItemIndexed,
+        eViaPKCache = DefaultItemIndexed,
+        eFindPosition = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
