@@ -259,7 +259,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", System.Data.DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", System.Data.DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", System.Data.DbType.String);
 
         }//end of AddParametersToInsertCommand
 
@@ -311,7 +311,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment also stores the new timestamp in the entity, so the in-memory row
             // carries the same USERDATE that was sent to the database.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", typedEntity.USERDATE = DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", DAL_GetUserServer(DataSource));

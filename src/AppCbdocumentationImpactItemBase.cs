@@ -28,7 +28,7 @@ using SELRIREN.CRETA.Database.DbEntity.Extensions;
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
     [Serializable]
-    [TableNameAttribute("APP_CBDOCUMENTATIONIMPACT", 2147483647)]
+    [TableName("APP_CBDOCUMENTATIONIMPACT", 2147483647)]
     public class AppCbdocumentationImpactItemBase : DALItemBase, ISuid, IIsDeleted, IUsercode, IUserdate,
         IUserserver, ICreatecode, ICreatedate, ICreateserver, IAppCbdocumentationImpactItem
     {

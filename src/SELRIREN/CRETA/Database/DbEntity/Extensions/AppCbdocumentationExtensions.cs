@@ -1,6 +1,6 @@
 /*
- * The *_Unsafe setter of APP_CBDOCUMENTATION's own Description column: stores a value read
- * from the database as it is, without the item's null-to-empty step.
+ * The *_Unsafe setters of the APP_CBDOCUMENTATION tables' own Description column: they store a
+ * value read from the database as it is, without the item's null-to-empty step.
  */
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
@@ -9,6 +9,11 @@ namespace SELRIREN.CRETA.Database.DbEntity.Extensions
     public static class AppCbdocumentationExtensions
     {
         public static void SetDescription_Unsafe(this IAppCbdocumentationItem item, string value)
+        {
+            item.Description = value;
+        }
+
+        public static void SetDescription_Unsafe(this IAppCbdocumentationImpactItem item, string value)
         {
             item.Description = value;
         }

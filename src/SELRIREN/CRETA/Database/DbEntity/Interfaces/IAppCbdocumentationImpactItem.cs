@@ -1,0 +1,18 @@
+/*
+ * The values of one APP_CBDOCUMENTATIONIMPACT row.
+ */
+using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
+
+namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
+{
+    public interface IAppCbdocumentationImpactItem : ISuid, IIsDeleted, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
+    {
+        string CBDocumentationSUID { get; set; }
+        string ImpactSUID { get; set; }
+        string ImpactValue { get; set; }
+        string ImpactDocumentation { get; set; }
+        string Description { get; set; }
+        int Flags { get; set; }
+        string DataTag { get; set; }
+    }
+}
