@@ -33,7 +33,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
   /// Binds the class to its table name and declares a max_version for it; the base class reads this
   /// attribute.
   /// </summary>
-  [TableName ( tableName : "APP_CBDOCUMENTATIONPOLICY", max_version : 5 )]
+  [TableName ( "APP_CBDOCUMENTATIONPOLICY", 5 )]
   public class AppCbdocumentationPolicyBase
   <tt> : DALBase <tt>, IDisposable where tt : AppCbdocumentationPolicyItemBase, new ()
   {
@@ -320,7 +320,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
       MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
       MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-      MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+      MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
     }
     /// <summary>
     /// Adds replacement paramerter of a statement
@@ -370,7 +370,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         ( command, name : "P_USERDATE", value : lEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble ( ) ) ; 
       MDataAccesLayer.SetParameterValue
         ( command
-        , name : "P_USERSERVER", value : MDataAccesLayer.DAL_GetUserServer ( DataSource ) ) ; 
+        , name : "P_UserServer", value : MDataAccesLayer.DAL_GetUserServer ( DataSource ) ) ; 
       // The CREATE values are computed by separate calls, so CREATEDATE can differ slightly from
       // USERDATE written in the same call.
       MDataAccesLayer.SetParameterValue
@@ -391,7 +391,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       // Registers this layer as the item's parent before adding it to the result, so the item is
       // linked to this layer by the time it is stored.
       dataEntity.RegisterParent ( this ) ;
-      AddItemToResult ( entry : dataEntity ) ;
+      AddItemToResult ( dataEntity ) ;
     }
     /// <summary>
     /// Converts a column index to its name

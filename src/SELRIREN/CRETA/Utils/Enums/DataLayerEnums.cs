@@ -1044,7 +1044,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataIO_PreviousSKAccess,
         eDataLayerAccessIndexedRead,
         eDataLayerAccessIndexedReadLast,
-        eDefault,
         eDeleted,
         eDirectAccess,
         eEqual,
@@ -1129,7 +1128,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eLongindex,
         eLongindexSk,
         eLoopupKey,
-        eLower,
         eMakePlay,
         eMakeRewind,
         eMakeStop,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessByList = DefaultItemIndexed,
         eAccessByPK_StartFirst = DefaultItemIndexed,
         eViaPKCache = DefaultItemIndexed,
-        eFindPosition = DefaultItemIndexed
+        eFindPosition = DefaultItemIndexed,
+        eDefault = DefaultItemIndexed,
+        eLower = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum

@@ -17,5 +17,10 @@ namespace SELRIREN.CRETA.Database.DbEntity.Extensions
         {
             item.Description = value;
         }
+
+        public static void SetDescription_Unsafe(this IAppCbdocumentationPolicyItem item, string value)
+        {
+            item.Description = value;
+        }
     }
 }
