@@ -8,7 +8,6 @@
 using System.Data.Common;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using ISDFunctions;
 
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL.Comfort
