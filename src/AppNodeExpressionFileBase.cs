@@ -407,8 +407,8 @@ eSUID_AppNodeExpressionFileClass = 0, eName_AppNodeExpressionFileClass = 1, eDes
             else
                     if (lAccess == DataLayerAccessEnum.dlac_PKandWILD)
                 return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString(), SELRIREN.CRETA.Utils.CommonUtils.VisualBasic.TriState.UseDefault);
-            // Any other access mode, including the plain dlac_PrimaryKey default of the indexer,
-            // gets 0, the same result as not found.
+            // Any other access mode gets 0, the same result as not found; the indexer's default
+            // dlac_PrimaryKey is the same value as dlac_PKorPAR.
             return 0;
         }
         /// <summary>
@@ -427,7 +427,7 @@ AppNodeExpressionFileItemBase.InsertColumnNames = AppNodeExpressionFileItemBase.
             }
             catch (Exception ex)
             {
-                SELRIREN.CRETA.Database.DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+                DALBaseItemAccessors<tt>.Log.Warn(ex);
             }
         }
         /// <summary>

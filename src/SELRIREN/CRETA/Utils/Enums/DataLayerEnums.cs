@@ -948,9 +948,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlaPkExistsPkPositionTest,
         dlaUndefined,
         dlac_PKandWILD,
-        dlac_PKorPAR,
         dlac_PKorWILD,
-        dlac_PrimaryKey,
         eAccesNext,
         eAccessAllDataObjectsFromEntity,
         eAccessAuto,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eViaPKCache = DefaultItemIndexed,
         eFindPosition = DefaultItemIndexed,
         eDefault = DefaultItemIndexed,
-        eLower = DefaultItemIndexed
+        eLower = DefaultItemIndexed,
+        dlac_PrimaryKey = DefaultItemIndexed,
+        dlac_PKorPAR = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1423,7 +1423,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         cmsColumnList,
         cmsReadColumnList,
         csUniqueNameSet,
-        dalp_bSortChanged,
         dalp_iDBColumnsRead,
         dalp_iDBColumnsTableCount,
         dalp_sDBTableName,
@@ -1660,6 +1659,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         epOrderByType = Get_FilterField_Value,
         isSortedFlag = Get_FilterField_Value,
         kIsRecacheNeeded = Get_FilterField_Value,
+        dalp_bSortChanged = Get_FilterField_Value,
     }
 
     public enum DataLayerCountEnum
