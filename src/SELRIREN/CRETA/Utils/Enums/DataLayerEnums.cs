@@ -845,7 +845,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         AccessDirect,
         AccessOnlySelection,
         ByIndex,
-        ByIndex_ClassMod,
         ByKeyLOW,
         ByKeyNEX,
         ByKeyPREV,
@@ -925,7 +924,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         SearchFirst,
         SearchLast,
         SearchPrimaryKey,
-        WhereClause,
         WhereClauseLowerCase,
         WhereClauseWildcard,
         accByIndex,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDefault = DefaultItemIndexed,
         eLower = DefaultItemIndexed,
         dlac_PrimaryKey = DefaultItemIndexed,
-        dlac_PKorPAR = DefaultItemIndexed
+        dlac_PKorPAR = DefaultItemIndexed,
+        ByIndex_ClassMod = DefaultItemIndexed,
+        WhereClause = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
