@@ -854,7 +854,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         AccessBySearchObjectLessOrEqual,
         AccessDirect,
         AccessOnlySelection,
-        ByIndex_ClassMod,
         ByKeyLOW,
         ByKeyNEX,
         ByPName,
@@ -920,7 +919,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         Search,
         SearchLast,
         SearchPrimaryKey,
-        WhereClause,
         WhereClauseLowerCase,
         WhereClauseWildcard,
         accByIndex,
@@ -939,9 +937,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlaPkExistsPkPositionTest,
         dlaUndefined,
         dlac_PKandWILD,
-        dlac_PKorPAR,
         dlac_PKorWILD,
-        dlac_PrimaryKey,
         eAccessAllDataObjectsFromEntity,
         eAccessAuto,
         eAccessAutomatic,
@@ -1018,7 +1014,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataIO_PreviousSKAccess,
         eDataLayerAccessIndexedRead,
         eDataLayerAccessIndexedReadLast,
-        eDefault,
         eDeleted,
         eEqual,
         eExactActiveItemGrtr,
@@ -1040,7 +1035,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eFindIndexSUIDWithJavaExtnd,
         eFindLastIndex,
         eFindMaxIndex,
-        eFindPosition,
         eFirstExistsAccess,
         eFirstKey,
         eFirstPrimaryKeyAccess,
@@ -1090,7 +1084,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eLastPrimaryKeyAccess,
         eLongindex,
         eLongindexSk,
-        eLower,
         eMakeRewind,
         eMakeStop,
         eMetaDataAccess,
@@ -1149,7 +1142,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eValueTimesValueLowerOrEqualThan,
         eValueTimesValueLowerThan,
         eValueTimesValueStartsWith,
-        eViaPKCache,
 
         // A table's default access and the mode its PK lookup searches with TriState.False
         // stand for DefaultItemIndexed, so the indexer's default finds an item by its SUID.
@@ -1281,7 +1273,15 @@ namespace SELRIREN.CRETA.Utils.Enums
         eUseNatural = DefaultItemIndexed,
         eUseSUID = DefaultItemIndexed,
         DAL_ACCESS_BY_INDEX = DefaultItemIndexed,
-        eAccessSingleBelow = DefaultItemIndexed
+        eAccessSingleBelow = DefaultItemIndexed,
+        eViaPKCache = DefaultItemIndexed,
+        eFindPosition = DefaultItemIndexed,
+        eDefault = DefaultItemIndexed,
+        eLower = DefaultItemIndexed,
+        dlac_PrimaryKey = DefaultItemIndexed,
+        dlac_PKorPAR = DefaultItemIndexed,
+        ByIndex_ClassMod = DefaultItemIndexed,
+        WhereClause = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1479,7 +1479,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         cmsColumnList,
         cmsReadColumnList,
         csUniqueNameSet,
-        dalp_bSortChanged,
         dalp_iDBColumnsRead,
         dalp_iDBColumnsTableCount,
         dalp_sDBTableName,
@@ -1720,6 +1719,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         isSortedFlag = Get_FilterField_Value,
         kIsRecacheNeeded = Get_FilterField_Value,
         eIndexPkIsCurrent = Get_FilterField_Value,
+        dalp_bSortChanged = Get_FilterField_Value,
     }
 
     public enum DataLayerCountEnum
