@@ -217,7 +217,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", DbType.String);
         }
         public override void AddParametersToUpdateCommand(System.Data.Common.DbCommand command)
         {
@@ -251,7 +251,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment writes the new timestamp back into the entity, so after saving, the
             // in-memory row shows the same USERDATE that was sent.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", a.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // The creation stamps use the same user code, date and server calls as the user
             // stamps, so for one call both triples hold the current values.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());

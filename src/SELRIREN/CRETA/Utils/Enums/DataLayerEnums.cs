@@ -953,7 +953,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlac_PrimaryKey,
         eAccesNext,
         eAccessAllDataObjectsFromEntity,
-        eAccessAuto,
         eAccessAutomatic,
         eAccessByPK,
         eAccessByPK_FirstPageOnly,
@@ -982,7 +981,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessSingleBelow,
         eAccessUseIndexOnlyOnceByPk,
         eAccessWEnd,
-        eAccessWStart,
         eAllIndexed,
         eAllIndexedFirst,
         eAllIndexedLast,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         ByPrimaryKey = DefaultItemIndexed,
         IsExactlyEqual = DefaultItemIndexed,
         eAccessByList = DefaultItemIndexed,
-        eAccessByPK_StartFirst = DefaultItemIndexed
+        eAccessByPK_StartFirst = DefaultItemIndexed,
+        eAccessAuto = DefaultItemIndexed,
+        eAccessWStart = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
