@@ -433,7 +433,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             }
             catch (Exception ex)
             {
-                DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+                SELRIREN.CRETA.Database.XDAL.DAL.Base.DALBaseItemAccessors<tt>.Log.Warn(ex);
             }
         }
 

@@ -945,8 +945,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlaOnlyCheckIfFound,
         dlaPkExistsPkContainsTest,
         dlaPkExistsPkFirstContainsTest,
-        dlaPkExistsPkPositionTest,
-        dlaUndefined,
         dlac_PKandWILD,
         dlac_PKorPAR,
         dlac_PKorWILD,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessByList = DefaultItemIndexed,
         eAccessByPK_StartFirst = DefaultItemIndexed,
         eAccessAuto = DefaultItemIndexed,
-        eAccessWStart = DefaultItemIndexed
+        eAccessWStart = DefaultItemIndexed,
+        dlaUndefined = DefaultItemIndexed,
+        dlaPkExistsPkPositionTest = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
