@@ -17,5 +17,13 @@ namespace SELRIREN.CRETA.Database.DbEntity.Extensions
         {
             item.DESCRIPTION = value;
         }
+
+        /// <summary>
+        /// For the tables whose items spell the description property "Description".
+        /// </summary>
+        public static void SetDescription_Unsafe(IDescriptionMixedCase entity, string value)
+        {
+            entity.Description = value;
+        }
     }
 }
