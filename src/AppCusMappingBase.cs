@@ -13,7 +13,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Database.XDAL.DAL.Memory;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
 

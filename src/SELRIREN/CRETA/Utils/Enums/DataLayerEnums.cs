@@ -1081,7 +1081,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexCacheAccess,
         eIndexData,
         eIndexDataContains,
-        eIndexDataExactSearch,
         eIndexed,
         eIndexedAccess,
         eIndexedAccessPart,
@@ -1224,7 +1223,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessAuto = DefaultItemIndexed,
         eAccessWStart = DefaultItemIndexed,
         dlaUndefined = DefaultItemIndexed,
-        dlaPkExistsPkPositionTest = DefaultItemIndexed
+        dlaPkExistsPkPositionTest = DefaultItemIndexed,
+        eIndexDataExactSearch = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
