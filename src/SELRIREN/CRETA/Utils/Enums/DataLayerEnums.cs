@@ -934,12 +934,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlaOnlyCheckIfExistsNot,
         dlaPkExistsPkContainsTest,
         dlaPkExistsPkFirstContainsTest,
-        dlaPkExistsPkPositionTest,
-        dlaUndefined,
         dlac_PKandWILD,
         dlac_PKorWILD,
         eAccessAllDataObjectsFromEntity,
-        eAccessAuto,
         eAccessAutomatic,
         eAccessByPK,
         eAccessByPK_FirstPageOnly,
@@ -962,7 +959,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessSingleAbove,
         eAccessUseIndexOnlyOnceByPk,
         eAccessWEnd,
-        eAccessWStart,
         eAllIndexed,
         eAllIndexedFirst,
         eAllIndexedLast,
@@ -1047,7 +1043,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexAccess,
         eIndexData,
         eIndexDataContains,
-        eIndexDataExactSearch,
         eIndexed,
         eIndexedAccess,
         eIndexedAccessPart,
@@ -1281,7 +1276,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlac_PrimaryKey = DefaultItemIndexed,
         dlac_PKorPAR = DefaultItemIndexed,
         ByIndex_ClassMod = DefaultItemIndexed,
-        WhereClause = DefaultItemIndexed
+        WhereClause = DefaultItemIndexed,
+        eAccessAuto = DefaultItemIndexed,
+        eAccessWStart = DefaultItemIndexed,
+        dlaUndefined = DefaultItemIndexed,
+        dlaPkExistsPkPositionTest = DefaultItemIndexed,
+        eIndexDataExactSearch = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
