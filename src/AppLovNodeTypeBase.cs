@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using SELRIREN.CRETA.Database.DbEnums;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Utils.CommonUtils;
@@ -534,7 +533,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
          }
          catch (Exception ex)
          {
-            SELRIREN.CRETA.Database.DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+            DALBaseItemAccessors<tt>.Log.Warn(ex);
          }
       }
 

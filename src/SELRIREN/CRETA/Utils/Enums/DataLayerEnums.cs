@@ -1054,7 +1054,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataLayerAccessIndexedReadLast,
         eDataLayerAccessRead,
         eDefault,
-        eDefaultAccess,
         eDeleted,
         eDirectAccess,
         eEqual,
@@ -1167,7 +1166,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ePk2NotDefined,
         ePk2StandardIx,
         ePkAccessCase,
-        ePkAccessExact,
         ePkAccessLike,
         ePkFullMatch,
         ePkIndexElseOrderElseOnDb,
@@ -1218,7 +1216,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         eValueTimesValueLowerOrEqualThan,
         eValueTimesValueLowerThan,
         eValueTimesValueStartsWith,
-        eViaPKCache
+        eViaPKCache,
+
+        // APP_LOV_NODETYPE: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed, so the default and ItemName find by SUID.
+        eDefaultAccess = DefaultItemIndexed,
+        ePkAccessExact = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
