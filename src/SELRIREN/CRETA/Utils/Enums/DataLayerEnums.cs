@@ -887,7 +887,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         IAppEmpPermissionClassString,
         Index,
         IndexAccess,
-        IndexImpliesPK,
         IndexedAccess,
         IndexedAccessFirst,
         IndexedAccessLast,
@@ -923,7 +922,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         Search,
         SearchFirst,
         SearchLast,
-        SearchPrimaryKey,
         WhereClause,
         WhereClauseLowerCase,
         WhereClauseWildcard,
@@ -1221,7 +1219,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_LOV_NODETYPE: the indexer's default and the mode its PK lookup searches with
         // TriState.False stand for DefaultItemIndexed, so the default and ItemName find by SUID.
         eDefaultAccess = DefaultItemIndexed,
-        ePkAccessExact = DefaultItemIndexed
+        ePkAccessExact = DefaultItemIndexed,
+
+        // APP_LOV_PERMISSION: the same for its indexer's default and its exact PK mode.
+        IndexImpliesPK = DefaultItemIndexed,
+        SearchPrimaryKey = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
