@@ -230,7 +230,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       MDataAccesLayer.AddParameterToStatement(command,"P_UserServer", DbType.String);
       MDataAccesLayer.AddParameterToStatement(command,"P_CREATECODE", DbType.String);
       MDataAccesLayer.AddParameterToStatement(command,"P_CREATEDATE", DbType.Double);
-      MDataAccesLayer.AddParameterToStatement(command,"P_CreateServer", DbType.String);
+      MDataAccesLayer.AddParameterToStatement(command,"P_CREATESERVER", DbType.String);
     }
 
     /// <summary>
@@ -268,7 +268,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       // The assignment also stores the new date on the item, so after this call the item's
       // USERDATE equals the value sent.
       MDataAccesLayer.SetParameterValue(command,"P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
-      MDataAccesLayer.SetParameterValue(command,"P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
+      MDataAccesLayer.SetParameterValue(command,"P_UserServer", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
       // The creation fields are also stamped from the current user and date instead of the item's
       // CREATECODE and CREATEDATE. The date getter is called a second time, so CREATEDATE may
       // differ from USERDATE.

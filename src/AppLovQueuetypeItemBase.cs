@@ -14,10 +14,7 @@ using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.DbEntity.Extensions;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
-using SELRIREN.CRETA.Database.DbGlobals;
-using SELRIREN.CRETA.Database.Queries;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Util.Globals;
 using SELRIREN.CRETA.Utils.CommonUtils.Extensions;
 using log4net;
 

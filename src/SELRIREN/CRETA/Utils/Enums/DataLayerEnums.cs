@@ -833,9 +833,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         ACCESS_PK,
         ACCESS_PK_LESS,
         ACCESS_PK_LESS_EQUAL,
-        AccessByNo,
         AccessBySearchObjectExistTest,
-        AccessBySearchObjectGreaterOrEqual,
         AccessBySearchObjectLessOrEqual,
         AccessCasesensitive,
         AccessCollectionUntested,
@@ -1223,7 +1221,11 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // APP_LOV_PERMISSION: the same for its indexer's default and its exact PK mode.
         IndexImpliesPK = DefaultItemIndexed,
-        SearchPrimaryKey = DefaultItemIndexed
+        SearchPrimaryKey = DefaultItemIndexed,
+
+        // APP_LOV_QUEUETYPE: the same for its indexer's default and its exact PK mode.
+        AccessByNo = DefaultItemIndexed,
+        AccessBySearchObjectGreaterOrEqual = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum

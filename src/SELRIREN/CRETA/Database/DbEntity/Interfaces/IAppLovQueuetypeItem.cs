@@ -1,0 +1,13 @@
+/*
+ * The values of one APP_LOV_QUEUETYPE row.
+ */
+using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
+
+namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
+{
+    public interface IAppLovQueuetypeItem : IName, ISuid,
+        ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
+    {
+        string Description { get; set; }
+    }
+}
