@@ -1118,8 +1118,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexed_by_SecondaryKeyIndexedAndEndsWith,
         eIndexed_by_SecondaryKeyIndexedAndStartWith,
         eItemAccess,
-        eItemAccessByIndexField,
-        eItemAccessIndexPK,
         eItemAccessIndexPKRaw,
         eItemAccessSortIndexPK,
         eItemExists,
@@ -1225,7 +1223,11 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // APP_LOV_QUEUETYPE: the same for its indexer's default and its exact PK mode.
         AccessByNo = DefaultItemIndexed,
-        AccessBySearchObjectGreaterOrEqual = DefaultItemIndexed
+        AccessBySearchObjectGreaterOrEqual = DefaultItemIndexed,
+
+        // APP_LOV_QUEUESTATUS: the same for its indexer's default and its exact PK mode.
+        eItemAccessByIndexField = DefaultItemIndexed,
+        eItemAccessIndexPK = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum

@@ -1,0 +1,13 @@
+/*
+ * The values of one APP_LOV_QUEUESTATUS row.
+ */
+using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
+
+namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
+{
+    public interface IAppLovQueuestatusItem : IName, IIsDeleted, ISuid,
+        ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
+    {
+        string Description { get; set; }
+    }
+}
