@@ -14,6 +14,7 @@ using System.Data.Common;
 using System.Linq;
 using SELRIREN.CRETA.Utils.Enums;
 using SELRIREN.CRETA.Utils.CommonUtils;
+using VisualBasic = SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using DbFunctions = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer;

@@ -951,7 +951,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessAuto,
         eAccessAutomatic,
         eAccessByList,
-        eAccessByPK,
         eAccessByPK_FirstPageOnly,
         eAccessByPK_StartFirst,
         eAccessByPK_StartLast,
@@ -1227,7 +1226,10 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // APP_LOV_QUEUESTATUS: the same for its indexer's default and its exact PK mode.
         eItemAccessByIndexField = DefaultItemIndexed,
-        eItemAccessIndexPK = DefaultItemIndexed
+        eItemAccessIndexPK = DefaultItemIndexed,
+
+        // APP_LOV_PROJORGUNIT: its indexer's default, which its PK lookup searches without case.
+        eAccessByPK = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
