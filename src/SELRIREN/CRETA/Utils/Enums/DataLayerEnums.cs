@@ -848,9 +848,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         ACCESS_BY_SUID_EXACT_LAST,
         ACCESS_PK,
         ACCESS_PK_LESS,
-        AccessByNo,
         AccessBySearchObjectExistTest,
-        AccessBySearchObjectGreaterOrEqual,
         AccessBySearchObjectLessOrEqual,
         AccessDirect,
         AccessOnlySelection,
@@ -888,7 +886,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         IAppEmpPermissionClassLong,
         IAppEmpPermissionClassString,
         IndexAccess,
-        IndexImpliesPK,
         IndexedAccess,
         IndexedAccessFirst,
         IndexedAccessLast,
@@ -918,7 +915,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         PrimaryKeyWithCreate,
         Search,
         SearchLast,
-        SearchPrimaryKey,
         WhereClauseLowerCase,
         WhereClauseWildcard,
         accByIndex,
@@ -938,7 +934,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlac_PKorWILD,
         eAccessAllDataObjectsFromEntity,
         eAccessAutomatic,
-        eAccessByPK,
         eAccessByPK_FirstPageOnly,
         eAccessByPK_StartLast,
         eAccessByPKorLast,
@@ -1063,8 +1058,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexed_by_SecondaryKeyIndexed,
         eIndexed_by_SecondaryKeyIndexedAndEndsWith,
         eIndexed_by_SecondaryKeyIndexedAndStartWith,
-        eItemAccessByIndexField,
-        eItemAccessIndexPK,
         eItemAccessIndexPKRaw,
         eItemAccessSortIndexPK,
         eItemExists,
@@ -1094,7 +1087,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ePk2NotDefined,
         ePk2StandardIx,
         ePkAccessCase,
-        ePkAccessExact,
         ePkAccessLike,
         ePkIndexElseOrderElseOnDb,
         ePkIndexed,
@@ -1281,7 +1273,25 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessWStart = DefaultItemIndexed,
         dlaUndefined = DefaultItemIndexed,
         dlaPkExistsPkPositionTest = DefaultItemIndexed,
-        eIndexDataExactSearch = DefaultItemIndexed
+        eIndexDataExactSearch = DefaultItemIndexed,
+
+        // APP_LOV_NODETYPE: its exact PK mode (its indexer's default, eDefaultAccess, is above).
+        ePkAccessExact = DefaultItemIndexed,
+
+        // APP_LOV_PERMISSION: the same for its indexer's default and its exact PK mode.
+        IndexImpliesPK = DefaultItemIndexed,
+        SearchPrimaryKey = DefaultItemIndexed,
+
+        // APP_LOV_QUEUETYPE: the same for its indexer's default and its exact PK mode.
+        AccessByNo = DefaultItemIndexed,
+        AccessBySearchObjectGreaterOrEqual = DefaultItemIndexed,
+
+        // APP_LOV_QUEUESTATUS: the same for its indexer's default and its exact PK mode.
+        eItemAccessByIndexField = DefaultItemIndexed,
+        eItemAccessIndexPK = DefaultItemIndexed,
+
+        // APP_LOV_PROJORGUNIT: its indexer's default, which its PK lookup searches without case.
+        eAccessByPK = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
