@@ -13,15 +13,11 @@ using System.Data.Common;
 using System.Linq;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
-using SELRIREN.CRETA.Database.DbEnums.AppEnums;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using SELRIREN.CRETA.Security.Utils.Security;
 using SELRIREN.CRETA.Utils.CommonUtils;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Utils.Enums;
 using log4net;
-using SELRIREN.CRETA.Utils.Enums.CalibrationEnums;
-using SELRIREN.CRETA.Utils.Resources;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {

@@ -864,7 +864,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         DIRECT_FILTERED_ACCESS,
         DIRECT_LASTINDEX,
         DefaultItemIndexed,
-        DefaultWriteIndex,
         Defaultlevel,
         ExactIndex,
         FieldIndexPointerLong,
@@ -905,7 +904,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         PKAccessNotThrow,
         PKAccessWithCreate2,
         PKAccessWriteIndexIgnoreLoadState,
-        PKAccessWriteIndexWaitForLoad,
         PK_Access,
         PK_AccessAmBest,
         PK_AccessExact,
@@ -1229,7 +1227,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         eItemAccessIndexPK = DefaultItemIndexed,
 
         // APP_LOV_PROJORGUNIT: its indexer's default, which its PK lookup searches without case.
-        eAccessByPK = DefaultItemIndexed
+        eAccessByPK = DefaultItemIndexed,
+
+        // APP_LOV_PROCEDURE: its indexer's default and its exact PK mode.
+        DefaultWriteIndex = DefaultItemIndexed,
+        PKAccessWriteIndexWaitForLoad = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
