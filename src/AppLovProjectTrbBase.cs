@@ -7,7 +7,6 @@
  * ExistsArrayIndexedField_PKAccess rebuilds that shared index when it looks stale and then
  * searches it, so a sort always runs before a lookup that needs one.
  */
-using SELRIREN.CRETA.Database.DbEntity.Classes;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Database.XDAL.DAL;
 using SELRIREN.CRETA.Security.Utils;
@@ -21,7 +20,6 @@ using System.Data.Common;
 using System.Linq;
 using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
 using SELRIREN.CRETA.Database.DbEntity.BaseClasses;
-using SELRIREN.CRETA.Database.DbEntity.SqlGeneration;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {
@@ -29,7 +27,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 	/// Binds the class to the APP_LOV_PROJECTTRB table as a base table, and the generic item type
 	/// must derive from AppLovProjectTrbItemBase.
 	/// </summary>
-	[TableName("APP_LOV_PROJECTTRB", DBTableTypesEnum.eBaseTable)]
+	[TableName("APP_LOV_PROJECTTRB", (int)DBTableTypesEnum.eBaseTable)]
 	public class AppLovProjectTrbBase<tt> : DALBase<tt>, IDisposable where tt : AppLovProjectTrbItemBase, new()
 	{
 	#region Fields
@@ -236,7 +234,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.AddParameterToStatement(command, "P_UserServer", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATECODE", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_CREATEDATE", System.Data.DbType.Double);
-            MDataAccesLayer.AddParameterToStatement(command, "P_CreateServer", System.Data.DbType.String);
+            MDataAccesLayer.AddParameterToStatement(command, "P_CREATESERVER", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_ValuePart1", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_ValuePart2", System.Data.DbType.String);
             MDataAccesLayer.AddParameterToStatement(command, "P_ValuePart3", System.Data.DbType.String);
@@ -282,7 +280,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment expression stores the new date on the entity and also passes it as
             // the parameter value, so the record in memory matches the value that was written.
             MDataAccesLayer.SetParameterValue(command, "P_USERDATE", typedEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble() );
-            MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
+            MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             // CREATEDATE comes from a separate call and, unlike USERDATE, is not stored back on
             // the entity.

@@ -1066,7 +1066,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eFindFirstOrLastBeforeIndex,
         eFindInSortedPK,
         eFindInSortedPKFastNoCheck,
-        eFindInSortedPKIfNeeded,
         eFindIndexSUID,
         eFindIndexSUIDOnlyExact,
         eFindIndexSUIDWithJavaExtnd,
@@ -1092,7 +1091,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexData,
         eIndexDataContains,
         eIndexDataExactSearch,
-        eIndexed,
         eIndexedAccess,
         eIndexedAccessPart,
         eIndexedFieldAccess_IsEqualTo,
@@ -1231,7 +1229,11 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // APP_LOV_PROCEDURE: its indexer's default and its exact PK mode.
         DefaultWriteIndex = DefaultItemIndexed,
-        PKAccessWriteIndexWaitForLoad = DefaultItemIndexed
+        PKAccessWriteIndexWaitForLoad = DefaultItemIndexed,
+
+        // APP_LOV_PROJECTTRB: its indexer's default and its exact PK mode.
+        eIndexed = DefaultItemIndexed,
+        eFindInSortedPKIfNeeded = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
