@@ -869,7 +869,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         DIRECT_FILTERED_ACCESS,
         DIRECT_LASTINDEX,
         DefaultItemIndexed,
-        DefaultWriteIndex,
         Defaultlevel,
         ExactIndex,
         FieldIndexPointerLong,
@@ -903,7 +902,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         PKAccessNotThrow,
         PKAccessWithCreate2,
         PKAccessWriteIndexIgnoreLoadState,
-        PKAccessWriteIndexWaitForLoad,
         PK_AccessAmBest,
         PK_AccessFuzzy,
         PrimaryKey,
@@ -1021,7 +1019,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eFindFirstOrLastBeforeIndex,
         eFindInSortedPK,
         eFindInSortedPKFastNoCheck,
-        eFindInSortedPKIfNeeded,
         eFindIndexSUID,
         eFindIndexSUIDWithJavaExtnd,
         eFindLastIndex,
@@ -1038,7 +1035,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexAccess,
         eIndexData,
         eIndexDataContains,
-        eIndexed,
         eIndexedAccess,
         eIndexedAccessPart,
         eIndexedFieldAccess_IsEqualTo,
@@ -1291,7 +1287,15 @@ namespace SELRIREN.CRETA.Utils.Enums
         eItemAccessIndexPK = DefaultItemIndexed,
 
         // APP_LOV_PROJORGUNIT: its indexer's default, which its PK lookup searches without case.
-        eAccessByPK = DefaultItemIndexed
+        eAccessByPK = DefaultItemIndexed,
+
+        // APP_LOV_PROCEDURE: its indexer's default and its exact PK mode.
+        DefaultWriteIndex = DefaultItemIndexed,
+        PKAccessWriteIndexWaitForLoad = DefaultItemIndexed,
+
+        // APP_LOV_PROJECTTRB: its indexer's default and its exact PK mode.
+        eIndexed = DefaultItemIndexed,
+        eFindInSortedPKIfNeeded = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
