@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
-using SELRIREN.CRETA.Database.DbEntity.LogFacility;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL

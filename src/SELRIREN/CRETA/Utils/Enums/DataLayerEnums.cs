@@ -874,8 +874,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         FieldIndexPointerLong,
         FieldIndexPointerString,
         Filter,
-        FindByAverage,
-        FindByIndex,
         FindByLower,
         FindByPK,
         FindPrimaryKey,
@@ -1224,7 +1222,9 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessWStart = DefaultItemIndexed,
         dlaUndefined = DefaultItemIndexed,
         dlaPkExistsPkPositionTest = DefaultItemIndexed,
-        eIndexDataExactSearch = DefaultItemIndexed
+        eIndexDataExactSearch = DefaultItemIndexed,
+        FindByIndex = DefaultItemIndexed,
+        FindByAverage = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1516,7 +1516,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eINDEX_IsSorted,
         eIconList_DataLayerProperties,
         eIndexKeysValidDALProperty,
-        eIndexPKSorted,
         eIndexPkIsCurrent,
         eInfo1_DataLayerProperties,
         eInfo2_DataLayerProperties,
@@ -1653,6 +1652,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eValidIndexList = Get_FilterField_Value,
         IndexedColumnsSorted = Get_FilterField_Value,
         eIndexedPKSorted = Get_FilterField_Value,
+        eIndexPKSorted = Get_FilterField_Value,
         eVisualized = Get_FilterField_Value,
         epOrderByType = Get_FilterField_Value,
         isSortedFlag = Get_FilterField_Value,
