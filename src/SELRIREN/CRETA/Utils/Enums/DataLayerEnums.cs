@@ -874,8 +874,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         FieldIndexPointerLong,
         FieldIndexPointerString,
         Filter,
-        FindByAverage,
-        FindByIndex,
         FindByLower,
         FindByPK,
         FindPrimaryKey,
@@ -1295,7 +1293,9 @@ namespace SELRIREN.CRETA.Utils.Enums
 
         // APP_LOV_PROJECTTRB: its indexer's default and its exact PK mode.
         eIndexed = DefaultItemIndexed,
-        eFindInSortedPKIfNeeded = DefaultItemIndexed
+        eFindInSortedPKIfNeeded = DefaultItemIndexed,
+        FindByIndex = DefaultItemIndexed,
+        FindByAverage = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1582,7 +1582,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eGetColumnReadCount,
         eGetFrontendClassByName,
         eIconList_DataLayerProperties,
-        eIndexPKSorted,
         eInfo1_DataLayerProperties,
         eInfo2_DataLayerProperties,
         eInfoCommandText_DataLayerProperties,
@@ -1728,6 +1727,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         eValidIndexList = Get_FilterField_Value,
         IndexedColumnsSorted = Get_FilterField_Value,
         eIndexedPKSorted = Get_FilterField_Value,
+        eIndexPKSorted = Get_FilterField_Value,
         eVisualized = Get_FilterField_Value,
         epOrderByType = Get_FilterField_Value,
         isSortedFlag = Get_FilterField_Value,
