@@ -915,7 +915,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         WhereClauseWildcard,
         accByIndex,
         accByIndexContains,
-        accByIndexForeward,
         accessBinary,
         accessByPK,
         accessBySUId,
@@ -932,7 +931,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessAutomatic,
         eAccessByPK_FirstPageOnly,
         eAccessByPK_StartLast,
-        eAccessByPKorLast,
         eAccessContains,
         eAccessFirst,
         eAccessIdentifier,
@@ -1100,7 +1098,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eQuickOrderElsePKIndexOnDb,
         eRecordIndex,
         eReloadFirst,
-        eResult,
         eRowNumAccess,
         eSUIDAccess,
         eSkAccessCase,
@@ -1295,7 +1292,13 @@ namespace SELRIREN.CRETA.Utils.Enums
         eIndexed = DefaultItemIndexed,
         eFindInSortedPKIfNeeded = DefaultItemIndexed,
         FindByIndex = DefaultItemIndexed,
-        FindByAverage = DefaultItemIndexed
+        FindByAverage = DefaultItemIndexed,
+
+        // Each of these tables: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed, so the default and ItemName find by SUID.
+        eResult = DefaultItemIndexed,
+        eAccessByPKorLast = DefaultItemIndexed,
+        accByIndexForeward = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
