@@ -158,7 +158,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 case DataRowState.Modified:
                     return DummyParent.ExecuteUpdateCommand(this) == 1;
                 case DataRowState.Deleted:
-                    Log.Warn("CreateDeleteCommand() is no longer available for " + nameof(AppLovCompanyClass));
+                    Log.Warn("CreateDeleteCommand() is no longer available for " + cmsClassName);
                     return false;
 
                 }
@@ -185,7 +185,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 case DataRowState.Modified:
                     return await DummyParent.ExecuteUpdateCommandAsync(this) == 1;
                 case DataRowState.Deleted:
-                    Log.Warn("CreateDeleteCommand() is no longer available for " + nameof(AppLovCompanyClass));
+                    Log.Warn("CreateDeleteCommand() is no longer available for " + cmsClassName);
                     return false;
                 }
             }

@@ -884,7 +884,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         IAppEmpPermissionClassString,
         IndexAccess,
         IndexedAccess,
-        IndexedAccessFirst,
         IndexedAccessLast,
         InternalAccess,
         ItemMode,
@@ -906,7 +905,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         PrimaryKeyAccess,
         PrimaryKeyAccessFirst,
         PrimaryKeyAccessRestoreFromInf,
-        PrimaryKeyField,
         PrimaryKeyOrIndex,
         PrimaryKeyWithCreate,
         Search,
@@ -1298,7 +1296,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         // TriState.False stand for DefaultItemIndexed, so the default and ItemName find by SUID.
         eResult = DefaultItemIndexed,
         eAccessByPKorLast = DefaultItemIndexed,
-        accByIndexForeward = DefaultItemIndexed
+        accByIndexForeward = DefaultItemIndexed,
+
+        // APP_LABELSUPPLIER: the indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed.
+        PrimaryKeyField = DefaultItemIndexed,
+        IndexedAccessFirst = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
