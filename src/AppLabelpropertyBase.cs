@@ -600,13 +600,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // searching even after a rebuild; in the three searching modes a null index throws
             // NullReferenceException at ToString.
             if (lAccess == DataLayerAccessEnum.eBaseAccess)
-                return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString() );
+                return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString() , SELRIREN.CRETA.Utils.CommonUtils.VisualBasic.TriState.eTrue);
             else
                 if (lAccess == DataLayerAccessEnum.eBaseAccessFirstKey)
-                    return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString() , VisualBasic.TriState.eFalse);
+                    return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString() , SELRIREN.CRETA.Utils.CommonUtils.VisualBasic.TriState.eFalse);
                 else
                     if (lAccess == DataLayerAccessEnum.eBaseAccessApproximately)
-                        return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString() , VisualBasic.TriState.eUseDefault);
+                        return MDataAccesLayer.IndexedFindSortedString(IndexPk.StringIndexPK, index.ToString() , SELRIREN.CRETA.Utils.CommonUtils.VisualBasic.TriState.eUseDefault);
                     else
                         return 0;
         }

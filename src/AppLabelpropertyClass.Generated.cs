@@ -10,7 +10,6 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using ISD.Resources.Types;
 using System;
 using System.Linq;
 using System.Data;

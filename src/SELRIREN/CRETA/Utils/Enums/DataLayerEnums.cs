@@ -964,7 +964,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAsyncResultByPrimaryKey,
         eBaseAccess,
         eBaseAccessApproximately,
-        eBaseAccessFirstKey,
         eBeginsWith,
         eByFk,
         eByIndex,
@@ -1298,7 +1297,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         // TriState.False stand for DefaultItemIndexed, so the default and ItemName find by SUID.
         eResult = DefaultItemIndexed,
         eAccessByPKorLast = DefaultItemIndexed,
-        accByIndexForeward = DefaultItemIndexed
+        accByIndexForeward = DefaultItemIndexed,
+
+        // APP_LABELPROPERTY: its PK mode searching with TriState.False (its indexer's default,
+        // eDefaultAccess, is above).
+        eBaseAccessFirstKey = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1429,7 +1432,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ItemTypeCount,
         ItemsTableName,
         JoinClause,
-        KeyOrderAssured,
         LastDebugMessage,
         MReadColumnCount,
         MTableColumnCount,
@@ -1737,6 +1739,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         kIsRecacheNeeded = Get_FilterField_Value,
         eIndexPkIsCurrent = Get_FilterField_Value,
         dalp_bSortChanged = Get_FilterField_Value,
+        // APP_LABELPROPERTY: cast to TriState; anything but eTrue rebuilds the SUID index.
+        KeyOrderAssured = Get_FilterField_Value,
     }
 
     public enum DataLayerCountEnum
