@@ -962,7 +962,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAsyncResultByPrimaryKey,
         eBaseAccess,
         eBaseAccessApproximately,
-        eBaseAccessFirstKey,
         eBeginsWith,
         eByFk,
         eByIndex,
@@ -1301,7 +1300,10 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_LABELSUPPLIER: the indexer's default and the mode its PK lookup searches with
         // TriState.False stand for DefaultItemIndexed.
         PrimaryKeyField = DefaultItemIndexed,
-        IndexedAccessFirst = DefaultItemIndexed
+        IndexedAccessFirst = DefaultItemIndexed,
+        // APP_LABELPROPERTY: its PK mode searching with TriState.False (its indexer's default,
+        // eDefaultAccess, is above).
+        eBaseAccessFirstKey = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1432,7 +1434,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ItemTypeCount,
         ItemsTableName,
         JoinClause,
-        KeyOrderAssured,
         LastDebugMessage,
         MReadColumnCount,
         MTableColumnCount,
@@ -1740,6 +1741,8 @@ namespace SELRIREN.CRETA.Utils.Enums
         kIsRecacheNeeded = Get_FilterField_Value,
         eIndexPkIsCurrent = Get_FilterField_Value,
         dalp_bSortChanged = Get_FilterField_Value,
+        // APP_LABELPROPERTY: cast to TriState; anything but eTrue rebuilds the SUID index.
+        KeyOrderAssured = Get_FilterField_Value,
     }
 
     public enum DataLayerCountEnum
