@@ -22,7 +22,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     using SELRIREN.CRETA.Utils.CommonUtils;
     using SELRIREN.CRETA.Database.DbEnums;
     using SELRIREN.CRETA.Database.DbEntity;
-    using static SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
+    using SELRIREN.CRETA.Utils.CommonUtils.VisualBasic;
     using static SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer;
 
     /// <summary>

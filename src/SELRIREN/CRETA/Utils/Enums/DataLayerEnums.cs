@@ -928,7 +928,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlac_PKandWILD,
         dlac_PKorWILD,
         eAccessAllDataObjectsFromEntity,
-        eAccessAutomatic,
         eAccessByPK_FirstPageOnly,
         eAccessByPK_StartLast,
         eAccessContains,
@@ -936,7 +935,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessIdentifier,
         eAccessIndexedValueNotSorted,
         eAccessLast,
-        eAccessMethodSpecific,
         eAccessNotIndexed,
         eAccessOnlyLocalDataObjectsForEntity,
         eAccessPrepareIndexOnlyPkTrue,
@@ -1298,7 +1296,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         // TriState.False stand for DefaultItemIndexed, so the default and ItemName find by SUID.
         eResult = DefaultItemIndexed,
         eAccessByPKorLast = DefaultItemIndexed,
-        accByIndexForeward = DefaultItemIndexed
+        accByIndexForeward = DefaultItemIndexed,
+
+        // APP_LOV_NODEICON: its indexer's default and its exact PK mode.
+        eAccessAutomatic = DefaultItemIndexed,
+        eAccessMethodSpecific = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
