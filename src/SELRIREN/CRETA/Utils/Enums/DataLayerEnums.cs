@@ -926,7 +926,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         dlac_PKandWILD,
         dlac_PKorWILD,
         eAccessAllDataObjectsFromEntity,
-        eAccessAutomatic,
         eAccessByPK_FirstPageOnly,
         eAccessByPK_StartLast,
         eAccessContains,
@@ -934,7 +933,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessIdentifier,
         eAccessIndexedValueNotSorted,
         eAccessLast,
-        eAccessMethodSpecific,
         eAccessNotIndexed,
         eAccessOnlyLocalDataObjectsForEntity,
         eAccessPrepareIndexOnlyPkTrue,
@@ -1303,7 +1301,10 @@ namespace SELRIREN.CRETA.Utils.Enums
         IndexedAccessFirst = DefaultItemIndexed,
         // APP_LABELPROPERTY: its PK mode searching with TriState.False (its indexer's default,
         // eDefaultAccess, is above).
-        eBaseAccessFirstKey = DefaultItemIndexed
+        eBaseAccessFirstKey = DefaultItemIndexed,
+        // APP_LOV_NODEICON: its indexer's default and its exact PK mode.
+        eAccessAutomatic = DefaultItemIndexed,
+        eAccessMethodSpecific = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
