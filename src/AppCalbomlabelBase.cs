@@ -611,7 +611,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             }
             catch(Exception ex)
             {
-                DbEntity.BaseClasses.DALBaseItemAccessors<tt>.Log.Warn(ex);
+                DALBaseItemAccessors<tt>.Log.Warn(ex);
             }
         }
 

@@ -12,7 +12,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Common;
-using System.Data.OracleClient;
+using Oracle.ManagedDataAccess.Client;
 using System.Data.SQLite;
 using System.Threading.Tasks;
 using System.Linq;
@@ -20,9 +20,6 @@ using System.Xml.Serialization;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
 using SELRIREN.CRETA.Database.DbEntity.Entities;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
-using SELRIREN.CRETA.Database.DbEnums.Enums;
-using SELRIREN.CRETA.Database.DbEnums.SQLiteHelpers;
-using SELRIREN.CRETA.Database.Queries.Queries;
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL
 {

@@ -967,7 +967,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eBaseAccessFirstKey,
         eBeginsWith,
         eByFk,
-        eByIndex,
         eByKey_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
         eByKey_PK,
         eByKey_PK_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
@@ -1092,7 +1091,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ePrimaryKeyAccess,
         ePrimaryKeyAccessStartWithLast,
         ePrimaryKeyIgnoreCase,
-        ePrimaryKeyNoCase,
         ePrimaryKeyWildCard,
         eQuickOrderElsePKIndex,
         eQuickOrderElsePKIndexOnDb,
@@ -1298,7 +1296,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         // TriState.False stand for DefaultItemIndexed, so the default and ItemName find by SUID.
         eResult = DefaultItemIndexed,
         eAccessByPKorLast = DefaultItemIndexed,
-        accByIndexForeward = DefaultItemIndexed
+        accByIndexForeward = DefaultItemIndexed,
+
+        // APP_CALBOMLABEL: its indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed, so the default finds an item by its SUID.
+        eByIndex = DefaultItemIndexed,
+        ePrimaryKeyNoCase = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1566,7 +1569,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataBaseReadCount,
         eDataBaseViewName,
         eDataClassDispStr,
-        eDataClassKeyCountMax,
         eDataSort,
         eDataTableName,
         eDatabaseFieldCount,
@@ -1737,6 +1739,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         kIsRecacheNeeded = Get_FilterField_Value,
         eIndexPkIsCurrent = Get_FilterField_Value,
         dalp_bSortChanged = Get_FilterField_Value,
+        eDataClassKeyCountMax = Get_FilterField_Value,
     }
 
     public enum DataLayerCountEnum
