@@ -962,7 +962,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eBaseAccessApproximately,
         eBeginsWith,
         eByFk,
-        eByIndex,
         eByKey_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
         eByKey_PK,
         eByKey_PK_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
@@ -1087,7 +1086,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ePrimaryKeyAccess,
         ePrimaryKeyAccessStartWithLast,
         ePrimaryKeyIgnoreCase,
-        ePrimaryKeyNoCase,
         ePrimaryKeyWildCard,
         eQuickOrderElsePKIndex,
         eQuickOrderElsePKIndexOnDb,
@@ -1304,7 +1302,11 @@ namespace SELRIREN.CRETA.Utils.Enums
         eBaseAccessFirstKey = DefaultItemIndexed,
         // APP_LOV_NODEICON: its indexer's default and its exact PK mode.
         eAccessAutomatic = DefaultItemIndexed,
-        eAccessMethodSpecific = DefaultItemIndexed
+        eAccessMethodSpecific = DefaultItemIndexed,
+        // APP_CALBOMLABEL: its indexer's default and the mode its PK lookup searches with
+        // TriState.False stand for DefaultItemIndexed, so the default finds an item by its SUID.
+        eByIndex = DefaultItemIndexed,
+        ePrimaryKeyNoCase = DefaultItemIndexed
     }
 
     public enum DataLayerReadEnum
@@ -1571,7 +1573,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eDataBaseReadCount,
         eDataBaseViewName,
         eDataClassDispStr,
-        eDataClassKeyCountMax,
         eDataSort,
         eDataTableName,
         eDatabaseFieldCount,
@@ -1744,6 +1745,7 @@ namespace SELRIREN.CRETA.Utils.Enums
         dalp_bSortChanged = Get_FilterField_Value,
         // APP_LABELPROPERTY: cast to TriState; anything but eTrue rebuilds the SUID index.
         KeyOrderAssured = Get_FilterField_Value,
+        eDataClassKeyCountMax = Get_FilterField_Value,
     }
 
     public enum DataLayerCountEnum
