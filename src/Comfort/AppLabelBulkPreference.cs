@@ -8,6 +8,7 @@
 using System.Data.Common;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
+using SELRIREN.TELRELIX.Database.XDAL.DAL;
 
 
 namespace SELRIREN.CRETA.Database.XDAL.DAL.Comfort

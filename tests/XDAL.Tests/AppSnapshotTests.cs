@@ -26,7 +26,8 @@ namespace XDAL.Tests
             found.SoftwareVersion = "2.0";
             Assert.True(found.Save());
 
-            var again = new AppSnapshotcontentBase<AppSnapshotcontentItemBase>();
+            // The non-generic class of Comfort/AppLabelBulkPreference.cs.
+            var again = new SELRIREN.CRETA.Database.XDAL.DAL.Comfort.AppSnapshotcontent();
             Assert.Equal("2.0", again.ReadItemBySUID(item.SUID).SoftwareVersion);
             // eLoadObj counts the column.
             Assert.Equal(1L, again.GetValue(AppSnapshotcontentBase<AppSnapshotcontentItemBase>.AppSnapshotcontentClassEnum.eSoftwareName_AppSnapshotcontentClass, DataLayerGetValueEnum.eLoadObj));
