@@ -10,7 +10,7 @@ using System;
 using System.Data.Common;
 using System.Threading.Tasks;
 using SELRIREN.CRETA.Database.XDAL.DAL.Base;
-using Extension = SELRIREN.CRETA.Database.DbEntity.Extensions.EntityExtensions;
+using Extension = SELRIREN.CRETA.Database.DbEntity.Extensions.DateHelper;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 using SELRIREN.CRETA.Database.DbEntity.Interfaces.BusinessLogic;
 using System.Data;

@@ -5,13 +5,12 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppCbdocumentationImpactItem : ISuid, IIsDeleted, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
+    public interface IAppCbdocumentationImpactItem : IDescriptionMixedCase, ISuid, IIsDeleted, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
     {
         string CBDocumentationSUID { get; set; }
         string ImpactSUID { get; set; }
         string ImpactValue { get; set; }
         string ImpactDocumentation { get; set; }
-        string Description { get; set; }
         int Flags { get; set; }
         string DataTag { get; set; }
     }

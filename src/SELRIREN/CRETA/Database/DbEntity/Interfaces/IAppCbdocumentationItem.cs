@@ -5,12 +5,11 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppCbdocumentationItem : ISuid, IName, IIsDeleted, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
+    public interface IAppCbdocumentationItem : IDescriptionMixedCase, ISuid, IName, IIsDeleted, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
     {
         int CRC { get; set; }
         string FileSUID { get; set; }
         string NodeTypeSUID { get; set; }
-        string Description { get; set; }
         string TextShort_1 { get; set; }
         string TextShort_2 { get; set; }
         string TextShort_3 { get; set; }

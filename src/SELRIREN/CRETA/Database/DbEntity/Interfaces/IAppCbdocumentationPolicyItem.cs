@@ -5,13 +5,12 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppCbdocumentationPolicyItem : ISuid, IIsDeleted, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
+    public interface IAppCbdocumentationPolicyItem : IDescriptionMixedCase, ISuid, IIsDeleted, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
     {
         string CBDocumentationSUID { get; set; }
         string PolicySUID { get; set; }
         int NumberOfLabels { get; set; }
         string PolicyComment { get; set; }
-        string Description { get; set; }
         int Flags { get; set; }
         string DataTag { get; set; }
     }

@@ -6,10 +6,9 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppDropBoxLogItem : ISuid, IName, IIsDeleted, IDataTag, IFlags,
+    public interface IAppDropBoxLogItem : IDescriptionMixedCase, ISuid, IName, IIsDeleted, IDataTag, IFlags,
         ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
     {
-        string Description { get; set; }
         string ParentSUID { get; set; }
         string RevisionSUID { get; set; }
         string SOFTWARESUID { get; set; }

@@ -5,10 +5,9 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppImportmetadataItem : IName, ISuid, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
+    public interface IAppImportmetadataItem : IDescriptionMixedCase, IName, ISuid, IUsercode, IUserdate, IUserserver, ICreatecode, ICreatedate, ICreateserver, IEntityBase
     {
         string FileSUID { get; set; }
-        string Description { get; set; }
         string QueueStatusSUID { get; set; }
         int UserStatusID { get; set; }
         string ForceStatus { get; set; }

@@ -5,11 +5,10 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppLovLabelstatusconfigItem : IIsDeleted, IName, ISuid,
+    public interface IAppLovLabelstatusconfigItem : IDescriptionMixedCase, IIsDeleted, IName, ISuid,
         ICreatecode, ICreatedate, ICreateserver, IUsercode, IUserdate, IUserserver, IEntityBase
     {
         string IconSUID { get; set; }
-        string Description { get; set; }
         string SystemStatus { get; set; }
         string NodeFlag { get; set; }
         string VirtualFlag { get; set; }

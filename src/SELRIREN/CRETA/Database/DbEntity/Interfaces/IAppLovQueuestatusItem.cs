@@ -5,9 +5,8 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppLovQueuestatusItem : IName, IIsDeleted, ISuid,
+    public interface IAppLovQueuestatusItem : IDescriptionMixedCase, IName, IIsDeleted, ISuid,
         ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
     {
-        string Description { get; set; }
     }
 }

@@ -5,9 +5,8 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppLovQueuetypeItem : IName, ISuid,
+    public interface IAppLovQueuetypeItem : IDescriptionMixedCase, IName, ISuid,
         ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
     {
-        string Description { get; set; }
     }
 }

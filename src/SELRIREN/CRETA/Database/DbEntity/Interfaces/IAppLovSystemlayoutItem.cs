@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppLovSystemlayoutItem : IName, ISuid, ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
+    public interface IAppLovSystemlayoutItem : IDescriptionMixedCase, IName, ISuid, ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
     {
-        string Description { get; set; }
         string ColPossible { get; set; }
         string ColDefault { get; set; }
         string ColWidth { get; set; }

@@ -6,8 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppLovSystemversionItem : IName, IIsDeleted, ISuid, ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
+    public interface IAppLovSystemversionItem : IDescriptionMixedCase, IName, IIsDeleted, ISuid, ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
     {
-        string Description { get; set; }
     }
 }

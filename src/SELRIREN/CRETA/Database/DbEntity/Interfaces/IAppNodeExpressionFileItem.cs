@@ -5,9 +5,8 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppNodeExpressionFileItem : ISuid, IName, IIsDeleted, IDataTag, IFlags, IUsercode, IUserdate, ICreatecode, ICreatedate, IEntityBase
+    public interface IAppNodeExpressionFileItem : IDescriptionMixedCase, ISuid, IName, IIsDeleted, IDataTag, IFlags, IUsercode, IUserdate, ICreatecode, ICreatedate, IEntityBase
     {
-        string Description { get; set; }
         string OwnerSUID { get; set; }
         string DeputySUID { get; set; }
         string NodeSUID { get; set; }

@@ -5,9 +5,8 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppNodeExpressionRowItem : ISuid, IName, IIsDeleted, IDataTag, IFlags, IUsercode, IUserdate, ICreatecode, ICreatedate, IEntityBase
+    public interface IAppNodeExpressionRowItem : IDescriptionMixedCase, ISuid, IName, IIsDeleted, IDataTag, IFlags, IUsercode, IUserdate, ICreatecode, ICreatedate, IEntityBase
     {
-        string Description { get; set; }
         string ExpressionFileSUID { get; set; }
         int ExcelRow { get; set; }
         string SoftwareExpr1 { get; set; }

@@ -6,7 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppProjectrequestItem : IIsDeleted, IName, ISuid,
+    public interface IAppProjectrequestItem : IDescriptionMixedCase, IIsDeleted, IName, ISuid,
         ICreatecode, ICreatedate, ICreateserver, IUsercode, IUserdate, IUserserver, IEntityBase
     {
         string ProjectSUID { get; set; }
@@ -15,7 +15,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
         int RequestStatusID { get; set; }
         double AcceptedDate { get; set; }
         double ExpirationDate { get; set; }
-        string Description { get; set; }
         string DataTag { get; set; }
         int Flags { get; set; }
     }

@@ -5,9 +5,8 @@ using SELRIREN.CRETA.Database.DbEntity.BaseInterfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Interfaces
 {
-    public interface IAppQueueItem : IName, IIsDeleted, ISuid, ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
+    public interface IAppQueueItem : IDescriptionMixedCase, IName, IIsDeleted, ISuid, ICreatecode, ICreatedate, IUsercode, IUserdate, IEntityBase
     {
-        string Description { get; set; }
         string ProjectSUID { get; set; }
         string SoftwareSUID { get; set; }
         string RevisionSUID { get; set; }
