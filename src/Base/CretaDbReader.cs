@@ -104,6 +104,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             }
             catch (Exception e)
             {
+                // The using has disposed the command, so Dispose neither reads nor disposes it.
+                cmd = null;
                 Log.WarnFormat(e.Message+ " command='{0}', contextName='{1}'", Command, contextName);
                 if (XDalHandlerException.ShallXDalThrowException)
                 {

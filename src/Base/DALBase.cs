@@ -231,22 +231,21 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         {
             DbTransaction transaction = null;
             DbCommand command = null;
+            DbConnection connection = null;
 
             try
             {
-                using (var connection = XConnection.GetConnection(DataSource))
-                {
-                    connection.Open();
-                    command = connection.CreateCommand();
-                    transaction = connection.BeginTransaction();
+                connection = XConnection.GetConnection(DataSource);
+                connection.Open();
+                command = connection.CreateCommand();
+                transaction = connection.BeginTransaction();
 
-                    // The overload performs the insert on this connection and transaction; the
-                    // commit below makes it durable only if the overload returns without throwing.
-                    int nNumberOfAffectedCells = ExecuteInsertCommand(entity, connection, transaction);
-                    transaction.Commit();
+                // The overload performs the insert on this connection and transaction; the
+                // commit below makes it durable only if the overload returns without throwing.
+                int nNumberOfAffectedCells = ExecuteInsertCommand(entity, connection, transaction);
+                transaction.Commit();
 
-                    return nNumberOfAffectedCells;
-                }
+                return nNumberOfAffectedCells;
             }
             catch (Exception ex)
             {
@@ -272,6 +271,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             {
                 transaction?.Dispose();
                 command?.Dispose();
+                connection?.Dispose();
             }
         }
 
@@ -285,42 +285,41 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         {
             DbTransaction transaction = null;
             DbCommand command = null;
+            DbConnection connection = null;
 
             try
             {
-                using (var connection = XConnection.GetConnection(DataSource))
+                connection = XConnection.GetConnection(DataSource);
+                await connection.OpenAsync();
+
+                int numberOfAffectedCells = 0;
+                using (command = connection.CreateCommand())
                 {
-                    await connection.OpenAsync();
+                    transaction = connection.BeginTransaction();
+                    command.Transaction = transaction;
 
-                    int numberOfAffectedCells = 0;
-                    using (command = connection.CreateCommand())
+                    // The insert runs through the overload, which attaches this transaction to
+                    // its own command; the command created above is not the one that executes.
+                    numberOfAffectedCells = await ExecuteInsertCommandAsync(entity, connection, transaction);
+
+                    try
                     {
-                        transaction = connection.BeginTransaction();
-                        command.Transaction = transaction;
+                        transaction.Commit();
+                    }
+                    catch (Exception ex)
+                    {
+                        transaction?.Rollback();
 
-                        // The insert runs through the overload, which attaches this transaction to
-                        // its own command; the command created above is not the one that executes.
-                        numberOfAffectedCells = await ExecuteInsertCommandAsync(entity, connection, transaction);
+                        Log.Error(ex);
 
-                        try
+                        if (XDalHandlerException.ShallXDalThrowException)
                         {
-                            transaction.Commit();
-                        }
-                        catch (Exception ex)
-                        {
-                            transaction?.Rollback();
-
-                            Log.Error(ex);
-
-                            if (XDalHandlerException.ShallXDalThrowException)
-                            {
-                                throw;
-                            }
+                            throw;
                         }
                     }
-
-                    return numberOfAffectedCells;
                 }
+
+                return numberOfAffectedCells;
             }
             catch (Exception ex)
             {
@@ -336,6 +335,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             {
                 transaction?.Dispose();
                 command?.Dispose();
+                connection?.Dispose();
             }
         }
 
@@ -423,20 +423,19 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         {
             DbTransaction transaction = null;
             DbCommand command = null;
+            DbConnection connection = null;
 
             try
             {
-                using (var connection = XConnection.GetConnection(DataSource))
-                {
-                    connection.Open();
-                    command = connection.CreateCommand();
-                    transaction = connection.BeginTransaction();
+                connection = XConnection.GetConnection(DataSource);
+                connection.Open();
+                command = connection.CreateCommand();
+                transaction = connection.BeginTransaction();
 
-                    int nNumberOfAffectedCells = ExecuteUpdateCommand(entity, connection, transaction);
-                    transaction.Commit();
+                int nNumberOfAffectedCells = ExecuteUpdateCommand(entity, connection, transaction);
+                transaction.Commit();
 
-                    return nNumberOfAffectedCells;
-                }
+                return nNumberOfAffectedCells;
             }
             catch (Exception ex)
             {
@@ -461,6 +460,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             {
                 transaction?.Dispose();
                 command?.Dispose();
+                connection?.Dispose();
             }
         }
         /// <summary>
@@ -471,39 +471,38 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
         {
             DbTransaction transaction = null;
             DbCommand command = null;
+            DbConnection connection = null;
 
             try
             {
-                using (var connection = XConnection.GetConnection(DataSource))
+                connection = XConnection.GetConnection(DataSource);
+                await connection.OpenAsync();
+
+                int numberOfAffectedRows = 0;
+                using (command = connection.CreateCommand())
                 {
-                    await connection.OpenAsync();
+                    transaction = connection.BeginTransaction();
 
-                    int numberOfAffectedRows = 0;
-                    using (command = connection.CreateCommand())
+                    numberOfAffectedRows = await ExecuteUpdateCommandAsync(entity, connection, transaction);
+
+                    try
                     {
-                        transaction = connection.BeginTransaction();
+                        transaction.Commit();
+                    }
+                    catch (Exception ex)
+                    {
+                        transaction?.Rollback();
 
-                        numberOfAffectedRows = await ExecuteUpdateCommandAsync(entity, connection, transaction);
+                        Log.Error(ex);
 
-                        try
+                        if (XDalHandlerException.ShallXDalThrowException)
                         {
-                            transaction.Commit();
-                        }
-                        catch (Exception ex)
-                        {
-                            transaction?.Rollback();
-
-                            Log.Error(ex);
-
-                            if (XDalHandlerException.ShallXDalThrowException)
-                            {
-                                throw;
-                            }
+                            throw;
                         }
                     }
-
-                    return numberOfAffectedRows;
                 }
+
+                return numberOfAffectedRows;
             }
             catch (Exception ex)
             {
@@ -519,6 +518,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             {
                 transaction?.Dispose();
                 command?.Dispose();
+                connection?.Dispose();
             }
         }
         /// <summary>
