@@ -41,13 +41,19 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             return GetItemAt(ExistsArray(vIndex, lAccess));
         }
 
+        /// <summary>
+        /// A number is taken as a position, anything else as a primary key, on every table.
+        /// </summary>
         public int GetItemIndexByIdentifier(object identifier)
         {
-            return ExistsArray(identifier);
+            if (identifier is int || identifier is long || identifier is short)
+                return ExistsArrayIndexAccess(identifier);
+            return identifier == null ? 0 : ExistsArrayPKAccess(identifier);
         }
 
         /// <summary>
-        /// A number is taken as a position, anything else as a primary key.
+        /// A number is taken as a position; anything else goes to the secondary-key, index-1 or
+        /// index-2 lookup its mode names, otherwise to the primary-key lookup.
         /// </summary>
         public virtual int ExistsArray(object index, DataLayerAccessEnum lAccess = DataLayerAccessEnum.DefaultItemIndexed)
         {
@@ -55,6 +61,21 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
                 return 0;
             if (index is int || index is long || index is short)
                 return ExistsArrayIndexAccess(index);
+            switch (lAccess)
+            {
+                case DataLayerAccessEnum.eIndexed_by_SecondaryKeyIndexed:
+                case DataLayerAccessEnum.eIndexed_by_SecondaryKeyIndexedAndStartWith:
+                case DataLayerAccessEnum.eIndexed_by_SecondaryKeyIndexedAndEndsWith:
+                    return Math.Max(ExistsArrayIndexedField_SKAccess(index, lAccess), 0);
+                case DataLayerAccessEnum.eIndexed_by_Index1Indexed:
+                case DataLayerAccessEnum.eIndexed_by_Index1IndexedAndStartWith:
+                case DataLayerAccessEnum.eIndexed_by_Index1IndexedAndEndsWith:
+                    return Math.Max(ExistsArrayIndexedField_1Access(index, lAccess), 0);
+                case DataLayerAccessEnum.eIndexed_by_Index2Indexed:
+                case DataLayerAccessEnum.eIndexed_by_Index2IndexedAndStartWith:
+                case DataLayerAccessEnum.eIndexed_by_Index2IndexedAndEndsWith:
+                    return Math.Max(ExistsArrayIndexedField_2Access(index, lAccess), 0);
+            }
             return Math.Max(ExistsArrayIndexedField_PKAccess(index, lAccess), 0);
         }
 

@@ -855,9 +855,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         ByKeyLOW,
         ByKeyNEX,
         ByPName,
-        BySecondaryKeyLOW,
-        BySecondaryKeyNEX,
-        BySecondaryKeyPREV,
         CRET_PRIMARYKEY,
         CRET_PRIMARYKEY_FINDNEXT,
         ClassPointerAccess,
@@ -936,9 +933,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAccessNotIndexed,
         eAccessOnlyLocalDataObjectsForEntity,
         eAccessPrepareIndexOnlyPkTrue,
-        eAccessSKFirst,
-        eAccessSKLast,
-        eAccessSKNext,
         eAccessSUID,
         eAccessSingle,
         eAccessSingleAbove,
@@ -954,19 +948,13 @@ namespace SELRIREN.CRETA.Utils.Enums
         eAllIndexedStartLast,
         eArrayAccessPK,
         eArrayAccessPK_SortedForWrite,
-        eArrayAccessSK,
-        eArrayAccessSK_Sorted,
-        eArrayAccessSK_SortedForWrite,
         eAsyncResultByPrimaryKey,
         eBaseAccess,
         eBaseAccessApproximately,
         eBeginsWith,
         eByFk,
-        eByKey_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
         eByKey_PK,
         eByKey_PK_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR,
-        eByKey_SK,
-        eByKey_SK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR,
         eByPk,
         eByPrimaryKeyBinary,
         eByPrimaryKeyUnChecked,
@@ -979,18 +967,12 @@ namespace SELRIREN.CRETA.Utils.Enums
         eCurrent,
         eDALFindSortedLast,
         eDALFindSortedNext,
-        eDALRead_PK_FFND_SecondaryKeyEnd,
-        eDALRead_PK_FFND_SecondaryKeyEquals,
-        eDALRead_PK_FFND_SecondaryKeyStart,
         eDataAccess_FindByPk,
         eDataAccess_FindByPkHistoric,
         eDataIO_FirstPKAccess,
-        eDataIO_FirstSKAccess,
         eDataIO_LastPKAccess,
-        eDataIO_LastSKAccess,
         eDataIO_PKAccess,
         eDataIO_PreviousPKAccess,
-        eDataIO_PreviousSKAccess,
         eDataLayerAccessIndexedRead,
         eDataLayerAccessIndexedReadLast,
         eDeleted,
@@ -1093,9 +1075,6 @@ namespace SELRIREN.CRETA.Utils.Enums
         eReloadFirst,
         eRowNumAccess,
         eSUIDAccess,
-        eSkAccessCase,
-        eSkAccessExact,
-        eSkAccessLike,
         eSkNotCaseSensitive,
         eSkNotDefined,
         eSkStandardIx,
@@ -1306,7 +1285,39 @@ namespace SELRIREN.CRETA.Utils.Enums
         // APP_CALBOMLABEL: its indexer's default and the mode its PK lookup searches with
         // TriState.False stand for DefaultItemIndexed, so the default finds an item by its SUID.
         eByIndex = DefaultItemIndexed,
-        ePrimaryKeyNoCase = DefaultItemIndexed
+        ePrimaryKeyNoCase = DefaultItemIndexed,
+
+        // A table's own secondary-key modes, searching with TriState.True, False and UseDefault,
+        // stand for the base's ...AndStartWith, eIndexed_by_SecondaryKeyIndexed and ...AndEndsWith,
+        // so ExistsArray hands them on to the table's ExistsArrayIndexedField_SKAccess.
+        // APP_IMPORTMETADATA
+        eDALRead_PK_FFND_SecondaryKeyStart = eIndexed_by_SecondaryKeyIndexedAndStartWith,
+        eDALRead_PK_FFND_SecondaryKeyEquals = eIndexed_by_SecondaryKeyIndexed,
+        eDALRead_PK_FFND_SecondaryKeyEnd = eIndexed_by_SecondaryKeyIndexedAndEndsWith,
+        // APP_LOV_LOCK
+        eByKey_SK = eIndexed_by_SecondaryKeyIndexedAndStartWith,
+        eByKey_SK_METHOD_MATCHCODE_FIRST_CASE_SENS_WITH_ACC_CHAR = eIndexed_by_SecondaryKeyIndexed,
+        eByKey_METHOD_MATCHCODE_CASE_INSENS_WO_ACC_CHAR = eIndexed_by_SecondaryKeyIndexedAndEndsWith,
+        // APP_LOV_NODETYPE
+        eSkAccessCase = eIndexed_by_SecondaryKeyIndexedAndStartWith,
+        eSkAccessExact = eIndexed_by_SecondaryKeyIndexed,
+        eSkAccessLike = eIndexed_by_SecondaryKeyIndexedAndEndsWith,
+        // APP_LOV_SYSTEM
+        eArrayAccessSK = eIndexed_by_SecondaryKeyIndexedAndStartWith,
+        eArrayAccessSK_Sorted = eIndexed_by_SecondaryKeyIndexed,
+        eArrayAccessSK_SortedForWrite = eIndexed_by_SecondaryKeyIndexedAndEndsWith,
+        // APP_NODEATTRIBUTE
+        eAccessSKFirst = eIndexed_by_SecondaryKeyIndexedAndStartWith,
+        eAccessSKNext = eIndexed_by_SecondaryKeyIndexed,
+        eAccessSKLast = eIndexed_by_SecondaryKeyIndexedAndEndsWith,
+        // APP_NODE
+        BySecondaryKeyNEX = eIndexed_by_SecondaryKeyIndexedAndStartWith,
+        BySecondaryKeyPREV = eIndexed_by_SecondaryKeyIndexed,
+        BySecondaryKeyLOW = eIndexed_by_SecondaryKeyIndexedAndEndsWith,
+        // APP_NODEREL
+        eDataIO_FirstSKAccess = eIndexed_by_SecondaryKeyIndexedAndStartWith,
+        eDataIO_PreviousSKAccess = eIndexed_by_SecondaryKeyIndexed,
+        eDataIO_LastSKAccess = eIndexed_by_SecondaryKeyIndexedAndEndsWith
     }
 
     public enum DataLayerReadEnum
