@@ -29,7 +29,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
 	///     Do not override or implement any of the methods! This might not work with next code generation!
 	/// </summary>
 	[Serializable()]
-	public abstract class DALItemBase :
+	public abstract partial class DALItemBase :
 		IIndex,
 		IUsercode,
 		IUserdate,
@@ -96,6 +96,15 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
 		public DALItemBase()
 		{
 			DataRowState = DataRowState.Detached;
+		}
+
+		/// <summary>
+		/// Copies the values of another item into this one through their entities, as
+		/// DALBase.AddItemToResult does; cbAllData is what that copy gives.
+		/// </summary>
+		protected void Clone(DALItemBase source, DataLayerFieldSelectEnum cloneMode)
+		{
+			DALItemCopier<DALItemBase>.CopyDalItemProperties(source, this);
 		}
 
 		/// <summary>

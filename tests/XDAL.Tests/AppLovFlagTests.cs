@@ -172,5 +172,17 @@ namespace XDAL.Tests
                 setting.SetValue(null, false);
             }
         }
+
+        [Fact]
+        public void InitReadUnsafeFillsAnItemFromARow()
+        {
+            var item = new AppLovFlagItemBase();
+            item.InitRead_Unsafe(new object[] { "tag", "a flag", 3L, 1L, "Red", "S9", "me", 1.5, "you", 2.5 });
+            Assert.Equal("Red", item.Name);
+            Assert.Equal("S9", item.SUID);
+            Assert.Equal(3, item.FLAGSInt);
+            Assert.True(item.ISDELETED);
+            Assert.Equal(2.5, item.USERDATE);
+        }
     }
 }
