@@ -1281,20 +1281,14 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             try
             {
                 var count = 0;
-                try
+                var chunks = MDataAccesLayer.GetKeyChunksForSQLInStatements(elements);
+                foreach (var chunk in chunks)
                 {
-                    var chunks = MDataAccesLayer.GetKeyChunksForSQLInStatements(elements);
-                    foreach (var chunk in chunks)
-                    {
-                        var sql = "WHERE " + columnName + " IN ('" +
-                                  string.Join("','", chunk.Select(c => c?.Replace("'", "''"))) + "')";
-                        if (!String.IsNullOrWhiteSpace(additionalCondition))
-                            sql += " " + additionalCondition;
-                        count += await this.ReadAsync(sql, readOption);
-                    }
-                }
-                finally
-                {
+                    var sql = "WHERE " + columnName + " IN ('" +
+                              string.Join("','", chunk.Select(c => c?.Replace("'", "''"))) + "')";
+                    if (!String.IsNullOrWhiteSpace(additionalCondition))
+                        sql += " " + additionalCondition;
+                    count += await this.ReadAsync(sql, readOption);
                     readOption = DataLayerReadEnum.Replace_ChangePointer_ReplaceItem;
                 }
                 return count;
@@ -1319,20 +1313,14 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             try
             {
                 var count = 0;
-                try
+                var chunks = MDataAccesLayer.GetKeyChunksForSQLInStatements(elements.Select(e => e.ToString()).ToList());
+                foreach (var chunk in chunks)
                 {
-                    var chunks = MDataAccesLayer.GetKeyChunksForSQLInStatements(elements.Select(e => e.ToString()).ToList());
-                    foreach (var chunk in chunks)
-                    {
-                        var sql = "WHERE " + columnName + " IN (" +
-                                  string.Join(",", chunk) + ")";
-                        if (!String.IsNullOrWhiteSpace(additionalCondition))
-                            sql += " " + additionalCondition;
-                        count += await this.ReadAsync(sql, readOption);
-                    }
-                }
-                finally
-                {
+                    var sql = "WHERE " + columnName + " IN (" +
+                              string.Join(",", chunk) + ")";
+                    if (!String.IsNullOrWhiteSpace(additionalCondition))
+                        sql += " " + additionalCondition;
+                    count += await this.ReadAsync(sql, readOption);
                     readOption = DataLayerReadEnum.Replace_ChangePointer_ReplaceItem;
                 }
                 return count;
