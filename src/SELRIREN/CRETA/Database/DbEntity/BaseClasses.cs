@@ -1,6 +1,7 @@
 /*
- * The base of the entities that hold a row's values, and the copier that moves a row's
- * values from one entity onto another.
+ * The base of the entities that hold a row's values, the base of those whose table has the
+ * key and audit columns most tables share, and the copier that moves a row's values from one
+ * entity onto another.
  */
 using System.Data;
 using System.Linq;
@@ -29,6 +30,24 @@ namespace SELRIREN.CRETA.Database.DbEntity.BaseClasses
                 DataRowState = DataRowState.Modified;
             HasChanged = true;
         }
+    }
+
+    /// <summary>
+    /// The SUID key and the columns that say who created and last changed the row, and when.
+    /// </summary>
+    public abstract class AuditEntityBase : EntityBase
+    {
+        private string _suid = string.Empty;
+        private string _createcode = string.Empty;
+        private double _createdate;
+        private string _usercode = string.Empty;
+        private double _userdate;
+
+        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
+        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
+        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
+        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
+        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 
     public static class EntityCopier<T> where T : EntityBase

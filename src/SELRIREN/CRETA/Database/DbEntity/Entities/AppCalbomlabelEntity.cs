@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppCalbomlabelEntity : EntityBase, IAppCalbomlabelItem
+    public class AppCalbomlabelEntity : AuditEntityBase, IAppCalbomlabelItem
     {
-        private string _suid = string.Empty;
         private string _labelsuid = string.Empty;
         private string _calbomsectorsuid = string.Empty;
         private string _proliferationtype = string.Empty;
@@ -42,15 +41,10 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private int _flags;
         private string _synctag = string.Empty;
         private int _syncflags;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
         private bool _obdimpact;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string LabelSUID { get => _labelsuid; set { _labelsuid = value; SetModified(); } }
         public string CalBomSectorSUID { get => _calbomsectorsuid; set { _calbomsectorsuid = value; SetModified(); } }
         public string ProliferationType { get => _proliferationtype; set { _proliferationtype = value; SetModified(); } }
@@ -84,11 +78,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
         public string SyncTag { get => _synctag; set { _synctag = value; SetModified(); } }
         public int SyncFlags { get => _syncflags; set { _syncflags = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
         public bool OBDImpact { get => _obdimpact; set { _obdimpact = value; SetModified(); } }
     }

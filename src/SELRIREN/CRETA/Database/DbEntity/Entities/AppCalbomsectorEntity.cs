@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppCalbomsectorEntity : EntityBase, IAppCalbomsectorItem
+    public class AppCalbomsectorEntity : AuditEntityBase, IAppCalbomsectorItem
     {
-        private string _suid = string.Empty;
         private string _projectsuid = string.Empty;
         private string _softwareversionnr = string.Empty;
         private bool _isdeleted;
@@ -16,14 +15,9 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private int _flags;
         private string _synctag = string.Empty;
         private int _syncflags;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string ProjectSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
         public string SoftwareVersionNr { get => _softwareversionnr; set { _softwareversionnr = value; SetModified(); } }
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
@@ -31,11 +25,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
         public string SyncTag { get => _synctag; set { _synctag = value; SetModified(); } }
         public int SyncFlags { get => _syncflags; set { _syncflags = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
     }
 }

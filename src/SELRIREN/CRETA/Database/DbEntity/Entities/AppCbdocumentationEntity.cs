@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppCbdocumentationEntity : EntityBase, IAppCbdocumentationItem
+    public class AppCbdocumentationEntity : AuditEntityBase, IAppCbdocumentationItem
     {
-        private string _suid = string.Empty;
         private int _crc;
         private string _filesuid = string.Empty;
         private string _name = string.Empty;
@@ -43,15 +42,10 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isdeleted;
         private string _datatag = string.Empty;
         private int _flags;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
         private string _projectsuid = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public int CRC { get => _crc; set { _crc = value; SetModified(); } }
         public string FileSUID { get => _filesuid; set { _filesuid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
@@ -86,11 +80,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string DataTag { get => _datatag; set { _datatag = value; SetModified(); } }
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
         public string ProjectSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
     }

@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppCbdocumentationImpactEntity : EntityBase, IAppCbdocumentationImpactItem
+    public class AppCbdocumentationImpactEntity : AuditEntityBase, IAppCbdocumentationImpactItem
     {
-        private string _suid = string.Empty;
         private string _cbdocumentationsuid = string.Empty;
         private string _impactsuid = string.Empty;
         private string _impactvalue = string.Empty;
@@ -17,14 +16,9 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isdeleted;
         private int _flags;
         private string _datatag = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string CBDocumentationSUID { get => _cbdocumentationsuid; set { _cbdocumentationsuid = value; SetModified(); } }
         public string ImpactSUID { get => _impactsuid; set { _impactsuid = value; SetModified(); } }
         public string ImpactValue { get => _impactvalue; set { _impactvalue = value; SetModified(); } }
@@ -33,11 +27,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
         public string DataTag { get => _datatag; set { _datatag = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
     }
 }

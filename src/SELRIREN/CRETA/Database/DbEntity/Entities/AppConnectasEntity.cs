@@ -6,34 +6,24 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppConnectasEntity : EntityBase, IAppConnectasItem
+    public class AppConnectasEntity : AuditEntityBase, IAppConnectasItem
     {
-        private string _suid = string.Empty;
         private string _loginusersuid = string.Empty;
         private string _connectasusersuid = string.Empty;
         private double _expirationdate;
         private int _flags;
         private bool _isdeleted;
         private string _datatag = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string LogInUserSUID { get => _loginusersuid; set { _loginusersuid = value; SetModified(); } }
         public string ConnectAsUserSUID { get => _connectasusersuid; set { _connectasusersuid = value; SetModified(); } }
         public double ExpirationDate { get => _expirationdate; set { _expirationdate = value; SetModified(); } }
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string DataTag { get => _datatag; set { _datatag = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
     }
 }

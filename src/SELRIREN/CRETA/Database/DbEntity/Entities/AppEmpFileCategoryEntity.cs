@@ -7,19 +7,14 @@ using SELRIREN.CRETA.Utils.Enums;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppEmpFileCategoryEntity : EntityBase, IAppEmpFileCategoryItem
+    public class AppEmpFileCategoryEntity : AuditEntityBase, IAppEmpFileCategoryItem
     {
         private string _categorysuid = string.Empty;
         private string _empsuid = string.Empty;
         private bool _isdeleted;
         private PermissionEnum _permission;
         private string _projectsuid = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
 
         public string CATEGORYSUID { get => _categorysuid; set { _categorysuid = value; SetModified(); } }
@@ -27,12 +22,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public PermissionEnum PERMISSION { get => _permission; set { _permission = value; SetModified(); } }
         public string PROJECTSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
     }
 }

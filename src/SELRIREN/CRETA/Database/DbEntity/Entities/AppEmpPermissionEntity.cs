@@ -6,7 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppEmpPermissionEntity : EntityBase, IAppEmpPermissionItem
+    public class AppEmpPermissionEntity : AuditEntityBase, IAppEmpPermissionItem
     {
         private string _empsuid = string.Empty;
         private int _flags;
@@ -14,11 +14,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private int _permission;
         private int _permissionchild;
         private string _permissionsuid = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public string EmpSUID { get => _empsuid; set { _empsuid = value; SetModified(); } }
         public int FLAGSInt { get => _flags; set { _flags = value; SetModified(); } }
@@ -26,10 +21,5 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int PERMISSION { get => _permission; set { _permission = value; SetModified(); } }
         public int PERMISSIONCHILD { get => _permissionchild; set { _permissionchild = value; SetModified(); } }
         public string PERMISSIONSUID { get => _permissionsuid; set { _permissionsuid = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }

@@ -6,19 +6,14 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppEmpTaskMasterEntity : EntityBase, IAppEmpTaskMasterItem
+    public class AppEmpTaskMasterEntity : AuditEntityBase, IAppEmpTaskMasterItem
     {
         private string _empsuid = string.Empty;
         private bool _isdeleted;
         private string _mastersuid = string.Empty;
         private string _nodetypesuid = string.Empty;
         private string _projectsuid = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
 
         public string EmpSUID { get => _empsuid; set { _empsuid = value; SetModified(); } }
@@ -26,12 +21,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public string MASTERSUID { get => _mastersuid; set { _mastersuid = value; SetModified(); } }
         public string NodeTypeSUID { get => _nodetypesuid; set { _nodetypesuid = value; SetModified(); } }
         public string PROJECTSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
     }
 }

@@ -6,7 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppEmployeeAttributeEntity : EntityBase, IAppEmployeeAttributeItem
+    public class AppEmployeeAttributeEntity : AuditEntityBase, IAppEmployeeAttributeItem
     {
         private bool _booladdvalue;
         private bool _boolvalue;
@@ -19,11 +19,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isdeleted;
         private int _longvalue;
         private string _name = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public bool BOOLADDVALUE { get => _booladdvalue; set { _booladdvalue = value; SetModified(); } }
         public bool BOOLVALUE { get => _boolvalue; set { _boolvalue = value; SetModified(); } }
@@ -36,10 +31,5 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public int LONGVALUE { get => _longvalue; set { _longvalue = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }

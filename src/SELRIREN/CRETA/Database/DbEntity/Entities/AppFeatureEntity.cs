@@ -9,10 +9,9 @@ using SELRIREN.CRETA.Database.DbEnums.DAL;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppFeatureEntity : EntityBase, IAppFeatureItem
+    public class AppFeatureEntity : AuditEntityBase, IAppFeatureItem
     {
         private int _featureid;
-        private string _suid = string.Empty;
         private string _name = string.Empty;
         private string _description = string.Empty;
         private int _mincretaversion;
@@ -25,15 +24,10 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isdeleted;
         private int _flags;
         private string _datatag = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
 
         public int FeatureID { get => _featureid; set { _featureid = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string Description { get => _description; set { _description = value; SetModified(); } }
         public int MinCretaVersion { get => _mincretaversion; set { _mincretaversion = value; SetModified(); } }
@@ -46,11 +40,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
         public string DataTag { get => _datatag; set { _datatag = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
 
         public FeatureType Feature { get => (FeatureType)FeatureTypeID; set => FeatureTypeID = (int)value; }

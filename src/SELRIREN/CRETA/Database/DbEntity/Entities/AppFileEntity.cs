@@ -7,7 +7,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppFileEntity : EntityBase, IAppFileItem
+    public class AppFileEntity : AuditEntityBase, IAppFileItem
     {
         private string _description = string.Empty;
         private int _filecrc;
@@ -19,11 +19,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _iszipped;
         private string _name = string.Empty;
         private string _projectsuid = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public string DESCRIPTION { get => _description; set { _description = value; SetModified(); } }
         public int FILECRC { get => _filecrc; set { _filecrc = value; SetModified(); } }
@@ -35,11 +30,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISZIPPED { get => _iszipped; set { _iszipped = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string PROJECTSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
 
         /// <summary>
         /// Not a column: the file type is stored as FileTypeSUID.

@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppFilterEntity : EntityBase, IAppFilterItem
+    public class AppFilterEntity : AuditEntityBase, IAppFilterItem
     {
-        private string _suid = string.Empty;
         private string _projectsuid = string.Empty;
         private string _name = string.Empty;
         private string _description = string.Empty;
@@ -24,12 +23,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private string _targetuser = string.Empty;
         private int _visibletype;
         private int _nodepicture;
-        private string _usercode = string.Empty;
-        private double _userdate;
-        private string _createcode = string.Empty;
-        private double _createdate;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string ProjectSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string Description { get => _description; set { _description = value; SetModified(); } }
@@ -45,9 +39,5 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public string TargetUser { get => _targetuser; set { _targetuser = value; SetModified(); } }
         public int VisibleType { get => _visibletype; set { _visibletype = value; SetModified(); } }
         public int NodePicture { get => _nodepicture; set { _nodepicture = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
     }
 }

@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppImportCalibrationEntity : EntityBase, IAppImportCalibrationItem
+    public class AppImportCalibrationEntity : AuditEntityBase, IAppImportCalibrationItem
     {
-        private string _suid = string.Empty;
         private string _sessionsuid = string.Empty;
         private string _predesessorimportcalibrationsuid = string.Empty;
         private string _name = string.Empty;
@@ -22,12 +21,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private int _importstatus;
         private string _executedby = string.Empty;
         private int _flags;
-        private string _usercode = string.Empty;
-        private double _userdate;
-        private string _createcode = string.Empty;
-        private double _createdate;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string SessionSUID { get => _sessionsuid; set { _sessionsuid = value; SetModified(); } }
         public string PredesessorImportCalibrationSUID { get => _predesessorimportcalibrationsuid; set { _predesessorimportcalibrationsuid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
@@ -41,9 +35,5 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int ImportStatus { get => _importstatus; set { _importstatus = value; SetModified(); } }
         public string ExecutedBy { get => _executedby; set { _executedby = value; SetModified(); } }
         public int FLAGSInt { get => _flags; set { _flags = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
     }
 }

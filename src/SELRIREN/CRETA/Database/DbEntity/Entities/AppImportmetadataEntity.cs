@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppImportmetadataEntity : EntityBase, IAppImportmetadataItem
+    public class AppImportmetadataEntity : AuditEntityBase, IAppImportmetadataItem
     {
-        private string _suid = string.Empty;
         private string _filesuid = string.Empty;
         private string _name = string.Empty;
         private string _description = string.Empty;
@@ -24,14 +23,9 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private int _parsefiletype;
         private int _flags;
         private string _datatag = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string FileSUID { get => _filesuid; set { _filesuid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string Description { get => _description; set { _description = value; SetModified(); } }
@@ -47,11 +41,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int ParseFileType { get => _parsefiletype; set { _parsefiletype = value; SetModified(); } }
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
         public string DataTag { get => _datatag; set { _datatag = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
     }
 }

@@ -6,10 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLabelNodeEntity : EntityBase, IAppLabelNodeItem
+    public class AppLabelNodeEntity : AuditEntityBase, IAppLabelNodeItem
     {
-        private string _suid = string.Empty;
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         private string _name = string.Empty;
         public string Name { get => _name; set { _name = value; SetModified(); } }
         private string _description = string.Empty;
@@ -74,14 +72,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public string DATATAG { get => _datatag; set { _datatag = value; SetModified(); } }
         private int _flagsint;
         public int FLAGSInt { get => _flagsint; set { _flagsint = value; SetModified(); } }
-        private string _usercode = string.Empty;
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        private double _userdate;
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
-        private string _createcode = string.Empty;
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        private double _createdate;
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         private string _feature = string.Empty;
         public string Feature { get => _feature; set { _feature = value; SetModified(); } }
         private int _regulatoryimpactid;

@@ -6,10 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLabelSupplierEntity : EntityBase, IAppLabelSupplierItem
+    public class AppLabelSupplierEntity : AuditEntityBase, IAppLabelSupplierItem
     {
-        private string _suid = string.Empty;
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         private string _labelsuid = string.Empty;
         public string LabelSUID { get => _labelsuid; set { _labelsuid = value; SetModified(); } }
         private string _projectsuid = string.Empty;
@@ -20,16 +18,8 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public string AliasLabelName { get => _aliaslabelname; set { _aliaslabelname = value; SetModified(); } }
         private bool _isdeleted;
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
-        private string _usercode = string.Empty;
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        private double _userdate;
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         private string _userserver = string.Empty;
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        private string _createcode = string.Empty;
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        private double _createdate;
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         private string _createserver = string.Empty;
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
     }

@@ -8,7 +8,7 @@ using SELRIREN.CRETA.Database.DbEnums.BusinessLogic;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovAttributeEntity : EntityBase, IAppLovAttributeItem
+    public class AppLovAttributeEntity : AuditEntityBase, IAppLovAttributeItem
     {
         private string _attributetypesuid = string.Empty;
         private string _datatag = string.Empty;
@@ -18,12 +18,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isdeleted;
         private string _name = string.Empty;
         private int _sortorder;
-        private string _suid = string.Empty;
         private string _usedin = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public AppAttributeTypeIDEnum ATTRIBUTETYPEID { get; set; }
 
@@ -35,11 +30,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public int SortOrder { get => _sortorder; set { _sortorder = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string USEDIN { get => _usedin; set { _usedin = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }

@@ -6,7 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovAttributeGroupEntity : EntityBase, IAppLovAttributeGroupItem
+    public class AppLovAttributeGroupEntity : AuditEntityBase, IAppLovAttributeGroupItem
     {
         private string _datatag = string.Empty;
         private string _description = string.Empty;
@@ -16,11 +16,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private string _name = string.Empty;
         private string _nodetypesuid = string.Empty;
         private int _sortorder;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public string DATATAG { get => _datatag; set { _datatag = value; SetModified(); } }
         public string DESCRIPTION { get => _description; set { _description = value; SetModified(); } }
@@ -30,10 +25,5 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string NodeTypeSUID { get => _nodetypesuid; set { _nodetypesuid = value; SetModified(); } }
         public int SortOrder { get => _sortorder; set { _sortorder = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }

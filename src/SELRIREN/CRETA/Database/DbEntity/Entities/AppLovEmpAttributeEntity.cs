@@ -6,7 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovEmpAttributeEntity : EntityBase, IAppLovEmpAttributeItem
+    public class AppLovEmpAttributeEntity : AuditEntityBase, IAppLovEmpAttributeItem
     {
         private string _attributetypesuid = string.Empty;
         private string _datatag = string.Empty;
@@ -17,11 +17,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private int _longvalue;
         private string _name = string.Empty;
         private string _stringvalue = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public string ATTRIBUTETYPESUID { get => _attributetypesuid; set { _attributetypesuid = value; SetModified(); } }
         public string DATATAG { get => _datatag; set { _datatag = value; SetModified(); } }
@@ -32,10 +27,5 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int LONGVALUE { get => _longvalue; set { _longvalue = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string StringValue { get => _stringvalue; set { _stringvalue = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }

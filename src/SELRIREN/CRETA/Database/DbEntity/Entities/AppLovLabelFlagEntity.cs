@@ -6,18 +6,13 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovLabelFlagEntity : EntityBase, IAppLovLabelFlagItem
+    public class AppLovLabelFlagEntity : AuditEntityBase, IAppLovLabelFlagItem
     {
         private string _datatag = string.Empty;
         private string _description = string.Empty;
         private long _flags;
         private bool _isdeleted;
         private string _name = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private int _forecolor;
         private int _backcolor;
 
@@ -26,11 +21,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public long FLAGSInt { get => _flags; set { _flags = value; SetModified(); } }
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public int ForeColor { get => _forecolor; set { _forecolor = value; SetModified(); } }
         public int BackColor { get => _backcolor; set { _backcolor = value; SetModified(); } }
     }

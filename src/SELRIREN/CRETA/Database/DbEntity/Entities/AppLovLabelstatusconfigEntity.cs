@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovLabelstatusconfigEntity : EntityBase, IAppLovLabelstatusconfigItem
+    public class AppLovLabelstatusconfigEntity : AuditEntityBase, IAppLovLabelstatusconfigItem
     {
-        private string _suid = string.Empty;
         private string _iconsuid = string.Empty;
         private string _name = string.Empty;
         private string _description = string.Empty;
@@ -21,11 +20,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private string _projectsuid = string.Empty;
         private string _synctag = string.Empty;
         private int _syncflags;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
         private string _labelflagsaveon = string.Empty;
         private string _labelflagsaveoff = string.Empty;
@@ -34,7 +29,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private string _labelscoresaveon = string.Empty;
         private string _labelscoresaveoff = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string IconSUID { get => _iconsuid; set { _iconsuid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string Description { get => _description; set { _description = value; SetModified(); } }
@@ -47,11 +41,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public string ProjectSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
         public string SyncTag { get => _synctag; set { _synctag = value; SetModified(); } }
         public int SyncFlags { get => _syncflags; set { _syncflags = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
         public string LabelFlagSaveOn { get => _labelflagsaveon; set { _labelflagsaveon = value; SetModified(); } }
         public string LabelFlagSaveOff { get => _labelflagsaveoff; set { _labelflagsaveoff = value; SetModified(); } }

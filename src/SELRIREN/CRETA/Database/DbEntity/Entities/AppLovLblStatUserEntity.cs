@@ -6,18 +6,13 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovLblStatUserEntity : EntityBase, IAppLovLblStatUserItem
+    public class AppLovLblStatUserEntity : AuditEntityBase, IAppLovLblStatUserItem
     {
         private string _datatag = string.Empty;
         private string _description = string.Empty;
         private int _flags;
         private bool _isdeleted;
         private string _name = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private int _displayflags;
         private int _formatflags;
         private string _nextsuid = string.Empty;
@@ -27,11 +22,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int FLAGSInt { get => _flags; set { _flags = value; SetModified(); } }
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public int DISPLAYFLAGS { get => _displayflags; set { _displayflags = value; SetModified(); } }
         public int FORMATFLAGS { get => _formatflags; set { _formatflags = value; SetModified(); } }
         public string NEXTSUID { get => _nextsuid; set { _nextsuid = value; SetModified(); } }

@@ -6,7 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovNodeIconEntity : EntityBase, IAppLovNodeIconItem
+    public class AppLovNodeIconEntity : AuditEntityBase, IAppLovNodeIconItem
     {
         private string _datatag = string.Empty;
         private string _description = string.Empty;
@@ -15,11 +15,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isicon;
         private bool _ispicture;
         private string _name = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public string DATATAG { get => _datatag; set { _datatag = value; SetModified(); } }
         public string DESCRIPTION { get => _description; set { _description = value; SetModified(); } }
@@ -28,10 +23,5 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISICON { get => _isicon; set { _isicon = value; SetModified(); } }
         public bool ISPICTURE { get => _ispicture; set { _ispicture = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }

@@ -6,28 +6,18 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovProjOrgUnitEntity : EntityBase, IAppLovProjOrgUnitItem
+    public class AppLovProjOrgUnitEntity : AuditEntityBase, IAppLovProjOrgUnitItem
     {
         private bool _isdeleted;
         private string _orgunitsuid = string.Empty;
         private string _orgunittypesuid = string.Empty;
         private string _projectsuid = string.Empty;
         private SELRIREN.CRETA.Utils.Enums.OrgUnitTypeIDEnum _orgunittypeid;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string ORGUNITSUID { get => _orgunitsuid; set { _orgunitsuid = value; SetModified(); } }
         public string ORGUNITTYPESUID { get => _orgunittypesuid; set { _orgunittypesuid = value; SetModified(); } }
         public string PROJECTSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
         public SELRIREN.CRETA.Utils.Enums.OrgUnitTypeIDEnum ORGUNITTYPEID { get => _orgunittypeid; set { _orgunittypeid = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }

@@ -6,30 +6,20 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovProjectTrbEntity : EntityBase, IAppLovProjectTrbItem
+    public class AppLovProjectTrbEntity : AuditEntityBase, IAppLovProjectTrbItem
     {
-        private string _suid = string.Empty;
         private string _projectsuid = string.Empty;
         private string _empsuid = string.Empty;
         private bool _isdeleted;
-        private string _usercode = string.Empty;
-        private double _userdate;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _valuepart1 = string.Empty;
         private string _valuepart2 = string.Empty;
         private string _valuepart3 = string.Empty;
         private string _valuepart4 = string.Empty;
         private string _nodetypesuid = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string ProjectSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
         public string EmpSUID { get => _empsuid; set { _empsuid = value; SetModified(); } }
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string ValuePart1 { get => _valuepart1; set { _valuepart1 = value; SetModified(); } }
         public string ValuePart2 { get => _valuepart2; set { _valuepart2 = value; SetModified(); } }
         public string ValuePart3 { get => _valuepart3; set { _valuepart3 = value; SetModified(); } }

@@ -6,28 +6,18 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovSystemlayoutEntity : EntityBase, IAppLovSystemlayoutItem
+    public class AppLovSystemlayoutEntity : AuditEntityBase, IAppLovSystemlayoutItem
     {
-        private string _suid = string.Empty;
         private string _name = string.Empty;
         private string _description = string.Empty;
         private string _colpossible = string.Empty;
         private string _coldefault = string.Empty;
         private string _colwidth = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
-        private string _createcode = string.Empty;
-        private double _createdate;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string Description { get => _description; set { _description = value; SetModified(); } }
         public string ColPossible { get => _colpossible; set { _colpossible = value; SetModified(); } }
         public string ColDefault { get => _coldefault; set { _coldefault = value; SetModified(); } }
         public string ColWidth { get => _colwidth; set { _colwidth = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
     }
 }

@@ -6,28 +6,18 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppLovTextReplacementEntity : EntityBase, IAppLovTextReplacementItem
+    public class AppLovTextReplacementEntity : AuditEntityBase, IAppLovTextReplacementItem
     {
         private string _datatag = string.Empty;
         private string _description = string.Empty;
         private int _flags;
         private bool _isdeleted;
         private string _name = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public string DATATAG { get => _datatag; set { _datatag = value; SetModified(); } }
         public string DESCRIPTION { get => _description; set { _description = value; SetModified(); } }
         public int FLAGSInt { get => _flags; set { _flags = value; SetModified(); } }
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }

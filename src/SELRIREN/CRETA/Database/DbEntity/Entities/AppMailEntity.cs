@@ -6,7 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppMailEntity : EntityBase, IAppMailItem
+    public class AppMailEntity : AuditEntityBase, IAppMailItem
     {
         private string _attachedfile = string.Empty;
         private string _body1 = string.Empty;
@@ -22,11 +22,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private string _ownersuid = string.Empty;
         private string _projectsuid = string.Empty;
         private string _sendersuid = string.Empty;
-        private string _suid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private int _bodycrc;
         private string _body4 = string.Empty;
         private string _body5 = string.Empty;
@@ -49,11 +44,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public string OWNERSUID { get => _ownersuid; set { _ownersuid = value; SetModified(); } }
         public string PROJECTSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
         public string SENDERSUID { get => _sendersuid; set { _sendersuid = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public int BODYCRC { get => _bodycrc; set { _bodycrc = value; SetModified(); } }
         public string BODY4 { get => _body4; set { _body4 = value; SetModified(); } }
         public string BODY5 { get => _body5; set { _body5 = value; SetModified(); } }

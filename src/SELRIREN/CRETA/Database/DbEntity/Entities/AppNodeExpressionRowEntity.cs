@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppNodeExpressionRowEntity : EntityBase, IAppNodeExpressionRowItem
+    public class AppNodeExpressionRowEntity : AuditEntityBase, IAppNodeExpressionRowItem
     {
-        private string _suid = string.Empty;
         private string _name = string.Empty;
         private string _description = string.Empty;
         private string _expressionfilesuid = string.Empty;
@@ -45,12 +44,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isdeleted;
         private string _datatag = string.Empty;
         private int _flagsint;
-        private string _usercode = string.Empty;
-        private double _userdate;
-        private string _createcode = string.Empty;
-        private double _createdate;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string Description { get => _description; set { _description = value; SetModified(); } }
         public string ExpressionFileSUID { get => _expressionfilesuid; set { _expressionfilesuid = value; SetModified(); } }
@@ -87,9 +81,5 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string DATATAG { get => _datatag; set { _datatag = value; SetModified(); } }
         public int FLAGSInt { get => _flagsint; set { _flagsint = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
     }
 }

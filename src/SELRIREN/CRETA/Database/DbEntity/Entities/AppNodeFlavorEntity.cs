@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppNodeFlavorEntity : EntityBase, IAppNodeFlavorItem
+    public class AppNodeFlavorEntity : AuditEntityBase, IAppNodeFlavorItem
     {
-        private string _suid = string.Empty;
         private string _nodesuid = string.Empty;
         private string _empsuid = string.Empty;
         private string _valuepart1 = string.Empty;
@@ -18,14 +17,9 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isdeleted;
         private string _projectsuid = string.Empty;
         private string _nodetypesuid = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string NodeSUID { get => _nodesuid; set { _nodesuid = value; SetModified(); } }
         public string EmpSUID { get => _empsuid; set { _empsuid = value; SetModified(); } }
         public string ValuePart1 { get => _valuepart1; set { _valuepart1 = value; SetModified(); } }
@@ -35,11 +29,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string ProjectSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
         public string NodeTypeSUID { get => _nodetypesuid; set { _nodetypesuid = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
     }
 }

@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppProjectrequestEntity : EntityBase, IAppProjectrequestItem
+    public class AppProjectrequestEntity : AuditEntityBase, IAppProjectrequestItem
     {
-        private string _suid = string.Empty;
         private string _projectsuid = string.Empty;
         private string _grantedbysuid = string.Empty;
         private string _requestersuid = string.Empty;
@@ -20,14 +19,9 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private string _description = string.Empty;
         private string _datatag = string.Empty;
         private int _flags;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string ProjectSUID { get => _projectsuid; set { _projectsuid = value; SetModified(); } }
         public string GrantedBySUID { get => _grantedbysuid; set { _grantedbysuid = value; SetModified(); } }
         public string RequesterSUID { get => _requestersuid; set { _requestersuid = value; SetModified(); } }
@@ -39,11 +33,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public string Description { get => _description; set { _description = value; SetModified(); } }
         public string DataTag { get => _datatag; set { _datatag = value; SetModified(); } }
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
     }
 }

@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppQueueEntity : EntityBase, IAppQueueItem
+    public class AppQueueEntity : AuditEntityBase, IAppQueueItem
     {
-        private string _suid = string.Empty;
         private string _name = string.Empty;
         private string _description = string.Empty;
         private bool _isdeleted;
@@ -27,13 +26,8 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private int _flags;
         private string _synctag = string.Empty;
         private int _syncflags;
-        private string _usercode = string.Empty;
-        private double _userdate;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _vescomnr = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
         public string Description { get => _description; set { _description = value; SetModified(); } }
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
@@ -52,10 +46,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
         public string SyncTag { get => _synctag; set { _synctag = value; SetModified(); } }
         public int SyncFlags { get => _syncflags; set { _syncflags = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string VesComNr { get => _vescomnr; set { _vescomnr = value; SetModified(); } }
     }
 }

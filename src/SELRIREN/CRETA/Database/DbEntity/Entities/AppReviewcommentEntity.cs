@@ -6,9 +6,8 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppReviewcommentEntity : EntityBase, IAppReviewcommentItem
+    public class AppReviewcommentEntity : AuditEntityBase, IAppReviewcommentItem
     {
-        private string _suid = string.Empty;
         private string _cbdocumentationpolicysuid = string.Empty;
         private string _reviewticketsuid = string.Empty;
         private string _usersuid = string.Empty;
@@ -18,14 +17,9 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private bool _isdeleted;
         private int _flags;
         private string _datatag = string.Empty;
-        private string _usercode = string.Empty;
-        private double _userdate;
         private string _userserver = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
         private string _createserver = string.Empty;
 
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string CBDocumentationPolicySUID { get => _cbdocumentationpolicysuid; set { _cbdocumentationpolicysuid = value; SetModified(); } }
         public string ReviewTicketSUID { get => _reviewticketsuid; set { _reviewticketsuid = value; SetModified(); } }
         public string UserSUID { get => _usersuid; set { _usersuid = value; SetModified(); } }
@@ -35,11 +29,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public int Flags { get => _flags; set { _flags = value; SetModified(); } }
         public string DataTag { get => _datatag; set { _datatag = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
         public string USERSERVER { get => _userserver; set { _userserver = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
         public string CREATESERVER { get => _createserver; set { _createserver = value; SetModified(); } }
     }
 }

@@ -6,7 +6,7 @@ using SELRIREN.CRETA.Database.DbEntity.Interfaces;
 
 namespace SELRIREN.CRETA.Database.DbEntity.Entities
 {
-    public class AppWPTimeTableEntity : EntityBase, IAppWPTimeTableItem
+    public class AppWPTimeTableEntity : AuditEntityBase, IAppWPTimeTableItem
     {
         private string _datatag = string.Empty;
         private int _deltadays;
@@ -19,12 +19,7 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         private int _flags;
         private bool _isdeleted;
         private string _name = string.Empty;
-        private string _suid = string.Empty;
         private string _wpsuid = string.Empty;
-        private string _createcode = string.Empty;
-        private double _createdate;
-        private string _usercode = string.Empty;
-        private double _userdate;
 
         public string DATATAG { get => _datatag; set { _datatag = value; SetModified(); } }
         public int DELTADAYS { get => _deltadays; set { _deltadays = value; SetModified(); } }
@@ -37,11 +32,6 @@ namespace SELRIREN.CRETA.Database.DbEntity.Entities
         public int FLAGSInt { get => _flags; set { _flags = value; SetModified(); } }
         public bool ISDELETED { get => _isdeleted; set { _isdeleted = value; SetModified(); } }
         public string Name { get => _name; set { _name = value; SetModified(); } }
-        public string SUID { get => _suid; set { _suid = value; SetModified(); } }
         public string WPSUID { get => _wpsuid; set { _wpsuid = value; SetModified(); } }
-        public string CREATECODE { get => _createcode; set { _createcode = value; SetModified(); } }
-        public double CREATEDATE { get => _createdate; set { _createdate = value; SetModified(); } }
-        public string USERCODE { get => _usercode; set { _usercode = value; SetModified(); } }
-        public double USERDATE { get => _userdate; set { _userdate = value; SetModified(); } }
     }
 }
