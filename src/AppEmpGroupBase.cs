@@ -257,7 +257,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <summary>
         /// Rebuilds laFilter as a count entry followed by item indexes and returns laFilter.Count,
         /// so the number of matches is the result minus one. A null value, or one that fails
-        /// IsFilterType, lists every item: with 3 items laFilter becomes [3,1,2,3] and 4 is
+        /// IsFilterType, lists every item: with 3 stored entries laFilter becomes [3,1,2] and 3 is
         /// returned. EMPSUID and GROUPSUID match by exact string equality. Any other field leaves
         /// laFilter unchanged.
         /// </summary>
@@ -278,7 +278,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 case DEFAULT_FOR_ALL_ITEMS:
                     ClearFilter(cItems.Count);
-                    for (int i = 1; i <= cItems.Count; i++)
+                    for (int i = 1; i < cItems.Count; i++)
                     {
                         laFilter.Add(i);
                     }
