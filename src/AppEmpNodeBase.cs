@@ -268,9 +268,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			{
 				case DEFAULT_FOR_ALL_ITEMS:
 					// The header is set to the current count, then positions 1 through
-					// cItems.Count are added in order.
+					// cItems.Count - 1 are added in order.
 					ClearFilter(cItems.Count);
-						for (int i = 1; i <= cItems.Count; i++)
+						for (int i = 1; i < cItems.Count; i++)
 						{
 							laFilter.Add(i);
 						}
