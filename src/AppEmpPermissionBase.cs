@@ -322,9 +322,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 #region DEFAULT_FOR_ALL_ITEMS filter
                 // Marks the list as built for the current count before the positions are appended.
                 ClearFilter(this.cItems.Count);
-                // Appends positions 1 through Count, so with three items laFilter becomes [3, 1,
-                // 2, 3] and Filter returns 4.
-                for (int ix = 1; ix <= this.cItems.Count; ix++)
+                // Appends positions 1 through Count - 1, so with three items laFilter becomes [3,
+                // 1, 2] and Filter returns 3.
+                for (int ix = 1; ix < this.cItems.Count; ix++)
                 {
                     this.laFilter.Add(ix);
                 }
