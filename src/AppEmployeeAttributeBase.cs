@@ -321,10 +321,10 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			{
 				case DEFAULT_FOR_ALL_ITEMS:
 				{
-					// The header takes the current count, and positions 1 through cItems.Count
-					// follow; with 3 items the list becomes [3, 1, 2, 3] and Filter returns 4.
+					// The header takes the current count, and positions 1 through cItems.Count - 1
+					// follow; with 3 items the list becomes [3, 1, 2] and Filter returns 3.
 					this.ClearFilter(cItems.Count);
-					for (int i = 1; i <= cItems.Count; i++)
+					for (int i = 1; i < cItems.Count; i++)
 					{
 						laFilter.Add(i);
 					}
