@@ -328,9 +328,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			{
                 case DEFAULT_FOR_ALL_ITEMS: //All Items
                     // The stamp is the current count, followed by the positions 1 through
-                    // cItems.Count in order.
+                    // cItems.Count - 1 in order.
                     ClearFilter(cItems.Count);
-                    for (int i = 1; i <= cItems.Count; i++)
+                    for (int i = 1; i < cItems.Count; i++)
                     {
                         laFilter.Add(i);
                     }
