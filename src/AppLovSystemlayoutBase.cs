@@ -534,7 +534,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The search starts at position 1, skipping cItems[0] as the key index does. The
             // comparison is an exact, case-sensitive string equality, so on duplicate names the
             // lowest position wins, and a null NameValue matches an item whose Name is null.
-            resultValue = cItems.FindIndex(1, (tt item) => item.Name == NameValue);
+            resultValue = cItems.Count > 1 ? cItems.FindIndex(1, (tt item) => item.Name == NameValue) : 0;
             // FindIndex gives -1 when nothing matches. Mapping it to 0 makes the result agree with
             // the other lookups, where 0 is never an indexed item.
             if (resultValue < 0) resultValue = 0;
