@@ -42,7 +42,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// <summary>
 		/// GetProperties returns this one constant for both eColumnCount and eDbTableCount.
 		/// </summary>
-		private const int cmlColumnDBTableCount = 7;
+		private const int cmlColumnDBTableCount = 13;
 		private const int cmlColumnDBReadCount = 7;
 
 		private AppTipClassEnum lastFilterField;
