@@ -84,7 +84,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
                 // it, so it stays with the caller.
                 if (connection.State != ConnectionState.Open) connection.Open();
 
-                using (cmd = connection.CreateCommand())
+                cmd = connection.CreateCommand();
                 {
                     ContextName = contextName;
                     // CommandText holds the provider-converted SQL, so the trace in Dispose logs
@@ -104,11 +104,12 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
             }
             catch (Exception e)
             {
-                // The using has disposed the command, so Dispose neither reads nor disposes it.
-                cmd = null;
                 Log.WarnFormat(e.Message+ " command='{0}', contextName='{1}'", Command, contextName);
                 if (XDalHandlerException.ShallXDalThrowException)
                 {
+                    cachFileStream?.Dispose();
+                    reader?.Dispose();
+                    cmd?.Dispose();
                     throw;
                 }
             }
