@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -49,7 +50,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
                     {
                         // An object[] is used as it is. Other arrays, such as int[], are boxed
                         // element by element, so new[] { 1, 2 } gives "in (1, 2)". An empty array
-                        // gives "in ()".
+                        // gives "in (NULL)", which matches no row.
                         object[] elements = filterCriteria.Value as object[] ?? ((Array)filterCriteria.Value).Cast<object>().ToArray();
 
                         string[] stringValues = new string[elements.Length];
@@ -59,7 +60,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
                             stringValues[i] = GetFilterValueAsString(elements[i]);
                         }
 
-                        filter.AppendFormat("{0} {1} in ({2}) ", prefix, filterCriteria.Key, string.Join(", ", stringValues));
+                        filter.AppendFormat("{0} {1} in ({2}) ", prefix, filterCriteria.Key, stringValues.Length == 0 ? "NULL" : string.Join(", ", stringValues));
                     }
                     else if (filterCriteria.Value.GetType() == typeof (bool))
                     {
@@ -108,7 +109,15 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
                 if (value is string)
                     return string.Format("'{0}'", ((string)value).Replace("'", "''"));
 
-                return value.ToString();
+                if (value is Guid)
+                    return string.Format("'{0}'", value);
+
+                if (value is DateTime)
+                    return XConnection.GetConnectionData(XConnection.GetConnection()).IsOracle
+                        ? string.Format(CultureInfo.InvariantCulture, "TO_DATE('{0:yyyy-MM-dd HH:mm:ss}', 'YYYY-MM-DD HH24:MI:SS')", value)
+                        : string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", value);
+
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
 
             public Filter AddNotDeleted()
