@@ -151,7 +151,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
 
 		protected void CheckDirty(Byte[] currentValue, Byte[] newValue)
 		{
-			if (currentValue.Equals(newValue)) return;
+			if (ReferenceEquals(currentValue, newValue)) return;
+			if (currentValue != null && newValue != null && currentValue.SequenceEqual(newValue)) return;
 			MarkAsModified(true);
 		}
 
