@@ -98,7 +98,11 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
 						/// </summary>
 						public static string GetHash(this byte[] input)
 			{
-				byte[] hash = md5Hash.ComputeHash(input);
+				byte[] hash;
+				lock (md5Hash)
+				{
+					hash = md5Hash.ComputeHash(input);
+				}
 
 				// Create a new Stringbuilder to collect the bytes
 				// and create a string.
