@@ -447,10 +447,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             int index = 0;
 
-            // Searching from 1 skips slot 0, matching the primary-key index. List.FindIndex throws
-            // ArgumentOutOfRangeException when cItems is empty, because the start index 1 then
-            // exceeds its Count.
-            index = cItems.FindIndex(1, (itm) => itm.Name == NameValue);
+            // Searching from 1 skips slot 0, matching the primary-key index. An empty cItems is
+            // not searched, because the start index 1 would then exceed its Count.
+            index = cItems.Count > 0 ? cItems.FindIndex(1, (itm) => itm.Name == NameValue) : -1;
             // FindIndex returns -1 on no match, which becomes 0. For example, with "a" at 1 and
             // "b" at 2, the name "b" gives 2 and the name "x" gives 0.
             if (index < 0) index = 0;
