@@ -262,6 +262,7 @@ namespace SELRIREN.CRETA.Database.XDAL.CretaDataAdapter
                     {
                         throw;
                     }
+                    return false;
                 }
 
                 return true;
@@ -528,6 +529,9 @@ namespace SELRIREN.CRETA.Database.XDAL.CretaDataAdapter
 
                 if (from == to)
                     return value;
+
+                if (to == typeof(bool))
+                    return Convert.ToBoolean(value);
 
                 if (to.BaseType == typeof(Enum))
                     to = typeof(int);
