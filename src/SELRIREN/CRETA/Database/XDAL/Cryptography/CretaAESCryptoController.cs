@@ -235,7 +235,8 @@ namespace SELRIREN.CRETA.Database.XDAL.Cryptography
         {
             try
             {
-                return DecryptPassword(userId, encryptedPassword).Equals(password, StringComparison.Ordinal);
+                var decryptedPassword = DecryptPassword(userId, encryptedPassword);
+                return !string.IsNullOrEmpty(decryptedPassword) && decryptedPassword.Equals(password, StringComparison.Ordinal);
             }
             catch (Exception ex)
             {
