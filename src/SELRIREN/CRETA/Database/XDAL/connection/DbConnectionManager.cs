@@ -167,19 +167,22 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
                 else
                 {
                     string dbPw = items.FirstOrDefault( item => item.IndexOf( "Password", StringComparison.OrdinalIgnoreCase ) >= 0 );
-                    // With no item containing Password, the result is only the Data Source item,
-                    // and every other item of the input is dropped.
+                    // With no item containing Password, the result is the Data Source item, plus
+                    // the Jet provider for an Access file, and every other item of the input is dropped.
                     if ( string.IsNullOrEmpty( dbPw ) )
                     {
                         result = dbPath;
+                        if ( dbPath.EndsWith( ".mdb", StringComparison.InvariantCultureIgnoreCase ) ||
+                             dbPath.EndsWith( ".mdb\"", StringComparison.InvariantCultureIgnoreCase ) )
+                            result += ";Provider=" + PROVIDER_JET + ( addAccessConnectionPooling ? ";OLE DB Services = -1" : "" );
                     }
                     else
                     {
                         string password = string.Empty;
-                        // The greedy groups split at the last equals sign of the item, so
+                        // The groups split at the first equals sign of the item, so
                         // "Password=pw" gives pw. An item with no equals sign leaves the password
                         // empty.
-                        Regex regex = new Regex( "(.*)=(.*)" );
+                        Regex regex = new Regex( "([^=]*)=(.*)" );
                         Match match = regex.Match( dbPw );
                         if ( match.Success && match.Groups.Count == 3 )
                         {
