@@ -341,7 +341,7 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
                     // AssumeNullAsZero, otherwise "Null".
                     functionReturnValue = AssumeNullAsZero ? "0" : "Null";
                 }
-                else if (Information.IsDate(vNumber))
+                else if (vNumber is DateTime)
                 {
                     functionReturnValue = Convert.ToString(((DateTime)vNumber).ToOADate()).Trim();
                 }
@@ -706,9 +706,9 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
 
                 int iPlacePos = SQLSTATEMENT.IndexOf("ORDER BY", StringComparison.CurrentCultureIgnoreCase);
                 int iGroupByPos = SQLSTATEMENT.IndexOf("GROUP BY", StringComparison.CurrentCultureIgnoreCase);
-                // ORDER BY takes precedence: GROUP BY is split off only when no ORDER BY is found,
-                // so at most one of orderBy and groupBy is non-empty.
-                if (iPlacePos != -1)
+                // The earlier of ORDER BY and GROUP BY starts the split-off tail, so at most one
+                // of orderBy and groupBy is non-empty.
+                if (iPlacePos != -1 && (iGroupByPos == -1 || iGroupByPos > iPlacePos))
                 {
                     sqlRest = SQLSTATEMENT.Substring(0, Math.Min(iPlacePos, SQLSTATEMENT.Length)).Trim();
                     orderBy = SQLSTATEMENT.Substring(iPlacePos).Trim();
