@@ -95,8 +95,8 @@ public const long FILE_VERSION = 636355504448974412;
 /// order matches the enum ordinals, from CATEGORYSUID at 0 to USERSERVER at 11.
 /// </summary>
 private const string cmsColumnList = "t.CATEGORYSUID,t.EMPSUID,t.ISDELETED,t.PERMISSION,t.PROJECTSUID,t.SUID,t.CREATECODE,t.CREATEDATE,t.CREATESERVER,t.USERCODE,t.USERDATE,t.USERSERVER";
-private const int cmlColumnDBTableCount = 6;
-private const int cmlColumnDBReadCount = 6;
+private const int cmlColumnDBTableCount = 12;
+private const int cmlColumnDBReadCount = 12;
 
 private AppEmpFileCategoryClassEnum lastFilterField;
 
