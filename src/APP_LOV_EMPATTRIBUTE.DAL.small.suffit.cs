@@ -444,7 +444,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             int i = 0;
             // A linear search from position 1 with an exact, case-sensitive comparison; it returns
             // the first match, so with equal names at positions 3 and 5 the result is 3.
-            i = cItems.FindIndex(1, (itm => itm.Name == NameValue));
+            i = cItems.Count > 0 ? cItems.FindIndex(1, (itm => itm.Name == NameValue)) : -1;
             // FindIndex gives -1 when nothing matches; that becomes 0, the same not-found value
             // the other lookups use.
             if (i < 0) i = 0;

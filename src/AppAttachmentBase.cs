@@ -408,7 +408,7 @@ MDataAccesLayer.SetParameterValue(command, "P_Flags", itm.FLAGSInt);
         /// </summary>
         public int IndexFindSortedName(string NameValue)
         {
-            int foundIndex = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            int foundIndex = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (foundIndex < 0)
                 foundIndex = 0;
             return foundIndex;

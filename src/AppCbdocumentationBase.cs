@@ -978,10 +978,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // which is an exact, case-sensitive match that returns the first hit.
             int iVal = 0;
 
-            // The search starts at position 1, the same position the SUID index skips. cItems must
-            // hold at least one entry, because FindIndex throws when the start index is greater
-            // than the count.
-            iVal = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // The search starts at position 1, the same position the SUID index skips. An empty
+            // cItems is not searched, because the start index would then be greater than the count.
+            iVal = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // A miss (-1) becomes 0, so 0 means no match. With "A" at position 1 and "B" at
             // position 2, "B" gives 2 and "C" gives 0.
             if (iVal < 0)

@@ -481,9 +481,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             int nIndex = 0;
             // A linear scan starting at position 1, using exact case-sensitive string equality; it
-            // returns the first match. FindIndex throws when cItems is empty, because start
-            // position 1 would be beyond the list.
-            nIndex = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // returns the first match. An empty cItems is not searched, because start position 1
+            // would be beyond the list.
+            nIndex = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // FindIndex gives -1 when nothing matches, which is turned into 0, the not-found value
             // used throughout this class.
             if (nIndex < 0) nIndex = 0;

@@ -459,14 +459,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <summary>
         /// Scans linearly without any sorted index. FindIndex starts at position 1 and returns the
         /// first item whose Name equals NameValue by case-sensitive ordinal comparison. A miss
-        /// becomes 0, which can never be a real match because the scan begins at 1. If cItems is
-        /// empty, FindIndex throws ArgumentOutOfRangeException because the start index exceeds its
-        /// count.
+        /// becomes 0, which can never be a real match because the scan begins at 1. An empty
+        /// cItems, whose count the start index exceeds, is not searched.
         /// </summary>
         public int IndexFindSortedName(string NameValue)
         {
             int returnValue = 0;
-            returnValue = cItems.FindIndex(1, delegate (tt itm) { return itm.Name == NameValue; });
+            returnValue = cItems.Count > 0 ? cItems.FindIndex(1, delegate (tt itm) { return itm.Name == NameValue; }) : -1;
             if (returnValue < 0)
                 returnValue = 0;
             return returnValue;

@@ -551,7 +551,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                     case DataLayerAccessEnum.eFirstPrimaryKeyAccess:
                         // Starts the search at position 1, so a key held at position 0 is not
                         // matched.
-                        iIndex = cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue);
+                        iIndex = cItems.Count > 0 ? cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue) : -1;
                         if (iIndex < 0) iIndex = 0;
                         break;
                     case DataLayerAccessEnum.eLastPrimaryKeyAccess:

@@ -564,7 +564,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 						// A linear scan that starts at 1, so slot 0 is skipped. PKValue is
 						// compared with the key text using ordinal equality, and the first match
 						// wins.
-						lResult = cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue);
+						lResult = cItems.Count > 0 ? cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue) : -1;
 						if (lResult < 0) lResult = 0;
 						break;
 

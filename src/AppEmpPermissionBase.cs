@@ -673,7 +673,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
                         // Forward linear search by PKValue from position 1, skipping slot 0; -1
                         // for no match becomes 0.
-                        iExists = cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue);
+                        iExists = cItems.Count > 0 ? cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue) : -1;
                         if (iExists < 0) iExists = 0;
                         break;
                     #endregion

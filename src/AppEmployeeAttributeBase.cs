@@ -638,7 +638,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 					case DataLayerAccessEnum.PrimaryKeyAccessRestoreFromInf: // umgekehrt suchen
 						// Searches forward from position 1, skipping position 0, and returns the
 						// first position whose PKValue equals the key text.
-						returnValue = cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue);
+						returnValue = cItems.Count > 0 ? cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue) : -1;
 						if (returnValue < 0) returnValue = 0;
 						break;
 

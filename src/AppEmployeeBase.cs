@@ -666,7 +666,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                         case DataLayerAccessEnum.eValueTimesValueStartsWith:
                             // This exact PKValue match searches from position 1, so slot 0 is
                             // skipped.
-                            iReturn = cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue);
+                            iReturn = cItems.Count > 0 ? cItems.FindIndex(1, bk => bk.PKValue == keyStringVaue) : -1;
                             if (iReturn < 0) iReturn = 0;
                             break;
 
@@ -869,7 +869,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		    int result = 0;
 		    // Searches sequentially from position 1 for an exact Name match. With duplicate names
 		    // the first match wins, and no match gives 0.
-		    result = cItems.FindIndex(1, itm => itm.Name == NameValue);
+		    result = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
 		    if (result < 0) result = 0;
 		    return result;
 		}

@@ -476,10 +476,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             int iRetVal = 0;
             // The search starts at position 1, so the item at position 0 is never compared, and ==
-            // compares names ordinally and case-sensitively. With an empty cItems, start 1 exceeds
-            // the count and FindIndex throws ArgumentOutOfRangeException, so callers need at least
-            // one loaded item.
-            iRetVal = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // compares names ordinally and case-sensitively. An empty cItems, where start 1 would exceed
+            // the count, is not searched.
+            iRetVal = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // A miss gives -1 from FindIndex, which becomes 0, and since position 0 is never
             // matched, 0 always means that no name matched.
             if (iRetVal < 0) iRetVal = 0;

@@ -492,13 +492,12 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// Linear search from position 1 for the first item whose Name equals NameValue by ordinal,
         /// case-sensitive comparison; the -1 that FindIndex returns on no match becomes 0. For
         /// names at 1 = "a.txt" and 2 = "A.txt", searching "A.txt" returns 2 and "b.txt" returns 0.
-        /// An empty cItems makes FindIndex throw ArgumentOutOfRangeException, since the start index
-        /// 1 exceeds its count.
+        /// An empty cItems, whose count the start index 1 exceeds, is not searched.
         /// </summary>
         public Int32 IndexFindSortedName(String NameValue)
         {
             Int32 nIndexFindSorted = 0;
-            nIndexFindSorted = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            nIndexFindSorted = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (nIndexFindSorted < 0)
                 nIndexFindSorted = 0;
             return nIndexFindSorted;

@@ -547,7 +547,7 @@ public class AppImportmetadataBase<tt> : DALBase<tt>, IDisposable where tt :AppI
 
         // Starts at position 1 and returns the first exact, case-sensitive match; e.g. names "a"
         // at 1 and "b" at 2 give 2 for "b".
-        b = cItems.FindIndex(1, (itm) => itm.Name == NameValue);
+        b = cItems.Count > 0 ? cItems.FindIndex(1, (itm) => itm.Name == NameValue) : -1;
         // FindIndex reports a miss as -1, which becomes 0; since position 0 holds no record, 0
         // means not found.
         if(b < 0)

@@ -695,9 +695,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             var iIndex = 0;
 
-            // List.FindIndex with start index 1 throws ArgumentOutOfRangeException when cItems is
-            // empty, so slot 0 must exist before this is called.
-            iIndex = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // An empty cItems is not searched, because start index 1 would exceed its count.
+            iIndex = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // Maps "not found" (-1) to 0, which is safe only because slot 0 is never a real match.
             if(iIndex < 0)
                 iIndex = 0;

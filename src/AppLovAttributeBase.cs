@@ -499,7 +499,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			int index = 0;
 
 			//linq
-			index = cItems.FindIndex(1, (itm => itm.Name == NameValue));
+			index = cItems.Count > 0 ? cItems.FindIndex(1, (itm => itm.Name == NameValue)) : -1;
 
 			if (index < 0)
 				index = 0;

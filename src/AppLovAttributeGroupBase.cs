@@ -522,7 +522,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // than -1, which matches the reserved slot 0. The list must already hold that slot,
             // because a start index of 1 is out of range for an empty list.
             int index = 0;
-            index = cItems.FindIndex(1, (itm) => itm.Name == NameValue);
+            index = cItems.Count > 0 ? cItems.FindIndex(1, (itm) => itm.Name == NameValue) : -1;
             if (index < 0) index = 0;
             return index;
         } // end of IndexFindSortedName()

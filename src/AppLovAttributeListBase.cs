@@ -718,10 +718,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             int lRetVal = 0;
             // The match is an exact, case-sensitive string comparison and returns the first hit,
-            // so with duplicate names only the lowest slot is found; FindIndex throws
-            // ArgumentOutOfRangeException if cItems is empty, because start index 1 then exceeds
-            // the count.
-            lRetVal = cItems.FindIndex(1, x => x.Name == NameValue);
+            // so with duplicate names only the lowest slot is found; an empty cItems is not
+            // searched, because start index 1 would exceed the count.
+            lRetVal = cItems.Count > 0 ? cItems.FindIndex(1, x => x.Name == NameValue) : -1;
             // FindIndex gives -1 when nothing matches; folding it to 0 keeps the "slot 0 means not
             // found" convention.
             if (lRetVal < 0)

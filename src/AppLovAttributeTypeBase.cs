@@ -376,7 +376,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // This is a linear scan from position 1 using an exact, case-sensitive string
             // comparison. With duplicate names the first position wins, and when no name matches
             // the result is 0, the same as the unused slot.
-            result = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            result = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (result < 0) result = 0;
             return result;
         }

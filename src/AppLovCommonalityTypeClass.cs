@@ -519,7 +519,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
             // The search starts at position 1 and compares with ==, which is ordinal and
             // case-sensitive for strings. Returns the first matching position, so duplicate names
             // resolve to the lowest one. It does not use the SUID index.
-            retVal = this.cItems.FindIndex(1, itm => itm.Name == NameValue);
+            retVal = this.cItems.Count > 0 ? this.cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
 
             // A failed search gives 0 rather than -1, which fits the unused slot 0, so callers
             // must treat 0 as not found.

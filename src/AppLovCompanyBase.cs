@@ -541,7 +541,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       int index = 0;
       // Scans linearly from position 1 with exact, case-sensitive string equality, so it needs no
       // sorted order; if positions 3 and 5 both carry the name X, the result is 3.
-      index = cItems.FindIndex(1, itm => itm.Name == NameValue);
+      index = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
       // FindIndex gives -1 when nothing matches; mapping it to 0 points at the skipped slot, so
       // callers read 0 as not found.
       if (index < 0)

@@ -427,7 +427,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public int IndexFindSortedName(string NameValue)
         {
             int vIndex = 0;
-            vIndex = cItems.FindIndex(1, delegate (tt itm) { return itm.Name == NameValue; });
+            vIndex = cItems.Count > 0 ? cItems.FindIndex(1, delegate (tt itm) { return itm.Name == NameValue; }) : -1;
             if (vIndex < 0)
                 vIndex = 0;
             return vIndex;

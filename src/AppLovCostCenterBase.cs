@@ -575,7 +575,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			int result = 0;
 			// The scan starts at position 1, so slot 0 is skipped, and == compares names by exact
 			// ordinal match. With duplicate names, the first match wins.
-			result = cItems.FindIndex(1, (itm => itm.Name == NameValue));
+			result = cItems.Count > 0 ? cItems.FindIndex(1, (itm => itm.Name == NameValue)) : -1;
 			// FindIndex returns -1 when nothing matches, and that becomes 0. Because slot 0 is
 			// never searched, 0 means not found. For example, with "A" at 1 and "B" at 2, "B"
 			// gives 2 and "Z" gives 0.

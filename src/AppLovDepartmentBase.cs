@@ -385,9 +385,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             int function_retVal = 0;
             // A linear, case-sensitive scan from position 1, so it needs no sorted index.
-            // FindIndex throws ArgumentOutOfRangeException when cItems is empty, so slot 0 must
-            // exist. With "Lab" at 1 and "QC" at 2, "QC" gives 2 and "qc" gives 0.
-            int index = cItems.FindIndex(1, (itm) => itm.Name == NameValue);  // no first index item
+            // An empty cItems is not searched. With "Lab" at 1 and "QC" at 2, "QC" gives 2 and "qc" gives 0.
+            int index = cItems.Count > 0 ? cItems.FindIndex(1, (itm) => itm.Name == NameValue) : -1;  // no first index item
             if (index >= 0)
                 function_retVal = index;
             else

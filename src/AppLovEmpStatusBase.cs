@@ -564,7 +564,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// Scans linearly from slot 1 with ordinal string equality and returns the first match,
 			// so duplicate names resolve to the lowest position; despite the method's name, no
 			// sorted index is used.
-			lIndexNo = cItems.FindIndex(1, itm => itm.Name == NameValue);
+			lIndexNo = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
 			// FindIndex returns -1 for no match, which is mapped to 0 to follow the convention
 			// that 0 means not found.
 			if (lIndexNo < 0) lIndexNo = 0;

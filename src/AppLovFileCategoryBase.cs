@@ -670,7 +670,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
           // Searches cItems linearly from position 1 using case-sensitive ordinal string equality;
           // the sorted SUID index is not used.
-          lReturn = cItems.FindIndex(1, cItem => cItem.Name == NameValue);
+          lReturn = cItems.Count > 0 ? cItems.FindIndex(1, cItem => cItem.Name == NameValue) : -1;
           // A miss gives 0 rather than -1, so 0 is the not-found value; with names Alpha, Beta and
           // Gamma at positions 1 to 3, Beta returns 2 and Delta returns 0.
           if (lReturn < 0) lReturn = 0;

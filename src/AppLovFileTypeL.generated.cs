@@ -507,7 +507,7 @@ where tt : AppLovFileTypeItemBase, new()
             // duplicate names only the lowest position is found. Not found gives 0, the same value
             // ItemName treats as missing.
             int lFirstIndex = 0;          
-            lFirstIndex = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            lFirstIndex = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (lFirstIndex < 0)
                 lFirstIndex = 0;
             return lFirstIndex;

@@ -563,8 +563,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             int retVal = 0;
 
             // String == is an ordinal, case-sensitive comparison. The start index of 1 skips
-            // position 0, and FindIndex throws ArgumentOutOfRangeException if cItems is empty.
-            retVal = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // position 0, and an empty cItems is not searched.
+            retVal = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // Not found (-1) becomes 0, the same value that ItemName treats as no item.
             if (retVal < 0)
                 retVal = 0;

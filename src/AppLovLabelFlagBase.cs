@@ -481,7 +481,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // Scans linearly from slot 1 using case-sensitive exact string equality and takes the
             // first match, without using the sorted index. A miss gives -1 from FindIndex, which
             // is turned into 0.
-            lResult = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            lResult = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (lResult < 0) lResult = 0;
             return lResult;
         }

@@ -405,7 +405,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
         /// </summary>
         public int IndexFindSortedName(string NameValue) {
             int mlIndex = 0;
-            mlIndex = cItems.FindIndex(1, (itm => (itm.Name == NameValue)));
+            mlIndex = cItems.Count > 0 ? cItems.FindIndex(1, (itm => (itm.Name == NameValue))) : -1;
             if (mlIndex < 0) mlIndex = 0;
             return mlIndex;
         }

@@ -737,7 +737,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The == comparison on strings is exact and case-sensitive, and the first match wins.
             // For example, when items 3 and 5 are both named "X", it returns 3. A null NameValue
             // matches an item whose Name is null.
-            r = cItems.FindIndex(1, itm =>  ((AppLovLabelstatusconfigItemBase)(object)itm).Name == NameValue );
+            r = cItems.Count > 0 ? cItems.FindIndex(1, itm =>  ((AppLovLabelstatusconfigItemBase)(object)itm).Name == NameValue ) : -1;
             // When nothing matches, FindIndex gives -1, which becomes 0, the same value the scan
             // itself skips.
             if (r < 0) r = 0; // fallback to first item;

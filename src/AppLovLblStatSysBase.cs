@@ -530,9 +530,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       var iResult = 0;
 
       // Scans linearly from slot 1 with case-sensitive string equality and takes the first match;
-      // FindIndex throws ArgumentOutOfRangeException if cItems is completely empty, because start
-      // index 1 then exceeds the count.
-      iResult = cItems.FindIndex(1, itm => itm.Name == NameValue);
+      // an empty cItems is not searched, because start index 1 would exceed the count.
+      iResult = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
       if (iResult < 0)
         iResult = 0;
       return iResult;

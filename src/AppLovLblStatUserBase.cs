@@ -546,7 +546,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // This is a linear scan that starts at 1 and uses exact, case-sensitive string
             // equality. It returns the first match, so with duplicate names later items are never
             // found.
-            lRetVal=this.cItems.FindIndex(1, delegate(tt itm){ return(itm.Name==NameValue);});
+            lRetVal=this.cItems.Count > 0 ? this.cItems.FindIndex(1, delegate(tt itm){ return(itm.Name==NameValue);}) : -1;
 
             // FindIndex returns -1 when nothing matches. That is mapped to 0, the empty slot,
             // which callers treat as "not found".

@@ -493,9 +493,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
 
             // Scans the list in order and compares names with exact, case-sensitive string
-            // equality, ignoring the sorted index. Starting at 1 needs cItems to hold at least one
-            // entry; on an empty list FindIndex throws ArgumentOutOfRangeException.
-            lResult = cItems.FindIndex(1, itm => (itm.Name == NameValue));
+            // equality, ignoring the sorted index. An empty list, where start 1 would be
+            // out of range, is not searched.
+            lResult = cItems.Count > 0 ? cItems.FindIndex(1, itm => (itm.Name == NameValue)) : -1;
 
             // FindIndex gives -1 when nothing matches, and this becomes 0. The search starts at 1,
             // so 0 can only mean that no row was found.

@@ -555,9 +555,8 @@ private const int cmlColumnDBReadCount = 17;
             int retValue = 0;
             // Despite the name, this is a linear search using exact, case-sensitive string
             // equality from position 1, with no sorted index. The first matching position is
-            // returned, and no match gives 0. cItems must hold at least one entry, since FindIndex
-            // with start 1 throws on an empty list.
-            retValue = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // returned, and no match, or an empty list, gives 0.
+            retValue = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (retValue < 0)
                 retValue = 0;
             return retValue;

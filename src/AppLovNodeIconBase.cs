@@ -398,9 +398,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             int i = 0;
             // Starts at position 1 and takes the first item whose Name is an exact, case-sensitive
-            // match. cItems must hold at least slot 0, because List.FindIndex throws when the
-            // start index exceeds Count.
-            i = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // match. An empty cItems, whose Count the start index would exceed, is not searched.
+            i = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // Because slot 0 is never searched, 0 can stand for "not found" without clashing with
             // a real match.
             if (i < 0) i = 0;

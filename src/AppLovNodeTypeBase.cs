@@ -438,7 +438,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       public int IndexFindSortedName(string NameValue)
       {  // return the index form a special column attention it doesn't work if you query subset
          int vcnt = 0;
-         vcnt = cItems.FindIndex(1, itm => itm.Name == NameValue);
+         vcnt = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
          if (vcnt < 0) vcnt = 0;
          return vcnt;
       }

@@ -442,7 +442,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
             // This is a linear scan from position 1 using ordinal, case-sensitive string equality,
             // and it returns the first match. No sorted index is involved. FindIndex returns -1
             // when nothing matches, which is mapped to 0, the shared "not found" position.
-            Result = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            Result = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (Result < 0) Result = 0;
             return Result;
         }

@@ -491,8 +491,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		int result = 0;
 
 		// Linear scan from position 1, skipping slot 0, using exact, case-sensitive string
-		// equality; if cItems is empty, a start index of 1 is out of range and FindIndex throws.
-		result = cItems.FindIndex(1, (itm) => itm.Name == NameValue);
+		// equality; an empty cItems, where a start index of 1 is out of range, is not searched.
+		result = cItems.Count > 0 ? cItems.FindIndex(1, (itm) => itm.Name == NameValue) : -1;
 
 		// FindIndex gives -1 on a miss; it is mapped to 0 to match the "not found" convention used
 		// by the key lookups.

@@ -412,7 +412,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public int IndexFindSortedName(string NameValue)
         {
 			int rValue = 0;
-			rValue = cItems.FindIndex(1, itm => itm.Name == NameValue);
+			rValue = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (rValue < 0) rValue = 0;
             return rValue;
         }

@@ -405,7 +405,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       int rc = 0;
       // A linear scan from position 1 using case-sensitive, ordinal string ==, not a search of the
       // sorted index; the first match wins.
-      rc = cItems.FindIndex(1, itm => itm.Name == NameValue);
+      rc = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
 
       // A failed search (-1) becomes 0. Because the scan starts at 1, a result of 0 can only mean
       // no match.

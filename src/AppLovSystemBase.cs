@@ -759,10 +759,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             int lsRetVal = 0;
             // A linear search from position 1 that uses string ==, which is ordinal and
             // case-sensitive, and it does not depend on any sort order. For example, with "A" at 1
-            // and "B" at 2, "B" gives 2 and "b" gives 0. FindIndex throws
-            // ArgumentOutOfRangeException when cItems is empty, because start 1 is then past
-            // Count; with Count 1 it returns -1.
-            lsRetVal = cItems.FindIndex(1, delegate (tt itm) { return itm.Name == NameValue; });
+            // and "B" at 2, "B" gives 2 and "b" gives 0. An empty cItems,
+            // where start 1 is past Count, is not searched.
+            lsRetVal = cItems.Count > 0 ? cItems.FindIndex(1, delegate (tt itm) { return itm.Name == NameValue; }) : -1;
             // FindIndex returns -1 when nothing matches, and this turns that into 0.
             if (lsRetVal < 0)
                 lsRetVal = 0;

@@ -348,7 +348,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		public int IndexFindSortedName(string NameValue)
 		{
 			int lIndex = 0;
-			lIndex = cItems.FindIndex(1, itm => itm.Name == NameValue);
+			lIndex = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
 			if (lIndex < 0) lIndex = 0;
 			return lIndex;
 		}

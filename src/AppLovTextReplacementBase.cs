@@ -414,7 +414,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// Scans linearly from position 1 for the first item whose Name equals NameValue
 			// exactly, case-sensitive; FindIndex gives -1 when there is no match, which is turned
 			// into 0.
-			returnValue = cItems.FindIndex(1, (itm => itm.Name == NameValue));
+			returnValue = cItems.Count > 0 ? cItems.FindIndex(1, (itm => itm.Name == NameValue)) : -1;
 			if (returnValue < 0)
 				returnValue = 0;
 			return returnValue;

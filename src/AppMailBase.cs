@@ -572,9 +572,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             int locFoundIndex = 0;
             // Scans the list in order from position 1 and compares Name with ==, an exact,
-            // case-sensitive match; with duplicate names, the first one wins. FindIndex throws if
-            // the list holds no entry at position 0.
-            locFoundIndex = this.cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // case-sensitive match; with duplicate names, the first one wins. An empty list is not
+            // searched.
+            locFoundIndex = this.cItems.Count > 0 ? this.cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // FindIndex gives -1 when nothing matches; this maps it to 0, the not-found value used
             // by the other lookups.
             if (locFoundIndex < 0)

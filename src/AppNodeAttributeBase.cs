@@ -504,7 +504,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // Does a linear search from position 1 with exact, case-sensitive string equality, so
             // position 0 is never matched.
             int lvIndex = 0;
-            lvIndex = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            lvIndex = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // FindIndex returns -1 when nothing matches, and this turns it into 0. Callers
             // therefore treat 0 as "no item with that name".
             if (lvIndex < 0)

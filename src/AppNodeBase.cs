@@ -791,7 +791,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
             // Linear scan from slot 1 with exact, case-sensitive string equality, so it works
             // whether or not IndexSk is current. The first matching slot wins, and a miss, which
             // FindIndex reports as -1, becomes 0, the value used here for not found.
-            index = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            index = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (index < 0) index = 0;
             return index;
         }

@@ -447,14 +447,13 @@ AppNodeExpressionFileItemBase.InsertColumnNames = AppNodeExpressionFileItemBase.
         }
         /// <summary>
         /// Does a linear, case-sensitive search from position 1 and returns the first match, or 0
-        /// when no item has that name. For example, a match at positions 3 and 5 returns 3. cItems
-        /// must hold at least one entry, because FindIndex throws when the start index 1 is past
-        /// the end of an empty list.
+        /// when no item has that name. For example, a match at positions 3 and 5 returns 3. An
+        /// empty list, whose end the start index 1 is past, is not searched.
         /// </summary>
         public int IndexFindSortedName(string NameValue)
         {
             int lIndex = 0;
-            lIndex = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            lIndex = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             if (lIndex < 0)
                 lIndex = 0;
             return lIndex;

@@ -669,9 +669,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             int     lres = 0;
 
             // Linear scan from position 1 with an exact, case-sensitive match; the sorted indexes
-            // are not used. The first match wins, and if cItems has no elements at all, FindIndex
-            // throws.
-            lres = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // are not used. The first match wins, and if cItems has no elements at all, it is
+            // not searched.
+            lres = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // A miss (-1) is mapped to 0, in line with the other lookups' not-found position.
             if (lres < 0) lres = 0;
             return lres;

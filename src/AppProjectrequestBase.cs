@@ -458,7 +458,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public int IndexFindSortedName(string NameValue)
         {
             int i = 0;
-			i = cItems.FindIndex(1, ( tt itm ) => itm.Name == NameValue);
+			i = cItems.Count > 0 ? cItems.FindIndex(1, ( tt itm ) => itm.Name == NameValue) : -1;
             // Turns FindIndex's -1 into 0, so callers receive 0 when the name is missing. For
             // example, with rows "A" at position 1 and "B" at position 2, a search for "B" gives 2
             // and a search for "C" gives 0.

@@ -542,9 +542,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
             int lrslt = 0;
 
             // Starts at 1 to skip slot 0 and compares with ==, so the match is exact and
-            // case-sensitive, and the first match wins. cItems must hold at least one entry, or
-            // FindIndex throws ArgumentOutOfRangeException.
-            lrslt = cItems.FindIndex(1, itm => itm.Name == NameValue);
+            // case-sensitive, and the first match wins. An empty cItems is not searched.
+            lrslt = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
             // FindIndex returns -1 when nothing matches, and this becomes 0, so callers treat 0 as
             // not found.
             if (lrslt < 0)

@@ -416,10 +416,10 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             var liIndex = 0;
             // Searches linearly from position 1 with an exact, case-sensitive == match and does
-            // not use the sorted index. It needs cItems to hold at least one entry, because
-            // FindIndex throws when the start index exceeds the count. For example, with "A" at 1
+            // not use the sorted index. An empty cItems, whose count the start index would
+            // exceed, is not searched. For example, with "A" at 1
             // and "B" at 2, "B" gives 2 and "C" gives -1, which becomes 0.
-            liIndex=cItems.FindIndex(1, itm => itm.Name==NameValue);
+            liIndex=cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name==NameValue) : -1;
             if (liIndex<0) liIndex=0;
             return liIndex;
         }

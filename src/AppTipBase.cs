@@ -467,10 +467,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		{
 			int retVal = 0;
 			// Searches linearly from position 1 with a case-sensitive string comparison, so with
-			// duplicate names the lowest position wins. cItems must contain at least the slot 0
-			// entry, because List.FindIndex throws ArgumentOutOfRangeException when the start
-			// index is greater than Count.
-			retVal = cItems.FindIndex(1, itm => itm.Name == NameValue);
+			// duplicate names the lowest position wins. An empty cItems is not searched, because
+			// the start index would be greater than Count.
+			retVal = cItems.Count > 0 ? cItems.FindIndex(1, itm => itm.Name == NameValue) : -1;
 			// FindIndex returns -1 on a miss, which is mapped to 0, the empty slot that ItemName
 			// and the PK lookups also treat as "not found".
 			if (retVal < 0) retVal = 0; // Use Empty if not Found...

@@ -382,9 +382,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             int indx;
             // A linear, case-sensitive scan from position 1 that returns the first match, so the
             // list need not be sorted. With Names x, y, y at positions 1 to 3, "y" gives 2. An
-            // empty cItems makes FindIndex throw ArgumentOutOfRangeException, since 1 is past the
-            // end.
-            indx = cItems.FindIndex(1, (tt itm) => itm.Name == NameValue);
+            // empty cItems, where 1 is past the end, is not searched.
+            indx = cItems.Count > 0 ? cItems.FindIndex(1, (tt itm) => itm.Name == NameValue) : -1;
             // No match maps to 0, which matches the not-found value of the other lookups.
             if (indx < 0) indx = 0;
             return indx;

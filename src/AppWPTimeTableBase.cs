@@ -530,10 +530,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public int IndexFindSortedName(string NameValue)
          {
             int i = 0;
-            // FindIndex with start index 1 requires cItems to hold at least its slot 0; on an
-            // empty list it throws instead of returning 0.
-            i = cItems.FindIndex(1, 
-                (itm) => itm.Name == NameValue);
+            // An empty list is not searched, because start index 1 would be past its end.
+            i = cItems.Count > 0 ? cItems.FindIndex(1, 
+                (itm) => itm.Name == NameValue) : -1;
             if(i < 0) i = 0;
             return i;
          }

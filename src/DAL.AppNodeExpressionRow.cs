@@ -492,7 +492,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             Int32 retVal = 0;
 
-            retVal = cItems.FindIndex(1, (tt itm) => itm.Name == NameValue);
+            retVal = cItems.Count > 0 ? cItems.FindIndex(1, (tt itm) => itm.Name == NameValue) : -1;
 
             // FindIndex gives -1 when nothing matches, which becomes 0, the same not-found value
             // as the key lookup. Example: with "A" at position 1 and "B" at 2, searching "B"
