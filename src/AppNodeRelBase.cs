@@ -261,15 +261,19 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 default: // eNODESUID
                     cItems.Sort(ComparerForSortBubbleNodeSUID);
                     // Moving items changes their positions, so the stored primary and secondary
-                    // key lists are emptied here.
+                    // key lists and both string indexes are emptied here.
                     pkList.Clear();
                     IndexSk.SkList.Clear();
+                    IndexSk.StringIndexSK.Clear();
+                    IndexPk.StringIndexPK.Clear();
                     break;
 
                 case AppNodeRelClassEnum.eSUID_AppNodeRelClass:
                     cItems.Sort(ComparerForSortBubbleSUID);
                     pkList.Clear();
                     IndexSk.SkList.Clear();
+                    IndexSk.StringIndexSK.Clear();
+                    IndexPk.StringIndexPK.Clear();
                     break;
 
             }
