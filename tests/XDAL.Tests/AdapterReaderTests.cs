@@ -64,7 +64,7 @@ namespace XDAL.Tests
             var adapter = new CretaDataAdapter<FlagRecord>();
             var records = Records();
             records.Add(new FlagRecord { SUID = "S1", NAME = "duplicate key" });
-            adapter.InsertRecords(records);
+            Assert.False(adapter.InsertRecords(records));
             Assert.Empty(adapter.ExecuteReader("SELECT * FROM APP_LOV_FLAG"));
             Assert.Empty(adapter.ExecuteReader("SELECT * FROM NO_SUCH_TABLE"));
         }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using SELRIREN.CRETA.Database.XDAL.DAL;
 using SELRIREN.CRETA.Utils.Enums;
 using Xunit;
@@ -45,6 +47,17 @@ namespace XDAL.Tests
             var read = new AppEmpGroupBase<AppEmpGroupItemBase>();
             read.Read();
             Assert.Equal(5, read.GetValue(AppEmpGroupBase<AppEmpGroupItemBase>.AppEmpGroupClassEnum.eFLAGS_AppEmpGroupClass, DataLayerGetValueEnum.eVirtualOrAggregate));
+        }
+
+        [Fact]
+        public void FilterWithoutAValueListsEveryLoadedItemOnce()
+        {
+            InsertTwo(out _);
+            var read = new AppEmpGroupBase<AppEmpGroupItemBase>();
+            read.Read();
+            var positions = new List<int>();
+            Assert.Equal(3, read.Filter(ref positions, null));
+            Assert.All(positions.Skip(1), p => Assert.NotNull(read.GetItemAt(p)));
         }
     }
 }

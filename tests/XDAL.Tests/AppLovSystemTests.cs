@@ -38,5 +38,24 @@ namespace XDAL.Tests
             Assert.Equal("changed", again.ReadItemBySUID(first.SUID).DESCRIPTION);
             Assert.Equal(7, Convert.ToInt32(again.GetValue(AppLovSystemClassEnum.eVALUELONG_AppLovSystemClass, DataLayerGetValueEnum.eOrginalValue)));
         }
+
+        [Fact]
+        public void NameLookupFollowsTheItemsThatSortBubbleMoves()
+        {
+            AppLovFlagTests.RegisterDatabaseWithSchema();
+            var systems = new AppLovSystemBase<AppLovSystemItemBase>();
+            Assert.Equal(0, systems.IndexFindSortedName("Zulu"));
+            var zulu = systems.GetItemAt(systems.AddNew());
+            zulu.Name = "Zulu";
+            zulu.SUID = "1";
+            var alpha = systems.GetItemAt(systems.AddNew());
+            alpha.Name = "Alpha";
+            alpha.SUID = "2";
+
+            systems.SortBubble(AppLovSystemClassEnum.eNAME_AppLovSystemClass);
+            Assert.Same(zulu, systems.GetItem("Zulu", DataLayerAccessEnum.eArrayAccessSK));
+            systems.SortBubble(AppLovSystemClassEnum.eSUID_AppLovSystemClass);
+            Assert.Same(zulu, systems.GetItem("Zulu", DataLayerAccessEnum.eArrayAccessSK));
+        }
     }
 }

@@ -58,6 +58,8 @@ namespace XDAL.Tests
             Assert.Equal("SELECT * FROM T WHERE (c=2) GROUP BY B",
                 ISDDatabase.ISDMakeWhereStatement("select * from t where a=1 group by b", "c=2", "AND", true));
             Assert.Equal("SELECT * FROM T WHERE (c=2)", ISDDatabase.ISDMakeWhereStatement("select * from t", "c=2", "AND"));
+            Assert.Equal("SELECT A FROM T WHERE (c=2) GROUP BY A ORDER BY A",
+                ISDDatabase.ISDMakeWhereStatement("select a from t group by a order by a", "c=2", "AND"));
             Assert.Equal("", ISDDatabase.ISDMakeWhereStatement("", "c=2", "AND"));
         }
 

@@ -72,6 +72,7 @@ namespace XDAL.Tests
             Assert.True(CretaAESCryptoController.MatchPassword("user1", encrypted, "pa/ss+word"));
             Assert.False(CretaAESCryptoController.MatchPassword("user1", encrypted, "wrong"));
             Assert.False(CretaAESCryptoController.MatchPassword("user2", encrypted, "pa/ss+word"));
+            Assert.False(CretaAESCryptoController.MatchPassword("user2", encrypted, ""));
         }
 
         [Fact]
