@@ -15,7 +15,7 @@ namespace XDAL.Tests
             item.FeatureID = 3;
             Assert.Equal(1, links.SaveAll());
 
-            // The table part of the item (AppEmpFeatureBase.Dapper.cs) lists the columns: the
+            // The table part of the item (AppEmpFeatureItemBase.TableMapping.cs) lists the columns: the
             // insert leaves ID to the database, the read takes all twelve.
             var read = new AppEmpFeatureBase<AppEmpFeatureItemBase>();
             Assert.Equal(1, read.Read());
