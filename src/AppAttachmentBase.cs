@@ -240,7 +240,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // 3 give three entries, each pairing a SUID with its position.
             for (int i = 1; i < cItems.Count; i++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
 
             // ExistsArrayIndexedField_PKAccess passes this list to IndexedFindSortedString, so it

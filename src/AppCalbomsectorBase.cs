@@ -376,7 +376,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		// Each entry pairs an item's SUID with its position i in cItems, so a sorted entry still
 		// leads back to the item it came from. The loop starts at position 1.
 		for (int i = 1; i < this.cItems.Count; i++) {
-			IndexPk.StringIndexPK.Add(new SELRIREN.CRETA.Utils.CommonUtils.ItemTypeString(((SELRIREN.CRETA.Database.XDAL.DAL.Base.DALItemBase)cItems[i]).SUID, i));
+			IndexPk.StringIndexPK.Add(new SELRIREN.CRETA.Utils.CommonUtils.ItemTypeString(cItems[i].SUID, i));
 		}
 		// ComparerForSort sets the order of the entries, and the PK search later looks keys up in
 		// this sorted list.

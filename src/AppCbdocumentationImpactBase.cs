@@ -220,7 +220,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // and the position is what lookups later return.
             for (Int32 I = 1; I < cItems.Count; I++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[I]).SUID, I));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[I].SUID, I));
             }
 
             // The index must be sorted before IndexedFindSortedString can search it.

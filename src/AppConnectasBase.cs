@@ -187,7 +187,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // items 1 to 3 give three pairs.
             for (int I = 1; I < cItems.Count; I++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[I]).SUID, I));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[I].SUID, I));
             }
             // Lookups that run after this sort on the list depend on ComparerForSort ordering the
             // SUID strings the same way IndexedFindSortedString expects.

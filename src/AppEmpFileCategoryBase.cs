@@ -265,7 +265,7 @@ protected int SortQuickSortSUID(ref List<int> resultArray)
         // Each entry keeps its slot cii, so the sorted index maps SUID order back to positions in
         // cItems. For example, if slots 1 to 3 hold SUIDs C, A and B, an ascending sort gives
         // positions 2, 3 and 1.
-        IndexPk.StringIndexPK.Add(new ItemTypeString(unchecked((string)((DALItemBase)cItems[cii]).SUID), cii));
+        IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[cii].SUID, cii));
 	}
         
 	// Sort it

@@ -394,7 +394,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			for (int i = 1; i < cItems.Count; i++)
 			{
 				// The cast reads SUID from the DALItemBase base type.
-				IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+				IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
 			}
 
 			IndexPk.StringIndexPK.Sort(ComparerForSort);

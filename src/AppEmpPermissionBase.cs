@@ -478,7 +478,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             for (int ix = 1; ix < cItems.Count; ix++)
             {
                 // SUID is read through the DALItemBase cast rather than through the item type.
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[ix]).SUID, ix));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[ix].SUID, ix));
             }
             IndexPk.StringIndexPK.Sort(ComparerForSort);
             if (resultArray != null)

@@ -393,7 +393,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// positions 1, 2 and 3 give three pairs.
 			for (int i = 1; i < cItems.Count; i++)
 			{
-				IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+				IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
 			}
 			// After this call the pairs are in the order given by ComparerForSort, which is the
 			// order the sorted string search in ExistsArrayIndexedField_PKAccess expects.

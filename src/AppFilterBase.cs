@@ -238,7 +238,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             IndexPk.StringIndexPK.Clear();
             for (int Index = 1; Index < cItems.Count; Index++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((AppFilterItemBase)cItems[Index]).SUID, Index));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[Index].SUID, Index));
             }
             IndexPk.StringIndexPK.Sort(ComparerForSort);
             // When a list is passed it is replaced by a new one instead of being filled in place;

@@ -203,7 +203,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// 4 go in and the index holds four entries.
 			for (int I = 1; I < cItems.Count; I++)
 			{
-				IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[I]).SUID, I));
+				IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[I].SUID, I));
 			}
 			// The sort is what lets IndexedFindSortedString search the list later.
 			IndexPk.StringIndexPK.Sort(ComparerForSort);

@@ -200,7 +200,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// four items, positions 1 to 3 give three entries.
 			for (int i=1; i < cItems.Count; i++)
 			{	
-				IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+				IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
 			}
 			
 			// The sorted order is what IndexedFindSortedString searches later in

@@ -175,7 +175,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // cItems of four entries, three pairs are added.
             for (int i = 1; i < cItems.Count; i++)
 			{
-			    IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+			    IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
 			}
 
             IndexPk.StringIndexPK.Sort( ComparerForSort );

@@ -213,7 +213,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       // the index gets positions 1, 2 and 3, three entries.
       for (int i = 1; i < cItems.Count; i++)
       {
-        IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+        IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
       }
       IndexPk.StringIndexPK.Sort(ComparerForSort);
       if (resultArray != null)

@@ -295,7 +295,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			IndexPk.StringIndexPK.Clear();
 			for (int Lx = 1; Lx < cItems.Count; Lx++)
 			{
-				IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[Lx]).SUID, Lx));
+				IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[Lx].SUID, Lx));
 			}
 
 			IndexPk.StringIndexPK.Sort(ComparerForSort);

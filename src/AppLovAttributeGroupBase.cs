@@ -299,7 +299,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // its position.
             IndexPk.StringIndexPK.Clear();
             for(int i = 1; i < cItems.Count; i++) { 
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i)); 
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i)); 
             }
             // Sorting by ComparerForSort puts the entries into the order that the binary-style
             // lookup in ExistsArrayIndexedField_PKAccess searches.

@@ -473,7 +473,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 // Each entry stores an item's SUID and its slot in cItems; the cast to DALItemBase
                 // is the route used here to read SUID.
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
 
             // Sort using our method

@@ -220,7 +220,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // cItems count of 4 the index holds positions 1, 2 and 3 and its count is 3.
             for (int lLoop = 1; lLoop < cItems.Count; lLoop++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((AppLovCorporationItemBase)cItems[lLoop]).SUID, lLoop));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[lLoop].SUID, lLoop));
             }
             IndexPk.StringIndexPK.Sort(ComparerForSort);
             // A non-null list is replaced by a new list built from the sorted pairs through

@@ -281,7 +281,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			{
 				// Each entry pairs an item's SUID string with its position in cItems, so a match
 				// found in the sorted index leads straight back to the item.
-				IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+				IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
 			}
 			// And sort the collection
 			IndexPk.StringIndexPK.Sort(ComparerForSort);

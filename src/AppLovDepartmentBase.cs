@@ -191,7 +191,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // SUID/position pairs are added and 3 is returned.
             for (int iCnt = 1; iCnt < cItems.Count; iCnt++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[iCnt]).SUID, iCnt));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[iCnt].SUID, iCnt));
             }
             // The order of the pairs is set by ComparerForSort.
             IndexPk.StringIndexPK.Sort(ComparerForSort);

@@ -285,7 +285,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // pairing a SUID with its position 1, 2 or 3.
             for (var i = 1; i < cItems.Count; ++i)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((AppLovFlagItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
 
             // The order comes from ComparerForSort. ExistsArrayIndexedField_PKAccess searches the

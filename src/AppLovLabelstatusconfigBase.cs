@@ -458,7 +458,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // the index gets positions 1, 2 and 3, and the count is 3.
             for (int i = 1; i < cItems.Count; i++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             };
             // Sorting by ComparerForSort puts the list into the order the sorted string search in
             // ExistsArrayIndexedField_PKAccess expects.

@@ -269,7 +269,7 @@ private const int cmlColumnDBReadCount = 17;
             IndexPk.StringIndexPK.Clear();
             for (int i = 1; i < cItems.Count; i++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
             IndexPk.StringIndexPK.Sort(ComparerForSort);
             if (resultArray != null)

@@ -304,7 +304,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
          IndexPk.StringIndexPK.Clear();
          for (int i = 1; i < cItems.Count; i++)
          {
-            IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+            IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
          }  // for i
 
          IndexPk.StringIndexPK.Sort(ComparerForSort);

@@ -249,7 +249,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		// position in cItems.
 		for (int i = 1; i < cItems.Count; i++)
 		{
-			IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+			IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
 		}
 		// Example: with items "B" at 1 and "A" at 2, and a comparer that orders keys ascending,
 		// the index becomes ("A",2),("B",1).

@@ -340,7 +340,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		{
 			// The item is cast to DALItemBase to read SUID; as in the ORGUNITTYPESUID sort,
 			// positions start at 1.
-			IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID,i));
+			IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID,i));
 		}
 	
             

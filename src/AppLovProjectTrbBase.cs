@@ -203,7 +203,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// The loop starts at 1, so cItems[0] is never indexed. With four entries in cItems,
 			// the index gets three pairs, for positions 1, 2 and 3, each holding that item's SUID.
 			for(Int32 lCountGlobal1 = 1; lCountGlobal1 < cItems.Count; lCountGlobal1++)
-				{IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[lCountGlobal1]).SUID,lCountGlobal1));}
+				{IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[lCountGlobal1].SUID,lCountGlobal1));}
 
 			//Sort the Array
 			IndexPk.StringIndexPK.Sort(ComparerForSort);

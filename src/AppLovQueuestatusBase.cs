@@ -187,7 +187,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             IndexPk.StringIndexPK.Clear();
 		    for (int I = 1; I < cItems.Count; I++)
 		    {
-		        IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[I]).SUID, I));
+		        IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[I].SUID, I));
 			}
             IndexPk.StringIndexPK.Sort(ComparerForSort);
 			if (resultArray != null)

@@ -269,7 +269,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 // The item is read through DALItemBase to reach SUID. The stored position is what
                 // later lookups return.
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
             IndexPk.StringIndexPK.Sort(ComparerForSort);
             // A null list means the caller only wants the index rebuilt, and the count of indexed

@@ -273,7 +273,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 // Goes through object so the generic item can be cast to DALItemBase to read its
                 // SUID.
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)(object)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
             IndexPk.StringIndexPK.Sort(ComparerForSort);
             if (resultArray != null)

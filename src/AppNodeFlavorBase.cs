@@ -174,7 +174,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 // Each entry pairs the item's SUID string with its position in cItems, so a search
                 // result maps straight back to the item.
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
 
             IndexPk.StringIndexPK.Sort(ComparerForSort);

@@ -210,7 +210,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // Starts at 1, so the item at position 0 of cItems never enters the index.
             for (int i = 1; i < cItems.Count; i++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((DALItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
             IndexPk.StringIndexPK.Sort(ComparerForSort);
             if (resultArray != null)

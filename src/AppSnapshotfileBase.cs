@@ -231,7 +231,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 // Each entry pairs the item's SUID, read through the DALItemBase cast, with its
                 // position in cItems, so the sorted list maps a SUID back to a position.
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((SELRIREN.CRETA.Database.XDAL.DAL.Base.DALItemBase)cItems[i]).SUID, i));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[i].SUID, i));
             }
 
             // The lookups in ExistsArrayIndexedField_PKAccess search this list as a sorted one, so

@@ -190,7 +190,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // its position in cItems.
             for (int ui = 1; ui < cItems.Count; ui++)
             {
-                IndexPk.StringIndexPK.Add(new ItemTypeString(((AppTrbflavorItemBase)cItems[ui]).SUID, ui));
+                IndexPk.StringIndexPK.Add(new ItemTypeString(cItems[ui].SUID, ui));
             }
 
             // With SUIDs compared as text, items at positions 1, 2, 3 holding C, A, B end up as
