@@ -296,7 +296,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 #region [ M A N U A L ] ApplyValuesToCommand
 
 // order of parameters and index are important
-AppAttachmentItemBase itm = (AppAttachmentItemBase)entity;
+AppAttachmentItemBase itm = entity;
 MDataAccesLayer.SetParameterValue(command, "P_SUID", itm.SUID); 
 MDataAccesLayer.SetParameterValue(command, "P_Name", itm.Name); 
 MDataAccesLayer.SetParameterValue(command, "P_FileCRC", itm.FileCRC); 

@@ -458,9 +458,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 	/// </summary>
 	public override void ApplyValuesToCommand(DbCommand command, tt entity)
     {
-		// The generic entity is viewed through its base type to read the column properties; the
-		// class constraint lets any non-null tt pass this cast.
-		AppCalbomsectorItemBase lItem = (AppCalbomsectorItemBase)entity;
+		AppCalbomsectorItemBase lItem = entity;
 		  
 		// Each value is handed over with its parameter name, so this list is written in column
 		// order independently of how the parameters were declared.

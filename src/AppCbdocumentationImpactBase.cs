@@ -292,9 +292,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <param name="entity">dataitem to take the data from</param>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // tt is constrained to this item base, so the cast only changes the static type; a
-            // null entity fails on the first property read below.
-            AppCbdocumentationImpactItemBase typedEntity = (AppCbdocumentationImpactItemBase)entity;
+            // A null entity fails on the first property read below.
+            AppCbdocumentationImpactItemBase typedEntity = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_SUID", typedEntity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_CBDocumentationSUID", typedEntity.CBDocumentationSUID);

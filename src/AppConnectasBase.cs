@@ -68,13 +68,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             switch (index)
             {
                 case DataLayerPropertiesEnum.eGetColumnNameList:
-                    return (object)cmsColumnList;
+                    return cmsColumnList;
                 case DataLayerPropertiesEnum.eGetColumnCountInTable:
-                    return (object)13;
+                    return cmlColumnDBTableCount;
                 case DataLayerPropertiesEnum.eGetColumnReadCount:
-                    return (object)13;
+                    return cmlColumnDBReadCount;
                 case DataLayerPropertiesEnum.eGetFrontendClassByName:
-                    return (object)"";
+                    return "";
             }
             return GetPropertiesBase(index);
         }
@@ -236,8 +236,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         }
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            // The cast succeeds for any tt because of the class constraint.
-            AppConnectasItemBase a = (AppConnectasItemBase)entity;
+            AppConnectasItemBase a = entity;
             MDataAccesLayer.SetParameterValue(command, "P_SUID", a.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_LogInUserSUID", a.LogInUserSUID);
             MDataAccesLayer.SetParameterValue(command, "P_ConnectAsUserSUID", a.ConnectAsUserSUID);

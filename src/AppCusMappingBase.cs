@@ -352,7 +352,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var entityLocal = (AppCusMappingItemBase)entity;
+            var entityLocal = entity;
             MDataAccesLayer.SetParameterValue(command, "P_CRETASUID", entityLocal.CRETASUID);
             MDataAccesLayer.SetParameterValue(command, "P_CUSTOMER_ID", entityLocal.CUSTOMER_ID);
             MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entityLocal.DATATAG);

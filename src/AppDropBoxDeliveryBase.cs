@@ -263,8 +263,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // The generic constraint on tt guarantees this cast succeeds.
-            var wEntity = (AppDropBoxDeliveryItemBase)entity;
+            var wEntity = entity;
             MDataAccesLayer.SetParameterValue(command, "P_SUID", wEntity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_Name", wEntity.Name);
             MDataAccesLayer.SetParameterValue(command, "P_Description", wEntity.Description);

@@ -206,9 +206,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		// To DAL to customize command text for updates. No DB access allowed
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            // The cast to AppEmpFeatureItemBase always holds because of the tt constraint, and it
-            // gives access to the column properties.
-            var ent = (AppEmpFeatureItemBase)entity;
+            var ent = entity;
             MDataAccesLayer.SetParameterValue(command, "P_ID", ent.ID);
             MDataAccesLayer.SetParameterValue(command, "P_FeatureID", ent.FeatureID);
             MDataAccesLayer.SetParameterValue(command, "P_EmpID", ent.EmpID);

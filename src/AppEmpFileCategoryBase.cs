@@ -322,7 +322,7 @@ public override void ApplyValuesToCommand(DbCommand command, tt entity)
 {
     // Parameters are set by name, so the order here differs from both Add methods without
     // affecting which value lands where.
-    AppEmpFileCategoryItemBase item = (AppEmpFileCategoryItemBase)(object)entity;
+    AppEmpFileCategoryItemBase item = entity;
     MDataAccesLayer.SetParameterValue(command, "P_CATEGORYSUID", item.CATEGORYSUID);
     MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", item.EmpSUID);
     MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);

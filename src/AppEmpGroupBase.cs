@@ -433,7 +433,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			AppEmpGroupItemBase itemE = (AppEmpGroupItemBase)entity;
+			AppEmpGroupItemBase itemE = entity;
 			MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", itemE.EmpSUID);
 			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", itemE.FLAGSInt);
 			MDataAccesLayer.SetParameterValue(command, "P_GROUPSUID", itemE.GROUPSUID);

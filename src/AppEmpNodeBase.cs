@@ -461,7 +461,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// </summary>
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			var objectEntity = (AppEmpNodeItemBase)entity;
+			var objectEntity = entity;
 
 							MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", objectEntity.EmpSUID);
 							MDataAccesLayer.SetParameterValue(command, "P_FLAGS", objectEntity.FLAGSInt);

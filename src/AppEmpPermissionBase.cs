@@ -555,7 +555,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // Reads the fields through the item base type, which the generic constraint
             // guarantees.
-            AppEmpPermissionItemBase dataEntity = (AppEmpPermissionItemBase)entity;
+            AppEmpPermissionItemBase dataEntity = entity;
 
             #region parameter value assignment
             // Writes every parameter name from the insert set, including the three CREATE names

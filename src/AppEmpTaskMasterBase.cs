@@ -466,7 +466,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		{
 			// The entity is read through the base item type, so only properties declared on
 			// AppEmpTaskMasterItemBase are used.
-			AppEmpTaskMasterItemBase Item = (AppEmpTaskMasterItemBase)entity;
+			AppEmpTaskMasterItemBase Item = entity;
 
 			MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", Item.EmpSUID);
 			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", Item.ISDELETED);

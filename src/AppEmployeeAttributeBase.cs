@@ -516,8 +516,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		//--------------------------------------------------
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			// tt is constrained to AppEmployeeAttributeItemBase, so this cast cannot fail.
-			AppEmployeeAttributeItemBase item = (AppEmployeeAttributeItemBase)entity;
+			AppEmployeeAttributeItemBase item = entity;
 			// Besonderheiten: ENUM...Int
 
 			MDataAccesLayer.SetParameterValue(command, "P_BOOLADDVALUE", item.BOOLADDVALUE);

@@ -541,7 +541,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
 		    // Read as the base item type so that the entity's columns can be reached.
-		    var item = (AppEmployeeItemBase)entity;
+		    var item = entity;
 
 			MDataAccesLayer.SetParameterValue(command, "P_COMPANYSUID", item.COMPANYSUID);
 			MDataAccesLayer.SetParameterValue(command, "P_CORPORATIONSUID", item.CORPORATIONSUID);

@@ -341,7 +341,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppFileItemBase item = (AppFileItemBase)entity;
+            AppFileItemBase item = entity;
             MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
             MDataAccesLayer.SetParameterValue(command, "P_FILECRC", item.FILECRC);
             MDataAccesLayer.SetParameterValue(command, "P_FILEDATE", item.FILEDATE);

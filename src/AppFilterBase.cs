@@ -322,7 +322,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppFilterItemBase item = (AppFilterItemBase)entity;
+            AppFilterItemBase item = entity;
             MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", item.ProjectSUID);
             MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);

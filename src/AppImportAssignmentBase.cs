@@ -272,7 +272,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// </summary>
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			var x = (AppImportAssignmentItemBase)(object)entity;
+			var x = entity;
 			MDAL.SetParameterValue(command, "P_SUID", x.SUID);
 			MDAL.SetParameterValue(command, "P_ImportCalibrationSUID", x.ImportCalibrationSUID);
 			MDAL.SetParameterValue(command, "P_AssignedToSUID", x.AssignedToSUID);

@@ -308,7 +308,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // Values are set by parameter name, so this one method fills both the insert and the
             // update command, whatever order their parameters were added in.
-            var ent = (AppImportAttachmentItemBase)entity;
+            var ent = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_SUID", ent.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_ImportCalibrationSUID", ent.ImportCalibrationSUID);

@@ -287,9 +287,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// </summary>
 		public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
 		{			
-			// The cast lets the base item's properties be read directly, and the generic
-			// constraint guarantees that it succeeds.
-			var item = (AppImportCalibrationItemBase)entity;
+			var item = entity;
 
 			MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
 			MDataAccesLayer.SetParameterValue(command, "P_SessionSUID", item.SessionSUID);

@@ -301,9 +301,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			// The cast always succeeds because the class constraint requires tt to derive from
-			// AppImportLabelConfigurationItemBase.
-			AppImportLabelConfigurationItemBase itemData = (AppImportLabelConfigurationItemBase)entity;
+			AppImportLabelConfigurationItemBase itemData = entity;
 			// All fifteen names are set whether the command was prepared for insert or for update,
 			// so one method serves both.
 			MDataAccesLayer.SetParameterValue(command, "P_SUID", itemData.SUID);

@@ -269,8 +269,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     public override void ApplyValuesToCommand(DbCommand command, tt entity)
     {
 
-      // The cast cannot fail, because tt is constrained to AppLabelSupplierItemBase.
-      AppLabelSupplierItemBase item = (AppLabelSupplierItemBase)entity;
+      AppLabelSupplierItemBase item = entity;
 
       MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
       MDataAccesLayer.SetParameterValue(command, "P_LabelSUID", item.LabelSUID);

@@ -495,10 +495,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // tt is constrained to AppLabelpropertyItemBase, so this cast cannot fail for a
-            // non-null entity; a null entity makes the first property read below throw
-            // NullReferenceException.
-            var item = (AppLabelpropertyItemBase)entity;
+            // A null entity makes the first property read below throw NullReferenceException.
+            var item = entity;
             // P_SUID is set from the entity key, which is the first parameter of the insert
             // command and the last one of the update command.
             MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);

@@ -368,7 +368,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		{
             // Copies the entity's data fields into the parameters by name; the flags go in through
             // the integer property FLAGSInt.
-            AppLovAttributeItemBase dataEntity = (AppLovAttributeItemBase)entity;
+            AppLovAttributeItemBase dataEntity = entity;
             MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTETYPESUID", dataEntity.ATTRIBUTETYPESUID);
 			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", dataEntity.DATATAG);
 			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", dataEntity.DESCRIPTION);

@@ -375,10 +375,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <param name="command">SqlDbCommand object to use for database operation</param>
         /// <param name="entity">tt object to use for database operation</param>
         public override void ApplyValuesToCommand(DbCommand command, tt entity) {
-        	// Because tt is constrained to AppLovAttributeGroupItemBase, this cast never fails for
-        	// a non-null entity. Flags are bound as FLAGSInt, and the remaining values are copied
-        	// straight from the item's properties.
-        	var item = (AppLovAttributeGroupItemBase)entity;
+        	// Flags are bound as FLAGSInt, and the remaining values are copied straight from the
+        	// item's properties.
+        	var item = entity;
             MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
             MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
             MDataAccesLayer.SetParameterValue(command, "P_EDITLEVEL", item.EDITLEVEL);

@@ -549,8 +549,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <remarks>Meaning fill in every non modified necessary column for the database</remarks>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // tt is constrained to AppLovAttributeListItemBase, so this cast always succeeds.
-            var item = (AppLovAttributeListItemBase)entity;
+            var item = entity;
 
             // The parameter names here must match those declared by the two AddParametersTo
             // methods, since values are matched by name.

@@ -383,10 +383,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     /// <param name="entity">where the values are coming from</param>
     public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
     {
-      // The cast lets the method reach the company-specific Entity fields whatever derived item
-      // type tt is; values are set by parameter name, so the order here need not match the
-      // declaration order.
-      var lEntity = (AppLovCompanyItemBase)entity;
+      // Values are set by parameter name, so the order here need not match the declaration
+      // order.
+      var lEntity = entity;
       SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DATATAG", lEntity.Entity.DATATAG);
       SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", lEntity.Entity.DESCRIPTION);
       // FLAGS is written from FLAGSInt so that it matches the Int32 parameter declared for it.

@@ -291,7 +291,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppLovCorporationItemBase instance = (AppLovCorporationItemBase)entity;
+            AppLovCorporationItemBase instance = entity;
             object vParam;
             //add fix columns
             MDataAccesLayer.SetParameterValue(command, "P_DATATAG", (vParam = ((IDataTag)instance.Entity).DATATAG));

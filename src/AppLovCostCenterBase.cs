@@ -351,7 +351,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		{
 			// Each field is read by casting item.Entity to a separate interface. An entity that
 			// lacks one of them throws InvalidCastException before the command runs.
-			AppLovCostCenterItemBase item = (AppLovCostCenterItemBase)entity;
+			AppLovCostCenterItemBase item = entity;
 			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", ((IDataTag)item.Entity).DATATAG);
 			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", ((IDescription)item.Entity).DESCRIPTION);
 			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", ((IFlags)item.Entity).FLAGSInt);

@@ -252,9 +252,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            // For a non-null entity the cast always succeeds, because tt is constrained to
-            // AppLovDepartmentItemBase.
-            var entity2annotate = (AppLovDepartmentItemBase)entity;
+            var entity2annotate = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity2annotate.DATATAG);
             MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity2annotate.DESCRIPTION);

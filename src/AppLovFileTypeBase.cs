@@ -330,7 +330,7 @@ where tt : AppLovFileTypeItemBase, new()
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppLovFileTypeItemBase dataEntity = (AppLovFileTypeItemBase)entity;
+            AppLovFileTypeItemBase dataEntity = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_DATATAG", dataEntity.DATATAG);
             MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", dataEntity.DESCRIPTION);

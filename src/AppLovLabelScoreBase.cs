@@ -285,9 +285,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
         /// </summary>
         /// <param name="command">The command.</param>
         public override void ApplyValuesToCommand(DbCommand command, tt entity) {
-            // The cast lets the body reach fields such as FLAGSInt that the generic tt constraint
-            // exposes only through the item base type.
-            AppLovLabelScoreItemBase cmEntity = (AppLovLabelScoreItemBase)entity;
+            AppLovLabelScoreItemBase cmEntity = entity;
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DATATAG", cmEntity.DATATAG);
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DESCRIPTION", cmEntity.DESCRIPTION);
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DISPLAYFLAGS", cmEntity.DISPLAYFLAGS);

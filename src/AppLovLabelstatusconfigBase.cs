@@ -565,9 +565,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         ///<param name="entity"></param>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // The cast is safe because of the class constraint on tt. The item's own user and
-            // create fields are replaced below by values from MDataAccesLayer.
-            AppLovLabelstatusconfigItemBase item = (AppLovLabelstatusconfigItemBase)entity;
+            // The item's own user and create fields are replaced below by values from
+            // MDataAccesLayer.
+            AppLovLabelstatusconfigItemBase item = entity;
             MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_IconSUID", item.IconSUID);
             MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);
@@ -737,7 +737,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The == comparison on strings is exact and case-sensitive, and the first match wins.
             // For example, when items 3 and 5 are both named "X", it returns 3. A null NameValue
             // matches an item whose Name is null.
-            r = cItems.Count > 0 ? cItems.FindIndex(1, itm =>  ((AppLovLabelstatusconfigItemBase)(object)itm).Name == NameValue ) : -1;
+            r = cItems.Count > 0 ? cItems.FindIndex(1, itm =>  itm.Name == NameValue ) : -1;
             // When nothing matches, FindIndex gives -1, which becomes 0, the same value the scan
             // itself skips.
             if (r < 0) r = 0; // fallback to first item;

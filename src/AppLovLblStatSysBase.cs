@@ -337,7 +337,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     /// </summary>
     public override void ApplyValuesToCommand(DbCommand command, tt entity)
     {
-      var ent = (AppLovLblStatSysItemBase)entity;
+      var ent = entity;
       MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", ent.DESCRIPTION);
       MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION_AXIS", ent.DESCRIPTION_AXIS);
       MDataAccesLayer.SetParameterValue(command, "P_DISPLAYFLAGS", ent.DISPLAYFLAGS);

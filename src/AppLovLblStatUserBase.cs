@@ -234,7 +234,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // Item fields supply the data columns. Both audit sets are taken from the data layer
             // at call time, not from the item, so the values already in an item's audit fields are
             // never sent.
-            var item = (AppLovLblStatUserItemBase)entity;
+            var item = entity;
             MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
             MDataAccesLayer.SetParameterValue(command, "P_DISPLAYFLAGS", item.DISPLAYFLAGS);
             // FLAGS is written from the item's FLAGSInt property rather than from a property named

@@ -344,8 +344,7 @@ private const int cmlColumnDBReadCount = 17;
 
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // The cast lets the method read the item properties through the base item type.
-            AppLovLockItemBase ei = (AppLovLockItemBase)entity;
+            AppLovLockItemBase ei = entity;
 
             //AUTO:START:ApplyValuesToCommand
             MDataAccesLayer.SetParameterValue(command, "P_CRETASUID", ei.CRETASUID);

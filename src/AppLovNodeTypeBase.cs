@@ -371,7 +371,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       /// </summary>
       public override void ApplyValuesToCommand(DbCommand command, tt entity)
       {
-         var xitem = (AppLovNodeTypeItemBase)entity; // here we the item with the special columns as cast
+         var xitem = entity; // here we the item with the special columns as cast
          MDataAccesLayer.SetParameterValue(command, "P_DATATAG", xitem.DATATAG);
          MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", xitem.DESCRIPTION);
          MDataAccesLayer.SetParameterValue(command, "P_FLAGS", xitem.FLAGSInt);

@@ -323,7 +323,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 	{
 		// Values are set by parameter name, so this works on both insert and update commands
 		// whatever order their parameters were added in.
-		AppLovProcedureItemBase Item = (AppLovProcedureItemBase)entity;
+		AppLovProcedureItemBase Item = entity;
 		MDataAccesLayer.SetParameterValue(command, "P_DATATAG", Item.DATATAG);
 		MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", Item.DESCRIPTION);
 		// FLAGS is written through its integer form to match the Int32 parameter type.

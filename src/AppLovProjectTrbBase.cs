@@ -271,7 +271,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            AppLovProjectTrbItemBase typedEntity = (AppLovProjectTrbItemBase)entity;
+            AppLovProjectTrbItemBase typedEntity = entity;
             MDataAccesLayer.SetParameterValue(command, "P_SUID",  typedEntity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID",  typedEntity.ProjectSUID);
             MDataAccesLayer.SetParameterValue(command, "P_EmpSUID",  typedEntity.EmpSUID);

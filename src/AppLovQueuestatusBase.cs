@@ -297,7 +297,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppLovQueuestatusItemBase item = (AppLovQueuestatusItemBase)entity;
+            AppLovQueuestatusItemBase item = entity;
             MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);
             MDataAccesLayer.SetParameterValue(command, "P_Description", item.Description);

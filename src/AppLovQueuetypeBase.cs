@@ -256,9 +256,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     /// <param name="entity">The entity.</param>
     public override void ApplyValuesToCommand(DbCommand command, tt entity)
     {
-      // The class constraint makes tt derive from AppLovQueuetypeItemBase, so this cast cannot
-      // fail for a non-null entity.
-      var item = (AppLovQueuetypeItemBase)entity;
+      var item = entity;
       MDataAccesLayer.SetParameterValue(command,"P_SUID", item.SUID);
       MDataAccesLayer.SetParameterValue(command,"P_Name", item.Name);
       MDataAccesLayer.SetParameterValue(command,"P_Description", item.Description);

@@ -512,10 +512,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		// Assign values to database command
 		public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            // The cast always succeeds because tt is constrained to AppLovSystemItemBase. FLAGS is
-            // bound from FLAGSInt and VALUEDATE from Valuedate, not from properties named after
-            // the columns.
-            var item = (AppLovSystemItemBase)entity;
+            // FLAGS is bound from FLAGSInt and VALUEDATE from Valuedate, not from properties named
+            // after the columns.
+            var item = entity;
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);

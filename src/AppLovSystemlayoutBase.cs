@@ -345,9 +345,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // tt is constrained to AppLovSystemlayoutItemBase, so this cast always succeeds for a
-            // non-null entity.
-            var item = (AppLovSystemlayoutItemBase)entity;
+            var item = entity;
 
             // The six data values are copied from the entity as they are. The same method fills
             // both insert and update commands.

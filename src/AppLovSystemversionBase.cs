@@ -229,7 +229,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
             
-            AppLovSystemversionItemBase value = (AppLovSystemversionItemBase)entity;
+            AppLovSystemversionItemBase value = entity;
     
             MDataAccesLayer.SetParameterValue(command, "P_SUID", value.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_Name", value.Name);

@@ -280,7 +280,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
 		{
 			// Cannot fail for a tt, since tt derives from AppLovTextReplacementItemBase.
-			AppLovTextReplacementItemBase item = (AppLovTextReplacementItemBase)entity;
+			AppLovTextReplacementItemBase item = entity;
 			
 			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
 			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);

@@ -326,7 +326,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var item = (AppNodeAttributeItemBase)entity;
+            var item = entity;
             MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTESUID", item.AttributeSUID);
             MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
             MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGS);

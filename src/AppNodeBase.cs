@@ -546,10 +546,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
         /// <param name="command"></param>
         /// <param name="entity"></param>
         public override void ApplyValuesToCommand(DbCommand command, tt entity) {
-            // The cast is a plain reference conversion because tt is constrained to
-            // AppNodeItemBase. The same method fills insert and update commands, so it sets all
-            // thirty names, including the CREATE values that the update command does not declare.
-            AppNodeItemBase mItem = (AppNodeItemBase)entity;
+            // The same method fills insert and update commands, so it sets all thirty names,
+            // including the CREATE values that the update command does not declare.
+            AppNodeItemBase mItem = entity;
             MDataAccesLayer.SetParameterValue(command, "P_DATATAG", mItem.DATATAG);
             MDataAccesLayer.SetParameterValue(command, "P_DEPUTYSUID", mItem.DeputySUID);
             MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", mItem.DESCRIPTION);

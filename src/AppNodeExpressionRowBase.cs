@@ -298,9 +298,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // The generic constraint guarantees this cast succeeds for any tt; a null entity also
-            // passes the cast and then fails on the first property read.
-            var dataEntity = (AppNodeExpressionRowItemBase)entity;
+            // A null entity fails on the first property read.
+            var dataEntity = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_SUID", dataEntity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_Name", dataEntity.Name);

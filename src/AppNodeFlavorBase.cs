@@ -243,7 +243,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppNodeFlavorItemBase item = (AppNodeFlavorItemBase)entity;
+            AppNodeFlavorItemBase item = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_SUID",            item.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_NodeSUID",            item.NodeSUID);

@@ -439,9 +439,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <param name="entity"></param>
         public override void            ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            // Cast to the base item type so that the base item properties can be read whatever tt
-            // is.
-            var i = (AppNodeRelItemBase)(object)entity;
+            var i = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_CHANGEPACKAGESUID", i.CHANGEPACKAGESUID);
             MDataAccesLayer.SetParameterValue(command, "P_DATATAG", i.DATATAG);

@@ -293,7 +293,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var item = (AppProjectrequestItemBase)entity;
+            var item = entity;
             MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", item.ProjectSUID);
             MDataAccesLayer.SetParameterValue(command, "P_GrantedBySUID", item.GrantedBySUID);

@@ -334,7 +334,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
         /// would throw at the first property read.
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity) {
-            AppQueueItemBase item = (AppQueueItemBase)entity;
+            AppQueueItemBase item = entity;
 
             // Values are set for all 26 names, including the CREATE ones that the update command
             // does not add, so one method serves both statements.

@@ -299,7 +299,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppReviewcommentItemBase localItem = (AppReviewcommentItemBase)entity;
+            AppReviewcommentItemBase localItem = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_SUID", localItem.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_CBDocumentationPolicySUID", localItem.CBDocumentationPolicySUID);

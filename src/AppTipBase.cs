@@ -327,9 +327,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			// The generic constraint makes tt derive from AppTipItemBase, so this cast only gives
-			// typed access to the column properties.
-			var item = (AppTipItemBase)entity;
+			var item = entity;
 
 			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
 			MDataAccesLayer.SetParameterValue(command, "P_DIALOGNAMES", item.DIALOGNAMES);

@@ -256,7 +256,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // All fourteen values are set whatever the command, and the audit values come from
             // MDataAccesLayer instead of the entity.
-            AppTrbflavorItemBase nvData = (AppTrbflavorItemBase)entity;
+            AppTrbflavorItemBase nvData = entity;
 
             MDataAccesLayer.SetParameterValue(command, "P_SUID", nvData.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_Name", nvData.Name);
