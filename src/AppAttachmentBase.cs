@@ -296,14 +296,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 #region [ M A N U A L ] ApplyValuesToCommand
 
 // order of parameters and index are important
-AppAttachmentItemBase itm = entity;
-MDataAccesLayer.SetParameterValue(command, "P_SUID", itm.SUID); 
-MDataAccesLayer.SetParameterValue(command, "P_Name", itm.Name); 
-MDataAccesLayer.SetParameterValue(command, "P_FileCRC", itm.FileCRC); 
-MDataAccesLayer.SetParameterValue(command, "P_FileSize", itm.FileSize); 
-MDataAccesLayer.SetParameterValue(command, "P_IsZipped", itm.IsZipped); 
+MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID); 
+MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name); 
+MDataAccesLayer.SetParameterValue(command, "P_FileCRC", entity.FileCRC); 
+MDataAccesLayer.SetParameterValue(command, "P_FileSize", entity.FileSize); 
+MDataAccesLayer.SetParameterValue(command, "P_IsZipped", entity.IsZipped); 
 // Flags are written from FLAGSInt, matching the Int32 type used when the parameter was added.
-MDataAccesLayer.SetParameterValue(command, "P_Flags", itm.FLAGSInt); 
+MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.FLAGSInt); 
 #endregion
         }
 

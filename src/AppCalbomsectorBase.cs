@@ -458,25 +458,23 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 	/// </summary>
 	public override void ApplyValuesToCommand(DbCommand command, tt entity)
     {
-		AppCalbomsectorItemBase lItem = entity;
-		  
 		// Each value is handed over with its parameter name, so this list is written in column
 		// order independently of how the parameters were declared.
-		MDataAccesLayer.SetParameterValue(command, "P_SUID", lItem.SUID);
-        MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", lItem.ProjectSUID);
-        MDataAccesLayer.SetParameterValue(command, "P_SoftwareVersionNr", lItem.SoftwareVersionNr);
-        MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", lItem.ISDELETED);
-        MDataAccesLayer.SetParameterValue(command, "P_DataTag", lItem.DataTag);
-        MDataAccesLayer.SetParameterValue(command, "P_Flags", lItem.Flags);
-        MDataAccesLayer.SetParameterValue(command, "P_SyncTag", lItem.SyncTag);
-        MDataAccesLayer.SetParameterValue(command, "P_SyncFlags", lItem.SyncFlags);
+		MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+        MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+        MDataAccesLayer.SetParameterValue(command, "P_SoftwareVersionNr", entity.SoftwareVersionNr);
+        MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+        MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+        MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+        MDataAccesLayer.SetParameterValue(command, "P_SyncTag", entity.SyncTag);
+        MDataAccesLayer.SetParameterValue(command, "P_SyncFlags", entity.SyncFlags);
         // The user code comes from the data access layer rather than from the item, so whatever
         // USERCODE the item holds is not written.
         MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
 		// The assignment stores the time value in the item and passes that same value to the
 		// parameter, so the in-memory row matches what was sent. For example, a value of 41767.5
-		// ends up both in lItem.USERDATE and in P_USERDATE.
-		MDataAccesLayer.SetParameterValue(command, "P_USERDATE", lItem.USERDATE=(MDataAccesLayer.DAL_GetUserDateAsDouble())); // update object to really saved value!
+		// ends up both in entity.USERDATE and in P_USERDATE.
+		MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE=(MDataAccesLayer.DAL_GetUserDateAsDouble())); // update object to really saved value!
 		// The server stamp is derived from this list's DataSource.
 		MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
 		// The create stamps are also taken from the current user, time and server rather than from

@@ -732,49 +732,48 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // One method fills both insert and update commands and sets every parameter by name
             // from the entity.
-            var appCbdocumentationEntity = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", appCbdocumentationEntity.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_CRC", appCbdocumentationEntity.CRC);
-            MDataAccesLayer.SetParameterValue(command, "P_FileSUID", appCbdocumentationEntity.FileSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", appCbdocumentationEntity.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_NodeTypeSUID", appCbdocumentationEntity.NodeTypeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", appCbdocumentationEntity.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_1", appCbdocumentationEntity.TextShort_1);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_2", appCbdocumentationEntity.TextShort_2);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_3", appCbdocumentationEntity.TextShort_3);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_4", appCbdocumentationEntity.TextShort_4);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_5", appCbdocumentationEntity.TextShort_5);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_6", appCbdocumentationEntity.TextShort_6);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_7", appCbdocumentationEntity.TextShort_7);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_8", appCbdocumentationEntity.TextShort_8);
-            MDataAccesLayer.SetParameterValue(command, "P_TextShort_9", appCbdocumentationEntity.TextShort_9);
-            MDataAccesLayer.SetParameterValue(command, "P_TextLong_1", appCbdocumentationEntity.TextLong_1);
-            MDataAccesLayer.SetParameterValue(command, "P_TextLong_2", appCbdocumentationEntity.TextLong_2);
-            MDataAccesLayer.SetParameterValue(command, "P_TextLong_3", appCbdocumentationEntity.TextLong_3);
-            MDataAccesLayer.SetParameterValue(command, "P_TextLong_4", appCbdocumentationEntity.TextLong_4);
-            MDataAccesLayer.SetParameterValue(command, "P_TextLong_5", appCbdocumentationEntity.TextLong_5);
-            MDataAccesLayer.SetParameterValue(command, "P_TextLong_6", appCbdocumentationEntity.TextLong_6);
-            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_1", appCbdocumentationEntity.ValDouble_1);
-            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_2", appCbdocumentationEntity.ValDouble_2);
-            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_3", appCbdocumentationEntity.ValDouble_3);
-            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_4", appCbdocumentationEntity.ValDouble_4);
-            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_5", appCbdocumentationEntity.ValDouble_5);
-            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_1", appCbdocumentationEntity.ValInteger_1);
-            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_2", appCbdocumentationEntity.ValInteger_2);
-            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_3", appCbdocumentationEntity.ValInteger_3);
-            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_4", appCbdocumentationEntity.ValInteger_4);
-            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_5", appCbdocumentationEntity.ValInteger_5);
-            MDataAccesLayer.SetParameterValue(command, "P_BitBoolean", appCbdocumentationEntity.BitBoolean);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", appCbdocumentationEntity.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", appCbdocumentationEntity.DataTag);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", appCbdocumentationEntity.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_CRC", entity.CRC);
+            MDataAccesLayer.SetParameterValue(command, "P_FileSUID", entity.FileSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_NodeTypeSUID", entity.NodeTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_1", entity.TextShort_1);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_2", entity.TextShort_2);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_3", entity.TextShort_3);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_4", entity.TextShort_4);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_5", entity.TextShort_5);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_6", entity.TextShort_6);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_7", entity.TextShort_7);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_8", entity.TextShort_8);
+            MDataAccesLayer.SetParameterValue(command, "P_TextShort_9", entity.TextShort_9);
+            MDataAccesLayer.SetParameterValue(command, "P_TextLong_1", entity.TextLong_1);
+            MDataAccesLayer.SetParameterValue(command, "P_TextLong_2", entity.TextLong_2);
+            MDataAccesLayer.SetParameterValue(command, "P_TextLong_3", entity.TextLong_3);
+            MDataAccesLayer.SetParameterValue(command, "P_TextLong_4", entity.TextLong_4);
+            MDataAccesLayer.SetParameterValue(command, "P_TextLong_5", entity.TextLong_5);
+            MDataAccesLayer.SetParameterValue(command, "P_TextLong_6", entity.TextLong_6);
+            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_1", entity.ValDouble_1);
+            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_2", entity.ValDouble_2);
+            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_3", entity.ValDouble_3);
+            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_4", entity.ValDouble_4);
+            MDataAccesLayer.SetParameterValue(command, "P_ValDouble_5", entity.ValDouble_5);
+            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_1", entity.ValInteger_1);
+            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_2", entity.ValInteger_2);
+            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_3", entity.ValInteger_3);
+            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_4", entity.ValInteger_4);
+            MDataAccesLayer.SetParameterValue(command, "P_ValInteger_5", entity.ValInteger_5);
+            MDataAccesLayer.SetParameterValue(command, "P_BitBoolean", entity.BitBoolean);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
             // The user code, server and dates below come from the data layer at the moment of the
             // call, not from the entity. Whatever the entity holds in USERCODE, USERSERVER or the
             // CREATE fields is therefore not what gets written.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment inside the call also stamps the entity's USERDATE with the same value
             // sent to the database, so the entity carries the date the row receives.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", appCbdocumentationEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // The creation stamps use the same calls as the user stamps, so on insert they name
             // the same user and server. The creation date comes from a second call to
@@ -784,7 +783,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // ProjectSUID is the only column after the stamps, and like the data columns it is
             // taken straight from the entity.
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", appCbdocumentationEntity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
         }
 
         /// <summary>

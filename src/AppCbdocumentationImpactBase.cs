@@ -293,23 +293,22 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
             // A null entity fails on the first property read below.
-            AppCbdocumentationImpactItemBase typedEntity = entity;
 
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", typedEntity.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_CBDocumentationSUID", typedEntity.CBDocumentationSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ImpactSUID", typedEntity.ImpactSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ImpactValue", typedEntity.ImpactValue);
-            MDataAccesLayer.SetParameterValue(command, "P_ImpactDocumentation", typedEntity.ImpactDocumentation);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", typedEntity.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", typedEntity.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", typedEntity.Flags);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", typedEntity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_CBDocumentationSUID", entity.CBDocumentationSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ImpactSUID", entity.ImpactSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ImpactValue", entity.ImpactValue);
+            MDataAccesLayer.SetParameterValue(command, "P_ImpactDocumentation", entity.ImpactDocumentation);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
             // The audit values come from the data layer helpers rather than from the entity, so
             // whatever the entity holds in USERCODE or the CREATE fields is not written.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", DAL_GetUserCode());
             // The assignment also stores the new timestamp in the entity, so the in-memory row
             // carries the same USERDATE that was sent to the database.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", typedEntity.USERDATE = DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", DAL_GetUserDateAsDouble());

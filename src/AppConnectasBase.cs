@@ -236,20 +236,19 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         }
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            AppConnectasItemBase a = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", a.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_LogInUserSUID", a.LogInUserSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ConnectAsUserSUID", a.ConnectAsUserSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ExpirationDate", a.ExpirationDate);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", a.Flags);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", a.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", a.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_LogInUserSUID", entity.LogInUserSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ConnectAsUserSUID", entity.ConnectAsUserSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ExpirationDate", entity.ExpirationDate);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
             // The user code comes from the data layer, not from the entity, so any USERCODE set on
             // the entity is not sent.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment writes the new timestamp back into the entity, so after saving, the
             // in-memory row shows the same USERDATE that was sent.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", a.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // The creation stamps use the same user code, date and server calls as the user
             // stamps, so for one call both triples hold the current values.

@@ -352,17 +352,16 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var entityLocal = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_CRETASUID", entityLocal.CRETASUID);
-            MDataAccesLayer.SetParameterValue(command, "P_CUSTOMER_ID", entityLocal.CUSTOMER_ID);
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entityLocal.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_CRETASUID", entity.CRETASUID);
+            MDataAccesLayer.SetParameterValue(command, "P_CUSTOMER_ID", entity.CUSTOMER_ID);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
             // FLAGS is sent through FLAGSInt, matching the Int32 type declared for P_FLAGS.
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entityLocal.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entityLocal.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", entityLocal.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entityLocal.PROJECTSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", entityLocal.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_TABLEINDEX", entityLocal.TableIndex);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_TABLEINDEX", entity.TableIndex);
             // CREATECODE, CREATEDATE and CREATESERVER always get the current user, date and
             // server, so these values only reach the table through a command that declares them.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -371,7 +370,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment inside the call also stores the new editor date on the entity, so the
             // in-memory item holds the same USERDATE that is sent.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE",entityLocal.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE",entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
 

@@ -263,23 +263,22 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var wEntity = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", wEntity.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", wEntity.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", wEntity.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_DropBoxSUID", wEntity.DropBoxSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID", wEntity.OwnerSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", wEntity.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", wEntity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_DropBoxSUID", entity.DropBoxSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID", entity.OwnerSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
             // FLAGSInt is used so that the value matches the Int32 type the FLAGS parameter was
             // declared with.
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", wEntity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
             // The user code comes from the data access layer, not from the entity, so whatever the
             // entity holds in USERCODE is not written.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment stores the new time stamp on the entity and passes the same value to
             // the command, so the in-memory item matches the saved USERDATE.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", wEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
             // The creation stamps are computed afresh on every call rather than taken from the
             // entity. On insert they describe the current user and server.
@@ -288,7 +287,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // USERDATE. The entity's own CREATEDATE is not updated.
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
-            MDataAccesLayer.SetParameterValue(command, "P_ImportPriority", wEntity.ImportPriority);
+            MDataAccesLayer.SetParameterValue(command, "P_ImportPriority", entity.ImportPriority);
         }
         #endregion
 

@@ -206,17 +206,16 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		// To DAL to customize command text for updates. No DB access allowed
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            var ent = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_ID", ent.ID);
-            MDataAccesLayer.SetParameterValue(command, "P_FeatureID", ent.FeatureID);
-            MDataAccesLayer.SetParameterValue(command, "P_EmpID", ent.EmpID);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", ent.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", ent.DataTag);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", ent.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_ID", entity.ID);
+            MDataAccesLayer.SetParameterValue(command, "P_FeatureID", entity.FeatureID);
+            MDataAccesLayer.SetParameterValue(command, "P_EmpID", entity.EmpID);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
             // Change stamps come from the data layer, not from the entity. USERDATE is also
             // written back into the entity, so it holds the same value that was bound.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", (ent.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble()));
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", (entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble()));
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // Create stamps come from separate calls and do not reuse the change-stamp values
             // taken just above.

@@ -322,13 +322,12 @@ public override void ApplyValuesToCommand(DbCommand command, tt entity)
 {
     // Parameters are set by name, so the order here differs from both Add methods without
     // affecting which value lands where.
-    AppEmpFileCategoryItemBase item = entity;
-    MDataAccesLayer.SetParameterValue(command, "P_CATEGORYSUID", item.CATEGORYSUID);
-    MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", item.EmpSUID);
-    MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-    MDataAccesLayer.SetParameterValue(command, "P_PERMISSION", item.PERMISSION);
-    MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", item.PROJECTSUID);
-    MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+    MDataAccesLayer.SetParameterValue(command, "P_CATEGORYSUID", entity.CATEGORYSUID);
+    MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", entity.EmpSUID);
+    MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+    MDataAccesLayer.SetParameterValue(command, "P_PERMISSION", entity.PERMISSION);
+    MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+    MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
     // The audit code, date and server come from MDataAccesLayer at the moment of the call, not
     // from the item.
     MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -337,7 +336,7 @@ public override void ApplyValuesToCommand(DbCommand command, tt entity)
     MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
     // The assignment also stores the new user date on the item, so after the write the item holds
     // the same USERDATE as the parameter. USERCODE and USERSERVER are not copied back to the item.
-    MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+    MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
     MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
         
 }

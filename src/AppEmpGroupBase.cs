@@ -433,19 +433,18 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			AppEmpGroupItemBase itemE = entity;
-			MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", itemE.EmpSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", itemE.FLAGSInt);
-			MDataAccesLayer.SetParameterValue(command, "P_GROUPSUID", itemE.GROUPSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", itemE.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", itemE.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", entity.EmpSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+			MDataAccesLayer.SetParameterValue(command, "P_GROUPSUID", entity.GROUPSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE",	MDataAccesLayer.DAL_GetUserCode());
 			// The assignment writes the new timestamp back into the item, so after the write it
 			// holds the same USERDATE that was sent.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", itemE.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
 

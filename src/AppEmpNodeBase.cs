@@ -461,16 +461,14 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// </summary>
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			var objectEntity = entity;
-
-							MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", objectEntity.EmpSUID);
-							MDataAccesLayer.SetParameterValue(command, "P_FLAGS", objectEntity.FLAGSInt);
-							MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", objectEntity.ISDELETED);
-							MDataAccesLayer.SetParameterValue(command, "P_NODESUID", objectEntity.NodeSUID);
-							MDataAccesLayer.SetParameterValue(command, "P_PERMISSION", objectEntity.PERMISSION);
-							MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONCHILD", objectEntity.PERMISSIONCHILD);
-							MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", objectEntity.PROJECTSUID);
-							MDataAccesLayer.SetParameterValue(command, "P_SUID", objectEntity.SUID);
+							MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", entity.EmpSUID);
+							MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+							MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+							MDataAccesLayer.SetParameterValue(command, "P_NODESUID", entity.NodeSUID);
+							MDataAccesLayer.SetParameterValue(command, "P_PERMISSION", entity.PERMISSION);
+							MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONCHILD", entity.PERMISSIONCHILD);
+							MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+							MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
 
 							// The acting user code and server are fetched fresh for every command,
 							// not taken from the entity.
@@ -481,7 +479,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 							// The assignment also stores the new USERDATE on the entity, so the
 							// item in memory holds the same timestamp that was sent. CREATEDATE
 							// above gets its value from a separate call.
-							MDataAccesLayer.SetParameterValue(command, "P_USERDATE", objectEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+							MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 							MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 					}
 

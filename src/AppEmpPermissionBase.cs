@@ -553,21 +553,18 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            // Reads the fields through the item base type, which the generic constraint
-            // guarantees.
-            AppEmpPermissionItemBase dataEntity = entity;
 
             #region parameter value assignment
             // Writes every parameter name from the insert set, including the three CREATE names
             // that the update command never declares.
-            MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", dataEntity.EmpSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", entity.EmpSUID);
             // FLAGS is written through FLAGSInt, matching the Int32 parameter type.
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", dataEntity.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", dataEntity.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_PERMISSION", dataEntity.PERMISSION);
-            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONCHILD", dataEntity.PERMISSIONCHILD);
-            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONSUID", dataEntity.PERMISSIONSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", dataEntity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_PERMISSION", entity.PERMISSION);
+            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONCHILD", entity.PERMISSIONCHILD);
+            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONSUID", entity.PERMISSIONSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             // Create and user code come from the same call, so on insert both stamps name the same
             // user.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());       //applies to insert only ...
@@ -576,7 +573,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment inside the call stores the new date on the entity and passes that
             // same value, so the item in memory matches the row written.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dataEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 
             #endregion

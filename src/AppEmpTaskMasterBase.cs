@@ -464,16 +464,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// <param name="entity"></param>
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			// The entity is read through the base item type, so only properties declared on
-			// AppEmpTaskMasterItemBase are used.
-			AppEmpTaskMasterItemBase Item = entity;
 
-			MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", Item.EmpSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", Item.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_MASTERSUID", Item.MASTERSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_NODETYPESUID", Item.NodeTypeSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", Item.PROJECTSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", Item.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", entity.EmpSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_MASTERSUID", entity.MASTERSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_NODETYPESUID", entity.NodeTypeSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
 			// Creator code, date and server are not taken from the entity but from the current
 			// session, the same sources used for the USER columns below.
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -485,7 +482,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// The assignment also stores the new timestamp in the entity's USERDATE, so the
 			// in-memory item matches the row just written. The code and server values are not
 			// written back to the entity.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", Item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 		}
 

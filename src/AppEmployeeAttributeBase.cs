@@ -516,22 +516,21 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		//--------------------------------------------------
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			AppEmployeeAttributeItemBase item = entity;
 			// Besonderheiten: ENUM...Int
 
-			MDataAccesLayer.SetParameterValue(command, "P_BOOLADDVALUE", item.BOOLADDVALUE);
-			MDataAccesLayer.SetParameterValue(command, "P_BOOLVALUE", item.BOOLVALUE);
-			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
-			MDataAccesLayer.SetParameterValue(command, "P_DATEVALUE", item.DATEVALUE);
-			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
-			MDataAccesLayer.SetParameterValue(command, "P_EMPATTRIBSUID", item.EMPATTRIBSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", item.EmpSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_BOOLADDVALUE", entity.BOOLADDVALUE);
+			MDataAccesLayer.SetParameterValue(command, "P_BOOLVALUE", entity.BOOLVALUE);
+			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+			MDataAccesLayer.SetParameterValue(command, "P_DATEVALUE", entity.DATEVALUE);
+			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+			MDataAccesLayer.SetParameterValue(command, "P_EMPATTRIBSUID", entity.EMPATTRIBSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", entity.EmpSUID);
 			// FLAGS is written through FLAGSInt, the integer form that fits the Int32 parameter.
-			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_LONGVALUE", item.LONGVALUE);
-			MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_LONGVALUE", entity.LONGVALUE);
+			MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
 			// The three creation values are set on every call, insert or update, and come from
 			// MDataAccesLayer at write time rather than from the item.
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -540,7 +539,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
 			// The assignment also stores the new stamp on the item, so after a write item.USERDATE
 			// equals the value sent; CREATEDATE is not written back.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 		}
 

@@ -540,26 +540,24 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// </summary>  
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-		    // Read as the base item type so that the entity's columns can be reached.
-		    var item = entity;
 
-			MDataAccesLayer.SetParameterValue(command, "P_COMPANYSUID", item.COMPANYSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_CORPORATIONSUID", item.CORPORATIONSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_COSTCENTERSUID", item.COSTCENTERSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
-			MDataAccesLayer.SetParameterValue(command, "P_DEPARTMENTSUID", item.DepartmentSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
-			MDataAccesLayer.SetParameterValue(command, "P_EMAIL", item.EMAIL);
-			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_LOCATIONSUID", item.LOCATIONSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-			MDataAccesLayer.SetParameterValue(command, "P_PNR", item.PNR);
-			MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", item.PROJECTSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_STATUSSUID", item.STATUSSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-			MDataAccesLayer.SetParameterValue(command, "P_USERNAME", item.Username);
-			MDataAccesLayer.SetParameterValue(command, "P_USERPWD", item.USERPWD);
+			MDataAccesLayer.SetParameterValue(command, "P_COMPANYSUID", entity.COMPANYSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_CORPORATIONSUID", entity.CORPORATIONSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_COSTCENTERSUID", entity.COSTCENTERSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+			MDataAccesLayer.SetParameterValue(command, "P_DEPARTMENTSUID", entity.DepartmentSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+			MDataAccesLayer.SetParameterValue(command, "P_EMAIL", entity.EMAIL);
+			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_LOCATIONSUID", entity.LOCATIONSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+			MDataAccesLayer.SetParameterValue(command, "P_PNR", entity.PNR);
+			MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_STATUSSUID", entity.STATUSSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_USERNAME", entity.Username);
+			MDataAccesLayer.SetParameterValue(command, "P_USERPWD", entity.USERPWD);
 			// The audit values come from MDataAccesLayer, not from the entity. The server value is
 			// derived from this instance's DataSource.
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -569,10 +567,10 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// The new change timestamp is also written back into the entity, so the item in memory
 			// shows the same USERDATE that was sent. CREATEDATE comes from a separate call and may
 			// differ slightly.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
-			MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID", item.OwnerSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_DeputySUID", item.DeputySUID);
+			MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID", entity.OwnerSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_DeputySUID", entity.DeputySUID);
 		}
 
 		protected override void AddEntityToInternalStorage(tt dataEntity)

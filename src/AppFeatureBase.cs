@@ -289,33 +289,30 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary> 
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            // Assigning tt to AppFeatureItemBase needs no cast because of the where constraint on
-            // tt, and it gives direct access to the item's fields.
-            AppFeatureItemBase dataItem = entity;
 
             // One method serves both insert and update, so it sets all 19 parameter names. That
             // includes P_FeatureID, which only the update list registers, and the three CREATE*
             // names, which only the insert list registers.
-            MDataAccesLayer.SetParameterValue(command, "P_FeatureID", dataItem.FeatureID);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", dataItem.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", dataItem.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", dataItem.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_MinCretaVersion", dataItem.MinCretaVersion);
-            MDataAccesLayer.SetParameterValue(command, "P_DBRequirement", dataItem.DBRequirement);
-            MDataAccesLayer.SetParameterValue(command, "P_DependentFeatures", dataItem.DependentFeatures);
-            MDataAccesLayer.SetParameterValue(command, "P_FeatureTypeID", dataItem.FeatureTypeID);
-            MDataAccesLayer.SetParameterValue(command, "P_PermissionTypeID", dataItem.PermissionTypeID);
-            MDataAccesLayer.SetParameterValue(command, "P_ActivationToken", dataItem.ActivationToken);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", dataItem.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", dataItem.Flags);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", dataItem.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_FeatureID", entity.FeatureID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_MinCretaVersion", entity.MinCretaVersion);
+            MDataAccesLayer.SetParameterValue(command, "P_DBRequirement", entity.DBRequirement);
+            MDataAccesLayer.SetParameterValue(command, "P_DependentFeatures", entity.DependentFeatures);
+            MDataAccesLayer.SetParameterValue(command, "P_FeatureTypeID", entity.FeatureTypeID);
+            MDataAccesLayer.SetParameterValue(command, "P_PermissionTypeID", entity.PermissionTypeID);
+            MDataAccesLayer.SetParameterValue(command, "P_ActivationToken", entity.ActivationToken);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
             // User and creator audit values come from MDataAccesLayer at the time of writing
             // rather than from the item, so they are refreshed on every call.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment inside the call also writes the new user date back into the item, so
             // the in-memory record carries the same USERDATE that was bound. CREATEDATE below
             // fetches the date again and is not stored on the item.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dataItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());

@@ -341,25 +341,24 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppFileItemBase item = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
-            MDataAccesLayer.SetParameterValue(command, "P_FILECRC", item.FILECRC);
-            MDataAccesLayer.SetParameterValue(command, "P_FILEDATE", item.FILEDATE);
-            MDataAccesLayer.SetParameterValue(command, "P_FILESIZE", item.FileSize);
-            MDataAccesLayer.SetParameterValue(command, "P_FILETYPESUID", item.FileTypeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_ISZIPPED", item.ISZIPPED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", item.PROJECTSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_FILECRC", entity.FILECRC);
+            MDataAccesLayer.SetParameterValue(command, "P_FILEDATE", entity.FILEDATE);
+            MDataAccesLayer.SetParameterValue(command, "P_FILESIZE", entity.FileSize);
+            MDataAccesLayer.SetParameterValue(command, "P_FILETYPESUID", entity.FileTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_ISZIPPED", entity.ISZIPPED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment also stores the new user date on the entity, so after the command the
             // in-memory item holds the same USERDATE that was sent.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
         

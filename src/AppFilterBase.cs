@@ -322,27 +322,26 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppFilterItemBase item = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", item.ProjectSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", item.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_Expression1", item.Expression1);
-            MDataAccesLayer.SetParameterValue(command, "P_Expression2", item.Expression2);
-            MDataAccesLayer.SetParameterValue(command, "P_Expression3", item.Expression3);
-            MDataAccesLayer.SetParameterValue(command, "P_Expression4", item.Expression4);
-            MDataAccesLayer.SetParameterValue(command, "P_IsActive", item.IsActive);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_IsPublic", item.IsPublic);
-            MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID", item.OwnerSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_TargetUser", item.TargetUser);
-            MDataAccesLayer.SetParameterValue(command, "P_VisibleType", item.VisibleType);
-            MDataAccesLayer.SetParameterValue(command, "P_NodePicture", item.NodePicture);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_Expression1", entity.Expression1);
+            MDataAccesLayer.SetParameterValue(command, "P_Expression2", entity.Expression2);
+            MDataAccesLayer.SetParameterValue(command, "P_Expression3", entity.Expression3);
+            MDataAccesLayer.SetParameterValue(command, "P_Expression4", entity.Expression4);
+            MDataAccesLayer.SetParameterValue(command, "P_IsActive", entity.IsActive);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_IsPublic", entity.IsPublic);
+            MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID", entity.OwnerSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_TargetUser", entity.TargetUser);
+            MDataAccesLayer.SetParameterValue(command, "P_VisibleType", entity.VisibleType);
+            MDataAccesLayer.SetParameterValue(command, "P_NodePicture", entity.NodePicture);
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment puts the new user date into the item as well as the parameter, so the
             // in-memory item carries the stamp that was written; the creation date is a separate
             // call and can differ slightly.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             // Both server stamps are derived from this layer's DataSource.
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());

@@ -272,21 +272,20 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// </summary>
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			var x = entity;
-			MDAL.SetParameterValue(command, "P_SUID", x.SUID);
-			MDAL.SetParameterValue(command, "P_ImportCalibrationSUID", x.ImportCalibrationSUID);
-			MDAL.SetParameterValue(command, "P_AssignedToSUID", x.AssignedToSUID);
-			MDAL.SetParameterValue(command, "P_AssignedSoftwareSUID", x.AssignedSoftwareSUID);
+			MDAL.SetParameterValue(command, "P_SUID", entity.SUID);
+			MDAL.SetParameterValue(command, "P_ImportCalibrationSUID", entity.ImportCalibrationSUID);
+			MDAL.SetParameterValue(command, "P_AssignedToSUID", entity.AssignedToSUID);
+			MDAL.SetParameterValue(command, "P_AssignedSoftwareSUID", entity.AssignedSoftwareSUID);
 			// The ProjectSUID column reads PROJECTSUID, and Flags below reads FLAGSInt.
-			MDAL.SetParameterValue(command, "P_ProjectSUID", x.PROJECTSUID);
-			MDAL.SetParameterValue(command, "P_CreatedCalibrationSUID", x.CreatedCalibrationSUID);
-			MDAL.SetParameterValue(command, "P_ValuesValidated", x.ValuesValidated);
-			MDAL.SetParameterValue(command, "P_Abandoned", x.Abandoned);
-			MDAL.SetParameterValue(command, "P_Flags", x.FLAGSInt);
-			MDAL.SetParameterValue(command, "P_ExecutionSUID", x.ExecutionSUID);
-			MDAL.SetParameterValue(command, "P_ExecutionSoftwareSUID", x.ExecutionSoftwareSUID);
-			MDAL.SetParameterValue(command, "P_ExecutionStatus", x.ExecutionStatus);
-			MDAL.SetParameterValue(command, "P_ExecutionMessage", x.ExecutionMessage);
+			MDAL.SetParameterValue(command, "P_ProjectSUID", entity.PROJECTSUID);
+			MDAL.SetParameterValue(command, "P_CreatedCalibrationSUID", entity.CreatedCalibrationSUID);
+			MDAL.SetParameterValue(command, "P_ValuesValidated", entity.ValuesValidated);
+			MDAL.SetParameterValue(command, "P_Abandoned", entity.Abandoned);
+			MDAL.SetParameterValue(command, "P_Flags", entity.FLAGSInt);
+			MDAL.SetParameterValue(command, "P_ExecutionSUID", entity.ExecutionSUID);
+			MDAL.SetParameterValue(command, "P_ExecutionSoftwareSUID", entity.ExecutionSoftwareSUID);
+			MDAL.SetParameterValue(command, "P_ExecutionStatus", entity.ExecutionStatus);
+			MDAL.SetParameterValue(command, "P_ExecutionMessage", entity.ExecutionMessage);
 			// USERDATE never comes from the entity; each bind stamps the current user date from
 			// MDAL.
 			MDAL.SetParameterValue(command, "P_USERDATE", MDAL.DAL_GetUserDateAsDouble());

@@ -308,12 +308,11 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // Values are set by parameter name, so this one method fills both the insert and the
             // update command, whatever order their parameters were added in.
-            var ent = entity;
 
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", ent.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ImportCalibrationSUID", ent.ImportCalibrationSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_AttachmentSUID", ent.AttachmentSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_AttachmentLink", ent.AttachmentLink);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ImportCalibrationSUID", entity.ImportCalibrationSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_AttachmentSUID", entity.AttachmentSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_AttachmentLink", entity.AttachmentLink);
         }
 
 

@@ -287,24 +287,22 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		/// </summary>
 		public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
 		{			
-			var item = entity;
-
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-			MDataAccesLayer.SetParameterValue(command, "P_SessionSUID", item.SessionSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_PredesessorImportCalibrationSUID", item.PredesessorImportCalibrationSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_SessionSUID", entity.SessionSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_PredesessorImportCalibrationSUID", entity.PredesessorImportCalibrationSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
 			// Description comes from the DESCRIPTION property, and flags come from FLAGSInt to fit
 			// the Int32 parameter.
-			MDataAccesLayer.SetParameterValue(command, "P_Description", item.DESCRIPTION);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID", item.OwnerSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ImportAs", item.ImportAs);
-			MDataAccesLayer.SetParameterValue(command, "P_CalibrationAttachmentSUID", item.CalibrationAttachmentSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ImportFilterConfigurationSUID", item.ImportFilterConfigurationSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ImportLabelConfigurationSUID", item.ImportLabelConfigurationSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ImportStatus", item.ImportStatus);
-			MDataAccesLayer.SetParameterValue(command, "P_ExecutedBy", item.ExecutedBy);
-			MDataAccesLayer.SetParameterValue(command, "P_Flags", item.FLAGSInt);
+			MDataAccesLayer.SetParameterValue(command, "P_Description", entity.DESCRIPTION);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID", entity.OwnerSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ImportAs", entity.ImportAs);
+			MDataAccesLayer.SetParameterValue(command, "P_CalibrationAttachmentSUID", entity.CalibrationAttachmentSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ImportFilterConfigurationSUID", entity.ImportFilterConfigurationSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ImportLabelConfigurationSUID", entity.ImportLabelConfigurationSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ImportStatus", entity.ImportStatus);
+			MDataAccesLayer.SetParameterValue(command, "P_ExecutedBy", entity.ExecutedBy);
+			MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.FLAGSInt);
 			// The audit code and date come from the data-access layer, not the entity, so any
 			// values the entity holds for these four columns are not written.
 			MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());

@@ -301,21 +301,20 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			AppImportLabelConfigurationItemBase itemData = entity;
 			// All fifteen names are set whether the command was prepared for insert or for update,
 			// so one method serves both.
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", itemData.SUID);
-			MDataAccesLayer.SetParameterValue(command, "P_UserStatusID", itemData.UserStatusID);
-			MDataAccesLayer.SetParameterValue(command, "P_ScoreID", itemData.ScoreID);
-			MDataAccesLayer.SetParameterValue(command, "P_AddLabelCommentFromRevision", itemData.AddLabelCommentFromRevision);
-			MDataAccesLayer.SetParameterValue(command, "P_LabelComment", itemData.LabelComment);
-			MDataAccesLayer.SetParameterValue(command, "P_DefaultComment", itemData.DefaultComment);
-			MDataAccesLayer.SetParameterValue(command, "P_EqualSave", itemData.EqualSave);
-			MDataAccesLayer.SetParameterValue(command, "P_DocOk", itemData.DocOk);
-			MDataAccesLayer.SetParameterValue(command, "P_DimensionSave", itemData.DimensionSave);
-			MDataAccesLayer.SetParameterValue(command, "P_LimitSave", itemData.LimitSave);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_UserStatusID", entity.UserStatusID);
+			MDataAccesLayer.SetParameterValue(command, "P_ScoreID", entity.ScoreID);
+			MDataAccesLayer.SetParameterValue(command, "P_AddLabelCommentFromRevision", entity.AddLabelCommentFromRevision);
+			MDataAccesLayer.SetParameterValue(command, "P_LabelComment", entity.LabelComment);
+			MDataAccesLayer.SetParameterValue(command, "P_DefaultComment", entity.DefaultComment);
+			MDataAccesLayer.SetParameterValue(command, "P_EqualSave", entity.EqualSave);
+			MDataAccesLayer.SetParameterValue(command, "P_DocOk", entity.DocOk);
+			MDataAccesLayer.SetParameterValue(command, "P_DimensionSave", entity.DimensionSave);
+			MDataAccesLayer.SetParameterValue(command, "P_LimitSave", entity.LimitSave);
 			// Flags are written as the int FLAGSInt rather than as a flags object.
-			MDataAccesLayer.SetParameterValue(command, "P_Flags", itemData.FLAGSInt);
+			MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.FLAGSInt);
 			// User and date columns are not taken from the item: both codes come from
 			// DAL_GetUserCode and both dates from DAL_GetUserDateAsDouble at the time of this
 			// call.

@@ -269,18 +269,17 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     public override void ApplyValuesToCommand(DbCommand command, tt entity)
     {
 
-      AppLabelSupplierItemBase item = entity;
 
-      MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-      MDataAccesLayer.SetParameterValue(command, "P_LabelSUID", item.LabelSUID);
-      MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", item.ProjectSUID);
-      MDataAccesLayer.SetParameterValue(command, "P_ControllerName", item.ControllerName);
-      MDataAccesLayer.SetParameterValue(command, "P_AliasLabelName", item.AliasLabelName);
-      MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
+      MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+      MDataAccesLayer.SetParameterValue(command, "P_LabelSUID", entity.LabelSUID);
+      MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+      MDataAccesLayer.SetParameterValue(command, "P_ControllerName", entity.ControllerName);
+      MDataAccesLayer.SetParameterValue(command, "P_AliasLabelName", entity.AliasLabelName);
+      MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
       MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
       // The new user date is also written back into the item, so the entity holds the stamp it was
       // saved with.
-      MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+      MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
       MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
       MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
       // The create date comes from a second call, so it can differ slightly from the user date set

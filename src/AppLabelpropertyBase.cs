@@ -496,23 +496,22 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
             // A null entity makes the first property read below throw NullReferenceException.
-            var item = entity;
             // P_SUID is set from the entity key, which is the first parameter of the insert
             // command and the last one of the update command.
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_LabelSUID", item.LabelSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SoftwareVersionNr", item.SoftwareVersionNr);
-            MDataAccesLayer.SetParameterValue(command, "P_ProliferationType", item.ProliferationType);
-            MDataAccesLayer.SetParameterValue(command, "P_RegulatoryImpactID", item.RegulatoryImpactID);
-            MDataAccesLayer.SetParameterValue(command, "P_SafetyImpactID", item.SafetyImpactID);
-            MDataAccesLayer.SetParameterValue(command, "P_RTCLink", item.RTCLink);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", item.DataTag);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", item.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_LabelSUID", entity.LabelSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SoftwareVersionNr", entity.SoftwareVersionNr);
+            MDataAccesLayer.SetParameterValue(command, "P_ProliferationType", entity.ProliferationType);
+            MDataAccesLayer.SetParameterValue(command, "P_RegulatoryImpactID", entity.RegulatoryImpactID);
+            MDataAccesLayer.SetParameterValue(command, "P_SafetyImpactID", entity.SafetyImpactID);
+            MDataAccesLayer.SetParameterValue(command, "P_RTCLink", entity.RTCLink);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment expression stores the new date on the entity and passes that same
             // value to the parameter, so the in-memory item carries the date that is written.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // CREATECODE, CREATEDATE and CREATESERVER are taken from the current user, date and
             // server on every call, not from the entity, and CREATEDATE comes from its own call to
@@ -520,8 +519,8 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
-            MDataAccesLayer.SetParameterValue(command, "P_ProliferationCode", item.ProliferationCode);
-            MDataAccesLayer.SetParameterValue(command, "P_ValidationCode", item.ValidationCode);
+            MDataAccesLayer.SetParameterValue(command, "P_ProliferationCode", entity.ProliferationCode);
+            MDataAccesLayer.SetParameterValue(command, "P_ValidationCode", entity.ValidationCode);
         }
 
         /// <summary>

@@ -368,17 +368,16 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		{
             // Copies the entity's data fields into the parameters by name; the flags go in through
             // the integer property FLAGSInt.
-            AppLovAttributeItemBase dataEntity = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTETYPESUID", dataEntity.ATTRIBUTETYPESUID);
-			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", dataEntity.DATATAG);
-			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", dataEntity.DESCRIPTION);
-			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", dataEntity.FLAGSInt);
-			MDataAccesLayer.SetParameterValue(command, "P_GROUPSUID", dataEntity.GROUPSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", dataEntity.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_NAME", dataEntity.Name);
-			MDataAccesLayer.SetParameterValue(command, "P_SORTORDER", dataEntity.SortOrder);
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", dataEntity.SUID);
-			MDataAccesLayer.SetParameterValue(command, "P_USEDIN", dataEntity.USEDIN);
+            MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTETYPESUID", entity.ATTRIBUTETYPESUID);
+			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+			MDataAccesLayer.SetParameterValue(command, "P_GROUPSUID", entity.GROUPSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+			MDataAccesLayer.SetParameterValue(command, "P_SORTORDER", entity.SortOrder);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_USEDIN", entity.USEDIN);
 			// The create and user audit values are taken from MDataAccesLayer at call time rather
 			// than from the entity, and the server values are derived from DataSource.
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -388,7 +387,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			// The assignment writes the new USERDATE back into the entity while setting the
 			// parameter, so the item in memory carries the same timestamp that is sent to the
 			// database.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dataEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 		}
 

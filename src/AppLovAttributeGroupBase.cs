@@ -377,16 +377,15 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public override void ApplyValuesToCommand(DbCommand command, tt entity) {
         	// Flags are bound as FLAGSInt, and the remaining values are copied straight from the
         	// item's properties.
-        	var item = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
-            MDataAccesLayer.SetParameterValue(command, "P_EDITLEVEL", item.EDITLEVEL);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_NODETYPESUID", item.NodeTypeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SORTORDER", item.SortOrder);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_EDITLEVEL", entity.EDITLEVEL);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_NODETYPESUID", entity.NodeTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SORTORDER", entity.SortOrder);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             // The CREATE and USER stamps are both taken from the current user code, the current
             // date as a double, and the server for DataSource. They are not taken from the item,
             // so the same values are written on every call regardless of the item's earlier
@@ -398,7 +397,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The fresh date is also written back into item.USERDATE, so the item in memory
             // carries the same modification date that is sent to the database. The creation date
             // is not written back to the item.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
         } // end of ApplyValuesToCommand()
                                                         

@@ -549,18 +549,16 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <remarks>Meaning fill in every non modified necessary column for the database</remarks>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var item = entity;
-
             // The parameter names here must match those declared by the two AddParametersTo
             // methods, since values are matched by name.
-            MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTESUID", item.AttributeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTESUID", entity.AttributeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
             // FLAGS is written through FLAGSInt, in line with the Int32 type declared for P_FLAGS.
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             // The creation audit fields are filled from the current user, time and server on every
             // call, not taken from the entity.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -569,7 +567,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment also stores the new timestamp on the entity, so the in-memory item
             // carries the same USERDATE that is written to the row.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             // The server value is derived from this list's DataSource, the same way as
             // CREATESERVER above.
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));

@@ -256,21 +256,20 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // Both insert and update use this method. The creator and modifier fields are not read
             // from the entity. They come fresh from the current session and DataSource on every
             // call.
-            AppLovAttributeTypeItemBase entityI = entity;
 
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entityI.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entityI.DESCRIPTION);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entityI.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entityI.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", entityI.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", entityI.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment inside the argument also stores the new timestamp in entity.USERDATE,
             // so the item in memory holds the same value that is sent to the database.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entityI.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
 

@@ -385,14 +385,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     {
       // Values are set by parameter name, so the order here need not match the declaration
       // order.
-      var lEntity = entity;
-      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DATATAG", lEntity.Entity.DATATAG);
-      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", lEntity.Entity.DESCRIPTION);
+      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.Entity.DATATAG);
+      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.Entity.DESCRIPTION);
       // FLAGS is written from FLAGSInt so that it matches the Int32 parameter declared for it.
-      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_FLAGS", lEntity.Entity.FLAGSInt);
-      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", lEntity.Entity.ISDELETED);
-      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_NAME", lEntity.Entity.Name);
-      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_SUID", lEntity.Entity.SUID);
+      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.Entity.FLAGSInt);
+      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.Entity.ISDELETED);
+      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Entity.Name);
+      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.Entity.SUID);
       // Creation and change audit both take the current user code; the two DAL_GetUserDateAsDouble
       // calls are separate, so CREATEDATE and USERDATE can differ if the clock moves between them.
       SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserCode());
@@ -401,7 +400,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_USERCODE", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserCode());
       // The assignment inside the call writes the same date back into the item's USERDATE, so the
       // item in memory carries the timestamp sent to the database.
-      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_USERDATE", lEntity.USERDATE = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserDateAsDouble());
+      SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserDateAsDouble());
       // Both server columns are derived from this layer's DataSource through DAL_GetUserServer.
       SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserServer(DataSource));
     }

@@ -291,20 +291,19 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppLovCorporationItemBase instance = entity;
             object vParam;
             //add fix columns
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", (vParam = ((IDataTag)instance.Entity).DATATAG));
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", (vParam = ((IDescription)instance.Entity).DESCRIPTION));
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", (vParam = ((IFlags)instance.Entity).FLAGSInt));
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", (vParam = ((IIsDeleted)instance.Entity).ISDELETED));
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", (vParam = ((IName)instance.Entity).Name));
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", (vParam = ((ISuid)instance.Entity).SUID));
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", (vParam = ((IDataTag)entity.Entity).DATATAG));
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", (vParam = ((IDescription)entity.Entity).DESCRIPTION));
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", (vParam = ((IFlags)entity.Entity).FLAGSInt));
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", (vParam = ((IIsDeleted)entity.Entity).ISDELETED));
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", (vParam = ((IName)entity.Entity).Name));
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", (vParam = ((ISuid)entity.Entity).SUID));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", (vParam = MDataAccesLayer.DAL_GetUserCode()));
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", (vParam = MDataAccesLayer.DAL_GetUserDateAsDouble()));
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", (vParam = MDataAccesLayer.DAL_GetUserServer(DataSource)));
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", (vParam = MDataAccesLayer.DAL_GetUserCode()));
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", (vParam = instance.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble()));
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", (vParam = entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble()));
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", (vParam = MDataAccesLayer.DAL_GetUserServer(DataSource)));
         }
         #endregion Write Methods

@@ -349,15 +349,14 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		#region ApplyValuesToCommand
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			// Each field is read by casting item.Entity to a separate interface. An entity that
+			// Each field is read by casting entity.Entity to a separate interface. An entity that
 			// lacks one of them throws InvalidCastException before the command runs.
-			AppLovCostCenterItemBase item = entity;
-			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", ((IDataTag)item.Entity).DATATAG);
-			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", ((IDescription)item.Entity).DESCRIPTION);
-			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", ((IFlags)item.Entity).FLAGSInt);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", ((IIsDeleted)item.Entity).ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_NAME", ((IName)item.Entity).Name);
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", ((ISuid)item.Entity).SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", ((IDataTag)entity.Entity).DATATAG);
+			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", ((IDescription)entity.Entity).DESCRIPTION);
+			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", ((IFlags)entity.Entity).FLAGSInt);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", ((IIsDeleted)entity.Entity).ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_NAME", ((IName)entity.Entity).Name);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", ((ISuid)entity.Entity).SUID);
 			// The create and user fields get the same current user code and server. Each date is
 			// fetched by its own call, so CREATEDATE and USERDATE can differ slightly on insert.
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -366,7 +365,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
 			// The assignment also writes the new stamp back into item.USERDATE, so the item in
 			// memory carries the value that was sent to the database.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 		}
 		#endregion

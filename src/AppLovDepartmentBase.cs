@@ -252,15 +252,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            var entity2annotate = entity;
-
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity2annotate.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity2annotate.DESCRIPTION);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity2annotate.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity2annotate.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
             // FLAGS is filled from the FLAGSInt property, not from FLAGS.
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity2annotate.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity2annotate.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             // Creation and change audit values come from the current user, time and DataSource
             // server, not from the entity's stored values.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -269,7 +267,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment also writes the new time into the entity's USERDATE, so the in-memory
             // item matches what is sent.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity2annotate.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
 

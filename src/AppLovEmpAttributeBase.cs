@@ -295,18 +295,17 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var dentity = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTETYPESUID", dentity.ATTRIBUTETYPESUID);
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", dentity.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_DATEVALUE", dentity.DATEVALUE);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", dentity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTETYPESUID", entity.ATTRIBUTETYPESUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_DATEVALUE", entity.DATEVALUE);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
             // The Int32 flags parameter takes the entity's FLAGSInt value.
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", dentity.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", dentity.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_LONGVALUE", dentity.LONGVALUE);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", dentity.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_STRINGVALUE", dentity.StringValue);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", dentity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_LONGVALUE", entity.LONGVALUE);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_STRINGVALUE", entity.StringValue);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             // The create and user stamps are filled from the same helpers. The two dates come from
             // separate calls, so they can differ slightly.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -315,7 +314,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The stamped USERDATE is also written back into the entity, so the row in memory
             // matches what is sent; the create date is not written back.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dentity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 
         }

@@ -330,15 +330,13 @@ where tt : AppLovFileTypeItemBase, new()
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppLovFileTypeItemBase dataEntity = entity;
-
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", dataEntity.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", dataEntity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
             // FLAGS is written from FLAGSInt, matching the Int32 parameter type.
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", dataEntity.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", dataEntity.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", dataEntity.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", dataEntity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
@@ -346,7 +344,7 @@ where tt : AppLovFileTypeItemBase, new()
             // The assignment also stores the new time on the entity, so after the call its
             // USERDATE holds the value sent. CREATEDATE is fetched by its own call and is not
             // written back.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dataEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 
         } // ApplyValuesToCommand            

@@ -353,15 +353,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppLovLabelFlagItemBase dataItem = entity;
-
-                MDataAccesLayer.SetParameterValue(command, "P_DATATAG", dataItem.DATATAG);
-                MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", dataItem.DESCRIPTION);
+                MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+                MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
                 // FLAGS is sent as FLAGSInt to fit the Int32 parameter declared for it.
-                MDataAccesLayer.SetParameterValue(command, "P_FLAGS", dataItem.FLAGSInt);
-                MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", dataItem.ISDELETED);
-                MDataAccesLayer.SetParameterValue(command, "P_NAME", dataItem.Name);
-                MDataAccesLayer.SetParameterValue(command, "P_SUID", dataItem.SUID);
+                MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+                MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+                MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+                MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
                 MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
                 MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
                 MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
@@ -369,10 +367,10 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 // The new user date is also written back to the item, so after a write the
                 // in-memory USERDATE equals the value sent. The create date comes from a separate
                 // call.
-                MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dataItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+                MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
                 MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
-                MDataAccesLayer.SetParameterValue(command, "P_FORECOLOR", dataItem.ForeColor);
-                MDataAccesLayer.SetParameterValue(command, "P_BACKCOLOR", dataItem.BackColor);
+                MDataAccesLayer.SetParameterValue(command, "P_FORECOLOR", entity.ForeColor);
+                MDataAccesLayer.SetParameterValue(command, "P_BACKCOLOR", entity.BackColor);
         }
 
         #endregion parameter fill

@@ -285,18 +285,17 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
         /// </summary>
         /// <param name="command">The command.</param>
         public override void ApplyValuesToCommand(DbCommand command, tt entity) {
-            AppLovLabelScoreItemBase cmEntity = entity;
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DATATAG", cmEntity.DATATAG);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DESCRIPTION", cmEntity.DESCRIPTION);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DISPLAYFLAGS", cmEntity.DISPLAYFLAGS);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DATATAG", entity.DATATAG);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DESCRIPTION", entity.DESCRIPTION);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_DISPLAYFLAGS", entity.DISPLAYFLAGS);
             // FLAGS is written from FLAGSInt, which matches the Int32 type declared for P_FLAGS.
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_FLAGS", cmEntity.FLAGSInt);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_FORMATFLAGS", cmEntity.FORMATFLAGS);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_ISDELETED", cmEntity.ISDELETED);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_NAME", cmEntity.Name);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_NEXTSCOREID", cmEntity.NEXTSCOREID);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_SCOREID", cmEntity.SCOREID);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_SUID", cmEntity.SUID);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_FLAGS", entity.FLAGSInt);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_FORMATFLAGS", entity.FORMATFLAGS);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_ISDELETED", entity.ISDELETED);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_NAME", entity.Name);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_NEXTSCOREID", entity.NEXTSCOREID);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_SCOREID", entity.SCOREID);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_SUID", entity.SUID);
             // The CREATE and USER code and server stamps come from MDataAccesLayer rather than
             // from the item, so values the item holds for them are not written.
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_CREATECODE", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserCode());
@@ -305,7 +304,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_USERCODE", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserCode());
             // USERDATE is also assigned back onto the item, so the in-memory copy carries the same
             // stamp as the command. The other stamps are not copied back.
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_USERDATE", cmEntity.USERDATE = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserDateAsDouble());
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_USERDATE", entity.USERDATE = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserDateAsDouble());
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, @"P_USERSERVER", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
 

@@ -567,26 +567,25 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // The item's own user and create fields are replaced below by values from
             // MDataAccesLayer.
-            AppLovLabelstatusconfigItemBase item = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_IconSUID", item.IconSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", item.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_SystemStatus", item.SystemStatus);
-            MDataAccesLayer.SetParameterValue(command, "P_NodeFlag", item.NodeFlag);
-            MDataAccesLayer.SetParameterValue(command, "P_VirtualFlag", item.VirtualFlag);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", item.DataTag);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", item.Flags);
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", item.ProjectSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SyncTag", item.SyncTag);
-            MDataAccesLayer.SetParameterValue(command, "P_SyncFlags", item.SyncFlags);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_IconSUID", entity.IconSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_SystemStatus", entity.SystemStatus);
+            MDataAccesLayer.SetParameterValue(command, "P_NodeFlag", entity.NodeFlag);
+            MDataAccesLayer.SetParameterValue(command, "P_VirtualFlag", entity.VirtualFlag);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SyncTag", entity.SyncTag);
+            MDataAccesLayer.SetParameterValue(command, "P_SyncFlags", entity.SyncFlags);
             // The user code always comes from the current session through DAL_GetUserCode, never
             // from item.USERCODE.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode()); // user creating entity
             // The assignment also writes the new timestamp back into item.USERDATE, so after a
             // save the in-memory entity holds the value that was sent.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             // The server stamp depends on this collection's DataSource, not on the item.
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource)); // user creating entity
             // The creation stamps are set on every call, insert or update. CREATEDATE comes from a
@@ -594,12 +593,12 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode()); // user creating entity
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource)); // user creating entity
-            MDataAccesLayer.SetParameterValue(command, "P_LabelFlagSaveOn", item.LabelFlagSaveOn);
-            MDataAccesLayer.SetParameterValue(command, "P_LabelFlagSaveOff", item.LabelFlagSaveOff);
-            MDataAccesLayer.SetParameterValue(command, "P_UserStatusSaveOn", item.UserStatusSaveOn);
-            MDataAccesLayer.SetParameterValue(command, "P_UserStatusSaveOff", item.UserStatusSaveOff);
-            MDataAccesLayer.SetParameterValue(command, "P_LabelScoreSaveOn", item.LabelScoreSaveOn);
-            MDataAccesLayer.SetParameterValue(command, "P_LabelScoreSaveOff", item.LabelScoreSaveOff);
+            MDataAccesLayer.SetParameterValue(command, "P_LabelFlagSaveOn", entity.LabelFlagSaveOn);
+            MDataAccesLayer.SetParameterValue(command, "P_LabelFlagSaveOff", entity.LabelFlagSaveOff);
+            MDataAccesLayer.SetParameterValue(command, "P_UserStatusSaveOn", entity.UserStatusSaveOn);
+            MDataAccesLayer.SetParameterValue(command, "P_UserStatusSaveOff", entity.UserStatusSaveOff);
+            MDataAccesLayer.SetParameterValue(command, "P_LabelScoreSaveOn", entity.LabelScoreSaveOn);
+            MDataAccesLayer.SetParameterValue(command, "P_LabelScoreSaveOff", entity.LabelScoreSaveOff);
         }
 
         #endregion Class SQL text Methods

@@ -337,17 +337,16 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     /// </summary>
     public override void ApplyValuesToCommand(DbCommand command, tt entity)
     {
-      var ent = entity;
-      MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", ent.DESCRIPTION);
-      MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION_AXIS", ent.DESCRIPTION_AXIS);
-      MDataAccesLayer.SetParameterValue(command, "P_DISPLAYFLAGS", ent.DISPLAYFLAGS);
+      MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+      MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION_AXIS", entity.DESCRIPTION_AXIS);
+      MDataAccesLayer.SetParameterValue(command, "P_DISPLAYFLAGS", entity.DISPLAYFLAGS);
       // FLAGS is written from FLAGSInt, an int form of the flags, to match the Int32 parameter.
-      MDataAccesLayer.SetParameterValue(command, "P_FLAGS", ent.FLAGSInt);
-      MDataAccesLayer.SetParameterValue(command, "P_FORMATFLAGS", ent.FORMATFLAGS);
-      MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", ent.ISDELETED);
-      MDataAccesLayer.SetParameterValue(command, "P_NAME", ent.Name);
-      MDataAccesLayer.SetParameterValue(command, "P_NEXTSUID", ent.NEXTSUID);
-      MDataAccesLayer.SetParameterValue(command, "P_SUID", ent.SUID);
+      MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+      MDataAccesLayer.SetParameterValue(command, "P_FORMATFLAGS", entity.FORMATFLAGS);
+      MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+      MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+      MDataAccesLayer.SetParameterValue(command, "P_NEXTSUID", entity.NEXTSUID);
+      MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
       // The creation and user audit values come from MDataAccesLayer for the current user at call
       // time, not from the entity.
       MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -356,7 +355,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
       MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
       // The new timestamp is also assigned to ent.USERDATE, so the cached item carries the same
       // USERDATE that is sent to the database.
-      MDataAccesLayer.SetParameterValue(command, "P_USERDATE", (ent.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble()));
+      MDataAccesLayer.SetParameterValue(command, "P_USERDATE", (entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble()));
       MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
 
     }

@@ -234,17 +234,16 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // Item fields supply the data columns. Both audit sets are taken from the data layer
             // at call time, not from the item, so the values already in an item's audit fields are
             // never sent.
-            var item = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
-            MDataAccesLayer.SetParameterValue(command, "P_DISPLAYFLAGS", item.DISPLAYFLAGS);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_DISPLAYFLAGS", entity.DISPLAYFLAGS);
             // FLAGS is written from the item's FLAGSInt property rather than from a property named
             // FLAGS.
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);
-            MDataAccesLayer.SetParameterValue(command, "P_FORMATFLAGS", item.FORMATFLAGS);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_NEXTSUID", item.NEXTSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_FORMATFLAGS", entity.FORMATFLAGS);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_NEXTSUID", entity.NEXTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
@@ -252,7 +251,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment stores the new timestamp on the item as well, so the in-memory
             // USERDATE matches the value written. CREATEDATE gets its own call above, so the two
             // stamps come from separate calls.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
         }
         /// <summary>

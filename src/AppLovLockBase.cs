@@ -344,20 +344,18 @@ private const int cmlColumnDBReadCount = 17;
 
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppLovLockItemBase ei = entity;
-
             //AUTO:START:ApplyValuesToCommand
-            MDataAccesLayer.SetParameterValue(command, "P_CRETASUID", ei.CRETASUID);
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", ei.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", ei.DESCRIPTION);
-            MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", ei.EmpSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_EXPIREDATE", ei.EXPIREDATE);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", ei.FLAGS);
-            MDataAccesLayer.SetParameterValue(command, "P_FORMATICON", ei.FORMATICON);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", ei.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", ei.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_OBJECTSUID", ei.OBJECTSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", ei.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_CRETASUID", entity.CRETASUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_EMPSUID", entity.EmpSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_EXPIREDATE", entity.EXPIREDATE);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGS);
+            MDataAccesLayer.SetParameterValue(command, "P_FORMATICON", entity.FORMATICON);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_OBJECTSUID", entity.OBJECTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
 
             // Audit values come from MDataAccesLayer for the current user and DataSource, never
             // from the entity; the CREATE and USER columns get the same kind of value, each from
@@ -368,7 +366,7 @@ private const int cmlColumnDBReadCount = 17;
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The new USERDATE is also written back into the entity, so the item in memory holds
             // the timestamp that was sent; the other audit values are not copied back.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", ei.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 //AUTO:END:
         }

@@ -323,14 +323,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 	{
 		// Values are set by parameter name, so this works on both insert and update commands
 		// whatever order their parameters were added in.
-		AppLovProcedureItemBase Item = entity;
-		MDataAccesLayer.SetParameterValue(command, "P_DATATAG", Item.DATATAG);
-		MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", Item.DESCRIPTION);
+		MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+		MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
 		// FLAGS is written through its integer form to match the Int32 parameter type.
-		MDataAccesLayer.SetParameterValue(command, "P_FLAGS", Item.FLAGSInt);
-		MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", Item.ISDELETED);
-		MDataAccesLayer.SetParameterValue(command, "P_NAME", Item.Name);
-		MDataAccesLayer.SetParameterValue(command, "P_SUID", Item.SUID);
+		MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+		MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+		MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+		MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
 		// Create fields come from the current user, date and server on every call, not from the
 		// item.
 		MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -339,9 +338,9 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
 		// The stamp date is also written back to the item, so the in-memory row carries the same
 		// USERDATE that was sent to the database.
-		MDataAccesLayer.SetParameterValue(command, "P_USERDATE", Item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+		MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 		MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
-		MDataAccesLayer.SetParameterValue(command, "P_AttributeListSUID", Item.AttributeListSUID);
+		MDataAccesLayer.SetParameterValue(command, "P_AttributeListSUID", entity.AttributeListSUID);
 	}
 
 

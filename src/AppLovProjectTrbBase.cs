@@ -271,26 +271,25 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            AppLovProjectTrbItemBase typedEntity = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID",  typedEntity.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID",  typedEntity.ProjectSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_EmpSUID",  typedEntity.EmpSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED",  typedEntity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID",  entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID",  entity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_EmpSUID",  entity.EmpSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED",  entity.ISDELETED);
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE",  MDataAccesLayer.DAL_GetUserCode());
             // The assignment expression stores the new date on the entity and also passes it as
             // the parameter value, so the record in memory matches the value that was written.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", typedEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble() );
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble() );
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             // CREATEDATE comes from a separate call and, unlike USERDATE, is not stored back on
             // the entity.
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
-            MDataAccesLayer.SetParameterValue(command, "P_ValuePart1",  typedEntity.ValuePart1);
-            MDataAccesLayer.SetParameterValue(command, "P_ValuePart2",  typedEntity.ValuePart2);
-            MDataAccesLayer.SetParameterValue(command, "P_ValuePart3",  typedEntity.ValuePart3);
-            MDataAccesLayer.SetParameterValue(command, "P_ValuePart4",  typedEntity.ValuePart4);
-            MDataAccesLayer.SetParameterValue(command, "P_NodeTypeSUID",  typedEntity.NodeTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ValuePart1",  entity.ValuePart1);
+            MDataAccesLayer.SetParameterValue(command, "P_ValuePart2",  entity.ValuePart2);
+            MDataAccesLayer.SetParameterValue(command, "P_ValuePart3",  entity.ValuePart3);
+            MDataAccesLayer.SetParameterValue(command, "P_ValuePart4",  entity.ValuePart4);
+            MDataAccesLayer.SetParameterValue(command, "P_NodeTypeSUID",  entity.NodeTypeSUID);
         }
 
 

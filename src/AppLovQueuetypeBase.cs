@@ -256,16 +256,15 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
     /// <param name="entity">The entity.</param>
     public override void ApplyValuesToCommand(DbCommand command, tt entity)
     {
-      var item = entity;
-      MDataAccesLayer.SetParameterValue(command,"P_SUID", item.SUID);
-      MDataAccesLayer.SetParameterValue(command,"P_Name", item.Name);
-      MDataAccesLayer.SetParameterValue(command,"P_Description", item.Description);
+      MDataAccesLayer.SetParameterValue(command,"P_SUID", entity.SUID);
+      MDataAccesLayer.SetParameterValue(command,"P_Name", entity.Name);
+      MDataAccesLayer.SetParameterValue(command,"P_Description", entity.Description);
       // USERCODE comes from the current user, not from the item, and is not written back to the
       // item.
       MDataAccesLayer.SetParameterValue(command,"P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
       // The assignment also stores the new date on the item, so after this call the item's
       // USERDATE equals the value sent.
-      MDataAccesLayer.SetParameterValue(command,"P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+      MDataAccesLayer.SetParameterValue(command,"P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
       MDataAccesLayer.SetParameterValue(command,"P_UserServer", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
       // The creation fields are also stamped from the current user and date instead of the item's
       // CREATECODE and CREATEDATE. The date getter is called a second time, so CREATEDATE may

@@ -514,18 +514,17 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // FLAGS is bound from FLAGSInt and VALUEDATE from Valuedate, not from properties named
             // after the columns.
-            var item = entity;
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUEBOOLEAN", item.VALUEBOOLEAN);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUEDATE", item.Valuedate);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUEDOUBLE", item.VALUEDOUBLE);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUELONG", item.VALUELONG);
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUESTRING", item.VALUESTRING);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUEBOOLEAN", entity.VALUEBOOLEAN);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUEDATE", entity.Valuedate);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUEDOUBLE", entity.VALUEDOUBLE);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUELONG", entity.VALUELONG);
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_VALUESTRING", entity.VALUESTRING);
             // Audit values do not come from the item. The user code, current time and server
             // (derived from DataSource) are fetched from MDataAccesLayer, each by its own call,
             // and the create and user columns receive separate calls.
@@ -536,7 +535,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment expression both stores the time in item.USERDATE and passes that same
             // value to the parameter, so the entity in memory carries the change time it was
             // written with. CREATEDATE gets no such write-back.
-            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserDateAsDouble());
+            SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserDateAsDouble());
             SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
 		#endregion

@@ -345,16 +345,14 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var item = entity;
-
             // The six data values are copied from the entity as they are. The same method fills
             // both insert and update commands.
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", item.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_ColPossible", item.ColPossible);
-            MDataAccesLayer.SetParameterValue(command, "P_ColDefault", item.ColDefault);
-            MDataAccesLayer.SetParameterValue(command, "P_ColWidth", item.ColWidth);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_ColPossible", entity.ColPossible);
+            MDataAccesLayer.SetParameterValue(command, "P_ColDefault", entity.ColDefault);
+            MDataAccesLayer.SetParameterValue(command, "P_ColWidth", entity.ColWidth);
 
             // Audit values are not taken from the item but from MDataAccesLayer at the time of the
             // call.
@@ -362,7 +360,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment inside the call also writes the new date back to the entity, so the
             // in-memory item carries the same USERDATE that is sent. The code and server values
             // are not written back.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             // Each call to DAL_GetUserDateAsDouble is a separate call, so the creation date and

@@ -229,14 +229,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
             
-            AppLovSystemversionItemBase value = entity;
     
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", value.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", value.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", value.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", value.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE",  MDataAccesLayer.DAL_GetUserCode());
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", value.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE",  MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());

@@ -279,16 +279,14 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 		
 		public override void ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
 		{
-			// Cannot fail for a tt, since tt derives from AppLovTextReplacementItemBase.
-			AppLovTextReplacementItemBase item = entity;
 			
-			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", item.DATATAG);
-			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
+			MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
 			// FLAGS is written from FLAGSInt, matching the Int32 parameter type.
-			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGSInt);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
 			// On every call the create and user audit values come from the current user, the clock
 			// and the DataSource server, not from the item; the two dates come from separate
 			// calls.
@@ -298,7 +296,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
 			// The new user date is also stored back in item.USERDATE, so the cached item matches
 			// what is written; the create values are not kept on the item.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 		}
 		

@@ -326,16 +326,15 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var item = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTESUID", item.AttributeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", item.FLAGS);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_NODESUID", item.NodeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_NODETYPESUID", item.NodeTypeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", item.PROJECTSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ATTRIBUTESUID", entity.AttributeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGS);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_NODESUID", entity.NodeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_NODETYPESUID", entity.NodeTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             // The audit values come from MDataAccesLayer at the time of the call, not from the
             // item. The creation date and the user date are fetched by separate calls.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
@@ -344,7 +343,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment inside the call also stores the new timestamp on the item, so the
             // in-memory record carries the same USERDATE that was sent to the database.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
         #endregion

@@ -548,31 +548,30 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
         public override void ApplyValuesToCommand(DbCommand command, tt entity) {
             // The same method fills insert and update commands, so it sets all thirty names,
             // including the CREATE values that the update command does not declare.
-            AppNodeItemBase mItem = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", mItem.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_DEPUTYSUID", mItem.DeputySUID);
-            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", mItem.DESCRIPTION);
-            MDataAccesLayer.SetParameterValue(command, "P_DISPLAYFLAGS", mItem.DISPLAYFLAGS);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", mItem.FLAGS);
-            MDataAccesLayer.SetParameterValue(command, "P_FORMATBACKCOLOR", mItem.FORMATBACKCOLOR);
-            MDataAccesLayer.SetParameterValue(command, "P_FORMATFONT", mItem.FORMATFONT);
-            MDataAccesLayer.SetParameterValue(command, "P_FORMATFORECOLOR", mItem.FORMATFORECOLOR);
-            MDataAccesLayer.SetParameterValue(command, "P_FORMATICON", mItem.FORMATICON);
-            MDataAccesLayer.SetParameterValue(command, "P_FORMATPICTURE", mItem.FORMATPICTURE);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", mItem.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", mItem.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_NODESTATISTIC", mItem.NODESTATISTIC);
-            MDataAccesLayer.SetParameterValue(command, "P_NODETYPESUID", mItem.NodeTypeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_OWNERSUID", mItem.OWNERSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_PARENTSUID", mItem.ParentSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONDEPUTY", mItem.PERMISSIONDEPUTY);
-            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONDEPUTYCHILD", mItem.PERMISSIONDEPUTYCHILD);
-            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONOWNER", mItem.PERMISSIONOWNER);
-            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONOWNERCHILD", mItem.PERMISSIONOWNERCHILD);
-            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", mItem.PROJECTSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SOFTWARESUID", mItem.SOFTWARESUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SORTORDER", mItem.SortOrder);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", mItem.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_DEPUTYSUID", entity.DeputySUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+            MDataAccesLayer.SetParameterValue(command, "P_DISPLAYFLAGS", entity.DISPLAYFLAGS);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGS);
+            MDataAccesLayer.SetParameterValue(command, "P_FORMATBACKCOLOR", entity.FORMATBACKCOLOR);
+            MDataAccesLayer.SetParameterValue(command, "P_FORMATFONT", entity.FORMATFONT);
+            MDataAccesLayer.SetParameterValue(command, "P_FORMATFORECOLOR", entity.FORMATFORECOLOR);
+            MDataAccesLayer.SetParameterValue(command, "P_FORMATICON", entity.FORMATICON);
+            MDataAccesLayer.SetParameterValue(command, "P_FORMATPICTURE", entity.FORMATPICTURE);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_NODESTATISTIC", entity.NODESTATISTIC);
+            MDataAccesLayer.SetParameterValue(command, "P_NODETYPESUID", entity.NodeTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_OWNERSUID", entity.OWNERSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_PARENTSUID", entity.ParentSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONDEPUTY", entity.PERMISSIONDEPUTY);
+            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONDEPUTYCHILD", entity.PERMISSIONDEPUTYCHILD);
+            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONOWNER", entity.PERMISSIONOWNER);
+            MDataAccesLayer.SetParameterValue(command, "P_PERMISSIONOWNERCHILD", entity.PERMISSIONOWNERCHILD);
+            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SOFTWARESUID", entity.SOFTWARESUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SORTORDER", entity.SortOrder);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
             // The creation and user stamps are not taken from the item. User code, the current
             // date as a double and the server for DataSource are fetched from MDataAccesLayer on
             // every call, so an insert stamps both creation and user values at the moment of
@@ -584,7 +583,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
             // The new user date is assigned to the item inside the call, so after a write the
             // in-memory item carries the same USERDATE that was sent. The user code and server are
             // sent but not written back to the item.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", mItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 
         }//ApplyValuesToCommand

@@ -280,28 +280,27 @@ eSUID_AppNodeExpressionFileClass = 0, eName_AppNodeExpressionFileClass = 1, eDes
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var sln = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID" , sln.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name" , sln.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description" , sln.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID" , sln.OwnerSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_DeputySUID" , sln.DeputySUID);
-            MDataAccesLayer.SetParameterValue(command, "P_NodeSUID" , sln.NodeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID" , sln.ProjectSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberDeliveredLastRun" , sln.NumberDeliveredLastRun);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberDeliveredTotal" , sln.NumberDeliveredTotal);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberParseErrorLastRun" , sln.NumberParseErrorLastRun);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberParseErrorTotal" , sln.NumberParseErrorTotal);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberExecutedLastRun" , sln.NumberExecutedLastRun);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberExecutedTotal" , sln.NumberExecutedTotal);
-            MDataAccesLayer.SetParameterValue(command, "P_LastExecuted" , sln.LastExecuted);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED" , sln.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG" , sln.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS" , sln.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID" , entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name" , entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description" , entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_OwnerSUID" , entity.OwnerSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DeputySUID" , entity.DeputySUID);
+            MDataAccesLayer.SetParameterValue(command, "P_NodeSUID" , entity.NodeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID" , entity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberDeliveredLastRun" , entity.NumberDeliveredLastRun);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberDeliveredTotal" , entity.NumberDeliveredTotal);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberParseErrorLastRun" , entity.NumberParseErrorLastRun);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberParseErrorTotal" , entity.NumberParseErrorTotal);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberExecutedLastRun" , entity.NumberExecutedLastRun);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberExecutedTotal" , entity.NumberExecutedTotal);
+            MDataAccesLayer.SetParameterValue(command, "P_LastExecuted" , entity.LastExecuted);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED" , entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG" , entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS" , entity.FLAGSInt);
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE" , MDataAccesLayer.DAL_GetUserCode());
             // The assignment also writes the new stamp back into the entity, so the USERDATE held
             // in memory matches the value sent to the database.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE" , sln.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE" , entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER" , MDataAccesLayer.DAL_GetUserServer(DataSource));
             // The creation stamps are taken fresh on every call, from the current user, time and
             // server, not from the values the entity holds.

@@ -299,44 +299,43 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
             // A null entity fails on the first property read.
-            var dataEntity = entity;
 
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", dataEntity.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", dataEntity.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", dataEntity.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_ExpressionFileSUID", dataEntity.ExpressionFileSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ExcelRow", dataEntity.ExcelRow);
-            MDataAccesLayer.SetParameterValue(command, "P_SoftwareExpr1", dataEntity.SoftwareExpr1);
-            MDataAccesLayer.SetParameterValue(command, "P_SoftwareExpr2", dataEntity.SoftwareExpr2);
-            MDataAccesLayer.SetParameterValue(command, "P_VariantExpr1", dataEntity.VariantExpr1);
-            MDataAccesLayer.SetParameterValue(command, "P_VariantExpr2", dataEntity.VariantExpr2);
-            MDataAccesLayer.SetParameterValue(command, "P_RevisionExpr1", dataEntity.RevisionExpr1);
-            MDataAccesLayer.SetParameterValue(command, "P_RevisionExpr2", dataEntity.RevisionExpr2);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueX", dataEntity.ValueX);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueY", dataEntity.ValueY);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ", dataEntity.ValueZ);
-            MDataAccesLayer.SetParameterValue(command, "P_ScoreID", dataEntity.ScoreID);
-            MDataAccesLayer.SetParameterValue(command, "P_StatusSUID", dataEntity.StatusSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Comment1", dataEntity.Comment1);
-            MDataAccesLayer.SetParameterValue(command, "P_Comment2", dataEntity.Comment2);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberDeliveredLastRun", dataEntity.NumberDeliveredLastRun);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberDeliveredTotal", dataEntity.NumberDeliveredTotal);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberParseErrorLastRun", dataEntity.NumberParseErrorLastRun);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberParseErrorTotal", dataEntity.NumberParseErrorTotal);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberExecutedLastRun", dataEntity.NumberExecutedLastRun);
-            MDataAccesLayer.SetParameterValue(command, "P_NumberExecutedTotal", dataEntity.NumberExecutedTotal);
-            MDataAccesLayer.SetParameterValue(command, "P_LastExecuted", dataEntity.LastExecuted);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", dataEntity.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", dataEntity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_ExpressionFileSUID", entity.ExpressionFileSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ExcelRow", entity.ExcelRow);
+            MDataAccesLayer.SetParameterValue(command, "P_SoftwareExpr1", entity.SoftwareExpr1);
+            MDataAccesLayer.SetParameterValue(command, "P_SoftwareExpr2", entity.SoftwareExpr2);
+            MDataAccesLayer.SetParameterValue(command, "P_VariantExpr1", entity.VariantExpr1);
+            MDataAccesLayer.SetParameterValue(command, "P_VariantExpr2", entity.VariantExpr2);
+            MDataAccesLayer.SetParameterValue(command, "P_RevisionExpr1", entity.RevisionExpr1);
+            MDataAccesLayer.SetParameterValue(command, "P_RevisionExpr2", entity.RevisionExpr2);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueX", entity.ValueX);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueY", entity.ValueY);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ", entity.ValueZ);
+            MDataAccesLayer.SetParameterValue(command, "P_ScoreID", entity.ScoreID);
+            MDataAccesLayer.SetParameterValue(command, "P_StatusSUID", entity.StatusSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Comment1", entity.Comment1);
+            MDataAccesLayer.SetParameterValue(command, "P_Comment2", entity.Comment2);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberDeliveredLastRun", entity.NumberDeliveredLastRun);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberDeliveredTotal", entity.NumberDeliveredTotal);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberParseErrorLastRun", entity.NumberParseErrorLastRun);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberParseErrorTotal", entity.NumberParseErrorTotal);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberExecutedLastRun", entity.NumberExecutedLastRun);
+            MDataAccesLayer.SetParameterValue(command, "P_NumberExecutedTotal", entity.NumberExecutedTotal);
+            MDataAccesLayer.SetParameterValue(command, "P_LastExecuted", entity.LastExecuted);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
             // FLAGS is bound from the integer form FLAGSInt, matching the Int32 type declared for
             // P_FLAGS.
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", dataEntity.FLAGSInt);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGSInt);
             // User code and server come from the data layer at call time, not from the entity, so
             // whatever the entity holds in USERCODE and USERSERVER is not written.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment inside the call writes the new date stamp back into the entity, so
             // the in-memory row carries the same USERDATE value that is sent to the database.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dataEntity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
             // Creation stamps are also taken fresh on every call; the entity's CREATE fields are
             // never read, and CREATEDATE comes from a second DAL_GetUserDateAsDouble call rather
@@ -344,15 +343,15 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ1", dataEntity.ValueZ1);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ2", dataEntity.ValueZ2);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ3", dataEntity.ValueZ3);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ4", dataEntity.ValueZ4);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ5", dataEntity.ValueZ5);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ6", dataEntity.ValueZ6);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ7", dataEntity.ValueZ7);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ8", dataEntity.ValueZ8);
-            MDataAccesLayer.SetParameterValue(command, "P_ValueZ9", dataEntity.ValueZ9);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ1", entity.ValueZ1);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ2", entity.ValueZ2);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ3", entity.ValueZ3);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ4", entity.ValueZ4);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ5", entity.ValueZ5);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ6", entity.ValueZ6);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ7", entity.ValueZ7);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ8", entity.ValueZ8);
+            MDataAccesLayer.SetParameterValue(command, "P_ValueZ9", entity.ValueZ9);
         }
 
 

@@ -243,24 +243,22 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppNodeFlavorItemBase item = entity;
-
-            MDataAccesLayer.SetParameterValue(command, "P_SUID",            item.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_NodeSUID",            item.NodeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_EmpSUID",            item.EmpSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ValuePart1",            item.ValuePart1);
-            MDataAccesLayer.SetParameterValue(command, "P_ValuePart2",            item.ValuePart2);
-            MDataAccesLayer.SetParameterValue(command, "P_ValuePart3",            item.ValuePart3);
-            MDataAccesLayer.SetParameterValue(command, "P_ValuePart4",            item.ValuePart4);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED",            item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID",            item.ProjectSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_NodeTypeSUID",            item.NodeTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID",            entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_NodeSUID",            entity.NodeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_EmpSUID",            entity.EmpSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ValuePart1",            entity.ValuePart1);
+            MDataAccesLayer.SetParameterValue(command, "P_ValuePart2",            entity.ValuePart2);
+            MDataAccesLayer.SetParameterValue(command, "P_ValuePart3",            entity.ValuePart3);
+            MDataAccesLayer.SetParameterValue(command, "P_ValuePart4",            entity.ValuePart4);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED",            entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID",            entity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_NodeTypeSUID",            entity.NodeTypeSUID);
             // The user code and both server values come from the data-access layer for the current
             // DataSource, not from the item. Values held in the item's audit fields are ignored.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE",            MDataAccesLayer.DAL_GetUserCode());
             // The assignment expression writes the stamped date back into item.USERDATE, so the
             // in-memory item matches the row. The other audit values are not copied back.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE",            item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE",            entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER",            MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE",            MDataAccesLayer.DAL_GetUserCode());
             // CREATEDATE comes from a second call to DAL_GetUserDateAsDouble, so it can differ

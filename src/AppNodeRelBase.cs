@@ -439,22 +439,20 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// <param name="entity"></param>
         public override void            ApplyValuesToCommand(System.Data.Common.DbCommand command, tt entity)
         {
-            var i = entity;
-
-            MDataAccesLayer.SetParameterValue(command, "P_CHANGEPACKAGESUID", i.CHANGEPACKAGESUID);
-            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", i.DATATAG);
-            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", i.FLAGS);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", i.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_NAME", i.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_NODEPROJECTSUID", i.NODEPROJECTSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_NODESUID", i.NodeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", i.PROJECTSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_RELATIONTAG", i.RELATIONTAG);
-            MDataAccesLayer.SetParameterValue(command, "P_RELTYPESUID", i.RelTypeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_REVISIONSUID", i.RevisionSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SOFTWARESUID", i.SOFTWARESUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", i.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_VARIANTSUID", i.VARIANTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_CHANGEPACKAGESUID", entity.CHANGEPACKAGESUID);
+            MDataAccesLayer.SetParameterValue(command, "P_DATATAG", entity.DATATAG);
+            MDataAccesLayer.SetParameterValue(command, "P_FLAGS", entity.FLAGS);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_NODEPROJECTSUID", entity.NODEPROJECTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_NODESUID", entity.NodeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_PROJECTSUID", entity.PROJECTSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_RELATIONTAG", entity.RELATIONTAG);
+            MDataAccesLayer.SetParameterValue(command, "P_RELTYPESUID", entity.RelTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_REVISIONSUID", entity.RevisionSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SOFTWARESUID", entity.SOFTWARESUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_VARIANTSUID", entity.VARIANTSUID);
             // Both stamp groups come from the data layer at call time, not from the item: the code
             // is from DAL_GetUserCode, the dates from DAL_GetUserDateAsDouble and the server from
             // DAL_GetUserServer for this DataSource.
@@ -464,7 +462,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserCode());
             // The assignment also writes the new date back into the item, so the in-memory row
             // carries the same USERDATE that is sent to the database.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", i.USERDATE = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", SELRIREN.CRETA.Database.XDAL.DAL.Base.MDataAccesLayer.DAL_GetUserServer(DataSource));
         }
 

@@ -293,23 +293,22 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var item = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", item.ProjectSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_GrantedBySUID", item.GrantedBySUID);
-            MDataAccesLayer.SetParameterValue(command, "P_RequesterSUID", item.RequesterSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_RequestStatusID", item.RequestStatusID);
-            MDataAccesLayer.SetParameterValue(command, "P_AcceptedDate", item.AcceptedDate);
-            MDataAccesLayer.SetParameterValue(command, "P_ExpirationDate", item.ExpirationDate);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", item.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", item.DataTag);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", item.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_GrantedBySUID", entity.GrantedBySUID);
+            MDataAccesLayer.SetParameterValue(command, "P_RequesterSUID", entity.RequesterSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_RequestStatusID", entity.RequestStatusID);
+            MDataAccesLayer.SetParameterValue(command, "P_AcceptedDate", entity.AcceptedDate);
+            MDataAccesLayer.SetParameterValue(command, "P_ExpirationDate", entity.ExpirationDate);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // Also writes the new time stamp back into item.USERDATE, so the entity in memory
             // holds the value that is sent to the database.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // Sets the create code, date and server from the current user on every call. This
             // covers update commands too, where these parameters were not declared.

@@ -334,41 +334,40 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL {
         /// would throw at the first property read.
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity) {
-            AppQueueItemBase item = entity;
 
             // Values are set for all 26 names, including the CREATE ones that the update command
             // does not add, so one method serves both statements.
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", item.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", item.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", item.ProjectSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SoftwareSUID", item.SoftwareSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_RevisionSUID", item.RevisionSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_CBSUID", item.CBSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_AttributeValueSUID", item.AttributeValueSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_AttributeValueText", item.AttributeValueText);
-            MDataAccesLayer.SetParameterValue(command, "P_QueueTypeSUID", item.QueueTypeSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_QueueStatusSUID", item.QueueStatusSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_QueueStatusInfo", item.QueueStatusInfo);
-            MDataAccesLayer.SetParameterValue(command, "P_ResultSUID", item.ResultSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ResultInfo", item.ResultInfo);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", item.DataTag);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", item.Flags);
-            MDataAccesLayer.SetParameterValue(command, "P_SyncTag", item.SyncTag);
-            MDataAccesLayer.SetParameterValue(command, "P_SyncFlags", item.SyncFlags);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SoftwareSUID", entity.SoftwareSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_RevisionSUID", entity.RevisionSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_CBSUID", entity.CBSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_AttributeValueSUID", entity.AttributeValueSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_AttributeValueText", entity.AttributeValueText);
+            MDataAccesLayer.SetParameterValue(command, "P_QueueTypeSUID", entity.QueueTypeSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_QueueStatusSUID", entity.QueueStatusSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_QueueStatusInfo", entity.QueueStatusInfo);
+            MDataAccesLayer.SetParameterValue(command, "P_ResultSUID", entity.ResultSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ResultInfo", entity.ResultInfo);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_SyncTag", entity.SyncTag);
+            MDataAccesLayer.SetParameterValue(command, "P_SyncFlags", entity.SyncFlags);
             // The user code, user server and all three CREATE values come from MDataAccesLayer,
             // not from the item, so any values the item carries for them are not written.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The new user date is also written back into the item, so the in-memory item matches
             // the stamped row. CREATEDATE below gets its own separate call and is not stored on
             // the item.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_CREATESERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
-            MDataAccesLayer.SetParameterValue(command, "P_VesComNr", item.VesComNr);
+            MDataAccesLayer.SetParameterValue(command, "P_VesComNr", entity.VesComNr);
         }
         #endregion
 

@@ -299,18 +299,16 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            AppReviewcommentItemBase localItem = entity;
-
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", localItem.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_CBDocumentationPolicySUID", localItem.CBDocumentationPolicySUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ReviewTicketSUID", localItem.ReviewTicketSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_UserSUID", localItem.UserSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ReviewComment", localItem.ReviewComment);
-            MDataAccesLayer.SetParameterValue(command, "P_CommentType", localItem.CommentType);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", localItem.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", localItem.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", localItem.Flags);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", localItem.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_CBDocumentationPolicySUID", entity.CBDocumentationPolicySUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ReviewTicketSUID", entity.ReviewTicketSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_UserSUID", entity.UserSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ReviewComment", entity.ReviewComment);
+            MDataAccesLayer.SetParameterValue(command, "P_CommentType", entity.CommentType);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
             // From here on the values come from the data-access layer at call time, not from the
             // item, so the item's own user and create fields are not written to the database by
             // this method.
@@ -318,7 +316,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             // The assignment also writes the new timestamp back into the item, so after a save the
             // in-memory USERDATE matches the stored one; user code and server are not written
             // back.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", localItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
             // Fetched in a separate call from the USERDATE stamp, so the two values need not be

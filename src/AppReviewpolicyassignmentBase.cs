@@ -287,28 +287,27 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
         {
-            var r = entity;
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", r.SUID);
-			MDataAccesLayer.SetParameterValue(command, "P_PolicySUID", r.PolicySUID);
-			MDataAccesLayer.SetParameterValue(command, "P_VariantSUID", r.VariantSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", r.ProjectSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ReviewerSUID", r.ReviewerSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_RevisionSUID", r.RevisionSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_PolicySUID", entity.PolicySUID);
+			MDataAccesLayer.SetParameterValue(command, "P_VariantSUID", entity.VariantSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ReviewerSUID", entity.ReviewerSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_RevisionSUID", entity.RevisionSUID);
 			// ActiveFrom and ActiveTo are sent as OLE Automation doubles. The whole part counts
 			// days and the fraction is the time of day, which matches the Double parameter type.
-			MDataAccesLayer.SetParameterValue(command, "P_ActiveFrom", r.ActiveFrom.ToOADate());
-			MDataAccesLayer.SetParameterValue(command, "P_ActiveTo", r.ActiveTo.ToOADate());
-			MDataAccesLayer.SetParameterValue(command, "P_Deactivated", r.Deactivated);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", r.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_Flags", r.Flags);
-			MDataAccesLayer.SetParameterValue(command, "P_DataTag", r.DataTag);
+			MDataAccesLayer.SetParameterValue(command, "P_ActiveFrom", entity.ActiveFrom.ToOADate());
+			MDataAccesLayer.SetParameterValue(command, "P_ActiveTo", entity.ActiveTo.ToOADate());
+			MDataAccesLayer.SetParameterValue(command, "P_Deactivated", entity.Deactivated);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+			MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
 			// The audit code, server and times come from the data layer and not from the entity.
 			// Any values the caller put in those entity fields are never sent.
 			MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
 			// The assignment writes the stamp back into the entity, so after the command the item
 			// holds the same USERDATE it sent. CREATEDATE gets its own call and is not written
 			// back.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", r.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(this.DataSource));
 			MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
 			MDataAccesLayer.SetParameterValue(command, "P_CREATEDATE", MDataAccesLayer.DAL_GetUserDateAsDouble());

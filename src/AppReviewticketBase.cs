@@ -316,25 +316,24 @@ using System.Linq;
         /// </summary>
         public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-            tt item = entity;
-        	MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
-			MDataAccesLayer.SetParameterValue(command, "P_CalibrationSUID", item.CalibrationSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", item.ProjectSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_PolicySUID", item.PolicySUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ReviewerSUID", item.ReviewerSUID);
-			MDataAccesLayer.SetParameterValue(command, "P_ReviewDate", item.ReviewDate.ToOADate());
-			MDataAccesLayer.SetParameterValue(command, "P_ReviewedBySUID", item.ReviewedBySUID);
-			MDataAccesLayer.SetParameterValue(command, "P_TicketComment", item.TicketComment);
-			MDataAccesLayer.SetParameterValue(command, "P_Status", item.Status);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_Flags", item.Flags);
-			MDataAccesLayer.SetParameterValue(command, "P_DataTag", item.DataTag);
+        	MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_CalibrationSUID", entity.CalibrationSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_PolicySUID", entity.PolicySUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ReviewerSUID", entity.ReviewerSUID);
+			MDataAccesLayer.SetParameterValue(command, "P_ReviewDate", entity.ReviewDate.ToOADate());
+			MDataAccesLayer.SetParameterValue(command, "P_ReviewedBySUID", entity.ReviewedBySUID);
+			MDataAccesLayer.SetParameterValue(command, "P_TicketComment", entity.TicketComment);
+			MDataAccesLayer.SetParameterValue(command, "P_Status", entity.Status);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
+			MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
 			// User code, date and server come from the data-access layer, not from the item, so
 			// values already on the item for these fields are not sent.
 			MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
 			// Also writes the stamped date back into item.USERDATE, so the in-memory item matches
 			// the row after the command runs.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
 			// Creation stamps are fetched by separate calls from the USER stamps above, so the two
 			// dates can differ slightly.

@@ -295,20 +295,19 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // The same method fills insert and update commands and sets all 13 names, although
             // only the insert command declares the three creation parameters.
-            AppSnapshotfileItemBase dbItem = entity;
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", dbItem.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_FileSUID", dbItem.FileSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_SnapshotSUID", dbItem.SnapshotSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_FileHash", dbItem.FileHash);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", dbItem.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", dbItem.DataTag);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", dbItem.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_FileSUID", entity.FileSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_SnapshotSUID", entity.SnapshotSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_FileHash", entity.FileHash);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
             // USERCODE comes from DAL_GetUserCode, so whatever the entity holds in that field is
             // not written.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment inside the call writes the new date back to the entity, so afterwards
             // the item's USERDATE equals the value sent.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", dbItem.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // Creation code, date and server come from the same sources as the user audit values;
             // the date is a separate DAL_GetUserDateAsDouble call and is not written back to the

@@ -327,15 +327,13 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
 		public override void ApplyValuesToCommand(DbCommand command, tt entity)
 		{
-			var item = entity;
-
-			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", item.DESCRIPTION);
-			MDataAccesLayer.SetParameterValue(command, "P_DIALOGNAMES", item.DIALOGNAMES);
-			MDataAccesLayer.SetParameterValue(command, "P_FORMATICON", item.FORMATICON);
-			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", item.ISDELETED);
-			MDataAccesLayer.SetParameterValue(command, "P_NAME", item.Name);
-			MDataAccesLayer.SetParameterValue(command, "P_SORTORDER", item.SortOrder);
-			MDataAccesLayer.SetParameterValue(command, "P_SUID", item.SUID);
+			MDataAccesLayer.SetParameterValue(command, "P_DESCRIPTION", entity.DESCRIPTION);
+			MDataAccesLayer.SetParameterValue(command, "P_DIALOGNAMES", entity.DIALOGNAMES);
+			MDataAccesLayer.SetParameterValue(command, "P_FORMATICON", entity.FORMATICON);
+			MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+			MDataAccesLayer.SetParameterValue(command, "P_NAME", entity.Name);
+			MDataAccesLayer.SetParameterValue(command, "P_SORTORDER", entity.SortOrder);
+			MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
 
 			// The create audit values come from the current user code, the current date and the
 			// server of DataSource, not from the item. They reflect whoever saves the item now.
@@ -346,7 +344,7 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 			MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
 			// The assignment expression stores the new USERDATE back into the item, so the
 			// in-memory copy matches what is written. The create date is not copied back.
-			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", item.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+			MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
 			MDataAccesLayer.SetParameterValue(command, "P_USERSERVER", MDataAccesLayer.DAL_GetUserServer(DataSource));
 		}
 

@@ -256,22 +256,21 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
         {
             // All fourteen values are set whatever the command, and the audit values come from
             // MDataAccesLayer instead of the entity.
-            AppTrbflavorItemBase nvData = entity;
 
-            MDataAccesLayer.SetParameterValue(command, "P_SUID", nvData.SUID);
-            MDataAccesLayer.SetParameterValue(command, "P_Name", nvData.Name);
-            MDataAccesLayer.SetParameterValue(command, "P_Description", nvData.Description);
-            MDataAccesLayer.SetParameterValue(command, "P_EmpSUID", nvData.EmpSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", nvData.ProjectSUID);
-            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", nvData.ISDELETED);
-            MDataAccesLayer.SetParameterValue(command, "P_DataTag", nvData.DataTag);
-            MDataAccesLayer.SetParameterValue(command, "P_Flags", nvData.Flags);
+            MDataAccesLayer.SetParameterValue(command, "P_SUID", entity.SUID);
+            MDataAccesLayer.SetParameterValue(command, "P_Name", entity.Name);
+            MDataAccesLayer.SetParameterValue(command, "P_Description", entity.Description);
+            MDataAccesLayer.SetParameterValue(command, "P_EmpSUID", entity.EmpSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ProjectSUID", entity.ProjectSUID);
+            MDataAccesLayer.SetParameterValue(command, "P_ISDELETED", entity.ISDELETED);
+            MDataAccesLayer.SetParameterValue(command, "P_DataTag", entity.DataTag);
+            MDataAccesLayer.SetParameterValue(command, "P_Flags", entity.Flags);
             // The code of the current user replaces whatever USERCODE the entity holds.
             MDataAccesLayer.SetParameterValue(command, "P_USERCODE", MDataAccesLayer.DAL_GetUserCode());
             // The assignment also writes the new date back into the entity, so the item in memory
             // carries the same USERDATE as the stored row; the user code and server are not
             // written back.
-            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", nvData.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
+            MDataAccesLayer.SetParameterValue(command, "P_USERDATE", entity.USERDATE = MDataAccesLayer.DAL_GetUserDateAsDouble());
             MDataAccesLayer.SetParameterValue(command, "P_UserServer", MDataAccesLayer.DAL_GetUserServer(DataSource));
             // The create fields take fresh values on each call, just like the user fields.
             MDataAccesLayer.SetParameterValue(command, "P_CREATECODE", MDataAccesLayer.DAL_GetUserCode());
