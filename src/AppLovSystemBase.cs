@@ -287,22 +287,16 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 				case SELRIREN.CRETA.Database.DbEnums.DAL.AppLovSystemClassEnum.eNAME_AppLovSystemClass:
 					
 					cItems.Sort(ComparerForSortBubbleName);
-					// pkList, IndexSk.SkList and both string indexes are cleared here because the
+					// ClearBase empties every position index and the filter list here because the
 					// in-place sort has moved every entry; any list that still held positions from
 					// before the sort would point at the wrong items.
-					pkList.Clear();
-					IndexSk.SkList.Clear();
-					IndexSk.StringIndexSK.Clear();
-					IndexPk.StringIndexPK.Clear();
+					ClearBase();
 					return cItems.Count -1;
 					
 				case SELRIREN.CRETA.Database.DbEnums.DAL.AppLovSystemClassEnum.eSUID_AppLovSystemClass:
 					
 					cItems.Sort(ComparerForSortBubbleSUID);
-					pkList.Clear();
-					IndexSk.SkList.Clear();
-					IndexSk.StringIndexSK.Clear();
-					IndexPk.StringIndexPK.Clear();
+					ClearBase();
 					return cItems.Count -1;
 					
 				default:

@@ -260,20 +260,14 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
             {
                 default: // eNODESUID
                     cItems.Sort(ComparerForSortBubbleNodeSUID);
-                    // Moving items changes their positions, so the stored primary and secondary
-                    // key lists and both string indexes are emptied here.
-                    pkList.Clear();
-                    IndexSk.SkList.Clear();
-                    IndexSk.StringIndexSK.Clear();
-                    IndexPk.StringIndexPK.Clear();
+                    // Moving items changes their positions, so ClearBase empties every position
+                    // index and the filter list here.
+                    ClearBase();
                     break;
 
                 case AppNodeRelClassEnum.eSUID_AppNodeRelClass:
                     cItems.Sort(ComparerForSortBubbleSUID);
-                    pkList.Clear();
-                    IndexSk.SkList.Clear();
-                    IndexSk.StringIndexSK.Clear();
-                    IndexPk.StringIndexPK.Clear();
+                    ClearBase();
                     break;
 
             }
