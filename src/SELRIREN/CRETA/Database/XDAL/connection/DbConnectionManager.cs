@@ -167,14 +167,18 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
                 else
                 {
                     string dbPw = items.FirstOrDefault( item => item.IndexOf( "Password", StringComparison.OrdinalIgnoreCase ) >= 0 );
+                    // The extension test looks at the end of the Data Source item, with or without a
+                    // closing quote.
+                    bool isAccessFile = dbPath.EndsWith( ".mdb", StringComparison.InvariantCultureIgnoreCase ) ||
+                                        dbPath.EndsWith( ".mdb\"", StringComparison.InvariantCultureIgnoreCase );
+                    string jetProvider = ";Provider=" + PROVIDER_JET + ( addAccessConnectionPooling ? ";OLE DB Services = -1" : "" );
                     // With no item containing Password, the result is the Data Source item, plus
                     // the Jet provider for an Access file, and every other item of the input is dropped.
                     if ( string.IsNullOrEmpty( dbPw ) )
                     {
                         result = dbPath;
-                        if ( dbPath.EndsWith( ".mdb", StringComparison.InvariantCultureIgnoreCase ) ||
-                             dbPath.EndsWith( ".mdb\"", StringComparison.InvariantCultureIgnoreCase ) )
-                            result += ";Provider=" + PROVIDER_JET + ( addAccessConnectionPooling ? ";OLE DB Services = -1" : "" );
+                        if ( isAccessFile )
+                            result += jetProvider;
                     }
                     else
                     {
@@ -189,16 +193,12 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
                             password = match.Groups[ 2 ].Value;
                         }
 
-                        // The extension test looks at the end of the Data Source item, with or
-                        // without a closing quote. For example, Data Source=t.mdb;User
-                        // Id=a;Password=pw becomes Data Source=t.mdb;Jet OLEDB:Database
-                        // Password=pw;Provider=Microsoft.Jet.OLEDB.4.0;OLE DB Services = -1 when
-                        // pooling is on. Other items such as User Id are dropped.
-                        if ( dbPath.EndsWith( ".mdb", StringComparison.InvariantCultureIgnoreCase ) ||
-                             dbPath.EndsWith( ".mdb\"", StringComparison.InvariantCultureIgnoreCase ) )
+                        // For example, Data Source=t.mdb;User Id=a;Password=pw becomes Data
+                        // Source=t.mdb;Jet OLEDB:Database Password=pw;Provider=Microsoft.Jet.OLEDB.4.0;OLE
+                        // DB Services = -1 when pooling is on. Other items such as User Id are dropped.
+                        if ( isAccessFile )
                         {
-                            var poolSuffix = addAccessConnectionPooling ? ";OLE DB Services = -1" : "";
-                            result = dbPath + ";Jet OLEDB:Database Password=" + password + ";Provider=" + PROVIDER_JET + poolSuffix;
+                            result = dbPath + ";Jet OLEDB:Database Password=" + password + jetProvider;
                         }
                         else if ( dbPath.EndsWith( ".sqlite", StringComparison.InvariantCultureIgnoreCase ) ||
                                   dbPath.EndsWith( ".sqlite\"", StringComparison.InvariantCultureIgnoreCase ) )
