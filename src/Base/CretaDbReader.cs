@@ -85,22 +85,20 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL.Base
                 if (connection.State != ConnectionState.Open) connection.Open();
 
                 cmd = connection.CreateCommand();
-                {
-                    ContextName = contextName;
-                    // CommandText holds the provider-converted SQL, so the trace in Dispose logs
-                    // that form rather than the caller's text.
-                    cmd.CommandText = MDataAccesLayer.SQLToProvider(Command);
-                    reader = cmd.ExecuteReader();
-                    // RowSize is known only once the reader exists, so the fetch size is set right
-                    // after ExecuteReader and before the first Read.
-                    if (reader is OracleDataReader dataReader)
-                        dataReader.FetchSize = DatabaseUtils.CalculateFetchSize(dataReader.RowSize);
-                    // The cache starts after execution so that the column names are available for
-                    // its header.
-                    OpenWriteCache();
-                    readerStopwatch.Reset();
-                    cacheStopWatch.Reset();
-                }
+                ContextName = contextName;
+                // CommandText holds the provider-converted SQL, so the trace in Dispose logs
+                // that form rather than the caller's text.
+                cmd.CommandText = MDataAccesLayer.SQLToProvider(Command);
+                reader = cmd.ExecuteReader();
+                // RowSize is known only once the reader exists, so the fetch size is set right
+                // after ExecuteReader and before the first Read.
+                if (reader is OracleDataReader dataReader)
+                    dataReader.FetchSize = DatabaseUtils.CalculateFetchSize(dataReader.RowSize);
+                // The cache starts after execution so that the column names are available for
+                // its header.
+                OpenWriteCache();
+                readerStopwatch.Reset();
+                cacheStopWatch.Reset();
             }
             catch (Exception e)
             {
