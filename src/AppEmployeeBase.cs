@@ -3,8 +3,8 @@
  * sorted index, where lookups start at position 1 and a result of 0 means no match. ExistsArray is
  * the central dispatcher: it picks a search by access mode, turns failures into 0 and stores the
  * last hit in lastIndexFound for later calls. Filter and SortQuickSort build the helper lists
- * laFilter and IndexPk.StringIndexPK, and the filtered and indexed lookups rebuild them when their
- * recorded size no longer matches the items. For writing, AddParametersToInsertCommand or
+ * laFilter, IndexPk.StringIndexPK and IndexSk.LongIndexSK, and the filtered and indexed lookups
+ * rebuild them when their recorded size no longer matches the items. For writing, AddParametersToInsertCommand or
  * AddParametersToUpdateCommand declares a command's parameters, and ApplyValuesToCommand then
  * fills them from one entity plus audit values.
  */
@@ -424,12 +424,14 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
 
 		public int SortQuickSort(ref List<int> resultArray, AppEmployeeClassEnum fieldIndex)
 		{
-			// Only SUID has a sort routine. Any other field returns 0 and leaves every index
-			// unchanged.
+			// SUID sorts the primary-key index and EmpIdx the secondary-key index. Any other field
+			// returns 0 and leaves every index unchanged.
 			switch (fieldIndex)
 			{
 				case AppEmployeeClassEnum.eSUID_AppEmployeeClass:
 					return SortQuickSortSUID(ref resultArray);
+				case AppEmployeeClassEnum.eEmpIdx_AppEmployeeClass:
+					return SortQuickSortEmpIdx(ref resultArray);
 
 			}
 			return 0;
@@ -461,6 +463,23 @@ namespace SELRIREN.CRETA.Database.XDAL.DAL
                 return resultArray.Count;
             }
             return IndexPk.StringIndexPK.Count;
+        }
+
+        protected int SortQuickSortEmpIdx(ref List<int> resultArray)
+        {
+            // Same as SortQuickSortSUID, for the secondary-key index of (EmpIdx, position) pairs.
+            IndexSk.LongIndexSK.Clear();
+            for (int i = 1; i < cItems.Count; i++)
+            {
+                IndexSk.LongIndexSK.Add(new ItemTypeLong(cItems[i].EmpIdx, i));
+            }
+            IndexSk.LongIndexSK.Sort(ComparerForSort);
+            if (resultArray != null)
+            {
+                resultArray = IndexSk.LongIndexSK.ConvertAll(GetIndexForSort);
+                return resultArray.Count;
+            }
+            return IndexSk.LongIndexSK.Count;
         }
         #endregion SORT SQL Update Routines
 

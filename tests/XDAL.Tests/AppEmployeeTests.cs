@@ -30,5 +30,16 @@ namespace XDAL.Tests
             Assert.Equal("ann@example.invalid", found.EMAIL);
             Assert.Equal("P1", found.PROJECTSUID);
         }
+
+        [Fact]
+        public void SecondaryKeyFindsByEmpIdx()
+        {
+            AppLovFlagTests.RegisterDatabaseWithSchema();
+            var employees = new AppEmployeeBase<AppEmployeeItemBase>();
+            employees.GetItemAt(employees.AddNew()).EmpIdx = 7;
+            employees.GetItemAt(employees.AddNew()).EmpIdx = 3;
+            Assert.Equal(3, employees[3, DataLayerAccessEnum.eIndexed_by_SecondaryKeyIndexed].EmpIdx);
+            Assert.Equal(7, employees[7, DataLayerAccessEnum.eIndexed_by_SecondaryKeyIndexed].EmpIdx);
+        }
     }
 }
