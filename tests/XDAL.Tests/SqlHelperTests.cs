@@ -53,12 +53,14 @@ namespace XDAL.Tests
                 ISDDatabase.ISDSQLStatement("SELECT A -- note" + nl + "FROM T WHERE B='x--y'" + nl + "-- whole line" + nl + "ORDER BY A;"));
             Assert.Equal("SELECT 1", ISDDatabase.ISDSQLStatement("SELECT 1;/ "));
 
-            Assert.Equal("SELECT * FROM T WHERE A=1 OR (c=2) ORDER BY B",
+            Assert.Equal("select * from t where a=1 OR (c=2) order by b",
                 ISDDatabase.ISDMakeWhereStatement("select * from t where a=1 order by b", "AND c=2", "OR", false));
-            Assert.Equal("SELECT * FROM T WHERE (c=2) GROUP BY B",
+            Assert.Equal("select * from t WHERE (c=2) group by b",
                 ISDDatabase.ISDMakeWhereStatement("select * from t where a=1 group by b", "c=2", "AND", true));
-            Assert.Equal("SELECT * FROM T WHERE (c=2)", ISDDatabase.ISDMakeWhereStatement("select * from t", "c=2", "AND"));
-            Assert.Equal("SELECT A FROM T WHERE (c=2) GROUP BY A ORDER BY A",
+            Assert.Equal("select * from t WHERE (c=2)", ISDDatabase.ISDMakeWhereStatement("select * from t", "c=2", "AND"));
+            Assert.Equal("select * from t WHERE (name='ann' and b=1) OR (c=2)",
+                ISDDatabase.ISDMakeWhereStatement("select * from t where name='ann' and b=1", "c=2", "OR"));
+            Assert.Equal("select a from t WHERE (c=2) group by a order by a",
                 ISDDatabase.ISDMakeWhereStatement("select a from t group by a order by a", "c=2", "AND"));
             Assert.Equal("", ISDDatabase.ISDMakeWhereStatement("", "c=2", "AND"));
         }

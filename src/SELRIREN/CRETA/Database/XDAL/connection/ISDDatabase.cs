@@ -696,13 +696,11 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
 
                 Condition = Condition.Trim();
 
-                // From here on the statement is upper case, literals included. Only Condition
-                // keeps its original casing in the result.
-                SQLSTATEMENT = SQLSTATEMENT.ToUpper();
-                // Counts every "WHERE" substring, including ones inside subqueries or names. Only
-                // a count of exactly one extends an existing clause, and any other count takes the
-                // append path at the end.
-                iCountWhere = SQLSTATEMENT.Split(new string[] { "WHERE" }, StringSplitOptions.None).Length - 1;
+                // Counts every "WHERE" substring in any case, including ones inside subqueries or
+                // names. Only a count of exactly one extends an existing clause, and any other
+                // count takes the append path at the end. The statement keeps its casing, literals
+                // included.
+                iCountWhere = SQLSTATEMENT.ToUpper().Split(new string[] { "WHERE" }, StringSplitOptions.None).Length - 1;
 
                 int iPlacePos = SQLSTATEMENT.IndexOf("ORDER BY", StringComparison.CurrentCultureIgnoreCase);
                 int iGroupByPos = SQLSTATEMENT.IndexOf("GROUP BY", StringComparison.CurrentCultureIgnoreCase);
@@ -779,7 +777,7 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
                     if (oldWhere.IndexOf(" AND ", StringComparison.CurrentCultureIgnoreCase) > -1 || Condition.IndexOf(" OR ", StringComparison.CurrentCultureIgnoreCase) > -1)
                     {
                         // sicherheitshalber auch die klammern setzen
-                        ExitISDMakeWhereStatement = SQLSTATEMENT + " " + oldWhere.Substitute("WHERE ", "WHERE (") + ") " + Convert.ToString(ConnectBy).Trim() + " (" + Condition + ")";
+                        ExitISDMakeWhereStatement = SQLSTATEMENT + " " + oldWhere.Replace("WHERE ", "WHERE (", StringComparison.OrdinalIgnoreCase) + ") " + Convert.ToString(ConnectBy).Trim() + " (" + Condition + ")";
                         if (orderBy != "")
                         {
                             ExitISDMakeWhereStatement = ExitISDMakeWhereStatement + " " + orderBy;
@@ -814,8 +812,7 @@ namespace SELRIREN.CRETA.Database.XDAL.connection
                         SQLSTATEMENT = SQLSTATEMENT.Substring(0, Math.Min(SQLSTATEMENT.Length - 1, SQLSTATEMENT.Length));
                     }
 
-                    // With nothing to add, the upper-cased statement is returned with its tail
-                    // restored.
+                    // With nothing to add, the statement is returned with its tail restored.
                     ExitISDMakeWhereStatement = SQLSTATEMENT;
 
                     if (orderBy != "")
